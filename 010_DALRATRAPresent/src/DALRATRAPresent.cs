@@ -28,7 +28,7 @@ namespace DALRATRAPresent
 		private decimal IncStop = 0;
 		private decimal IncCOLA = 0;
 		private decimal IncCOLACompound = 0;
-		private int IncCOLA_NY = 0;
+		private decimal IncCOLA_NY = 0;
 		private decimal GapRetire = 0;
 		private decimal GapStop = 0;
 		private decimal Inflation = 0;
@@ -78,13 +78,13 @@ namespace DALRATRAPresent
 					else d_dob = DateTime.Today.AddYears(-DataBank.GetInt32("ClientAge")); 
 
                     // Age when hired by DALRATRA
-                    AgeStart = (int)CalculateAge(DataBank.GetDateTime("ClientDOB"), DataBank.GetDateTime("DateHire"), AgeMode.AgeLast);
+                    AgeStart = (int)CalculateAge(d_dob, DataBank.GetDateTime("DateHire"), AgeMode.AgeLast);
 
                     // Age when dx
-                    AgeNow = (int)CalculateAge(DataBank.GetDateTime("ClientDOB"), DataBank.GetDateTime("DateIll"), AgeMode.AgeLast);
+                    AgeNow = (int)CalculateAge(d_dob, DataBank.GetDateTime("DateIll"), AgeMode.AgeLast);
 
                     // Age at retirement
-                    AgeRetire = (int)CalculateAge(DataBank.GetDateTime("ClientDOB"), DataBank.GetDateTime("DateRetire"), AgeMode.AgeLast);
+                    AgeRetire = (int)CalculateAge(d_dob, DataBank.GetDateTime("DateRetire"), AgeMode.AgeLast);
 
                     // Age at plan stop (life expectancy)
                     AgeStop = DataBank.GetInt32("LifeExpAge");
@@ -166,7 +166,7 @@ namespace DALRATRAPresent
 					DataBank["YearsAverage"] = TextForm.SetInteger(DataBank.GetInt32("DALRATRAYrsAverage"));
 					DataBank["SalaryAverage"] = TextForm.SetDollar(DataBank.GetDecimal("DALRATRASalaryBasis"), 0);
 					DataBank["PercentPerYear"] = TextForm.SetPercent(DataBank.GetDecimal("DALRATRARetFactor") * 100, 3);
-					DataBank["YearsOfService"] = TextForm.SetInteger(DataBank.GetInt32("YOS"));
+					DataBank["YearsOfService"] = TextForm.SetReal(DataBank.GetDecimal("YOS"), 2);
 
 					// Retirement data
 					DataBank["RetirementIncome"] = TextForm.SetDollar(DataBank.GetDecimal("DALRATRAIncomeAnnual"), 0);
@@ -210,7 +210,7 @@ namespace DALRATRAPresent
 
 					// COLA style
 					IncCOLA = DataBank.GetDecimal("STRSCOLA");
-					IncCOLA_NY = DataBank.GetInt32("STRSCOLA_NY");
+					IncCOLA_NY = DataBank.GetDecimal("STRSCOLA_NY");
 					IncCOLACompound = DataBank.GetDecimal("STRSCOLA_Compound");
 					if(IncCOLA == 0)
 					{

@@ -72,7 +72,7 @@ namespace Tax1040Graph
             int Stk = 0;
             if ( x > 0 )
               Stk = Graph.OptionStack;
-            TheGraph.DataAdd(Pct,0,0,C0[x],2,Stk);
+            TheGraph.DataAdd(Pct,0,0,C0[x % C0.Length],2,Stk);
             TheGraph.SetValue(Pct,0,(Double)T2);
             TierAmount += T2;
             TheGraph.RowAdd(Convert.ToDouble(TierAmount),TextForm.SetDollar(TierAmount,0));
