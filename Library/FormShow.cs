@@ -151,13 +151,18 @@ namespace Library
 				return;
 			exitError = Run(TheShow.Pages[page].GetAttribute("Exit"));
 			page = -1;
-			foreach (Control c in PanelPage.Controls)
+			while (PanelPage.Controls.Count > 0)
 			{
+				Control c = PanelPage.Controls[0];
+				PanelPage.Controls.RemoveAt(0);
 				PictureBox pb = c as PictureBox;
-				if (pb != null && pb.Image != null)
-					pb.Image.Dispose();
+				Image img = pb != null ? pb.Image : null;
+				if (pb != null)
+					pb.Image = null;
+				c.Dispose();
+				if (img != null)
+					img.Dispose();
 			}
-			PanelPage.Controls.Clear();
 		}
 
 		/// <summary>"Module Action; Module Action": null when all ran, else the first error's text.</summary>

@@ -174,16 +174,16 @@ namespace Library
 			rows[Value] = Label ?? "";
 		}
 
-		/// <summary>Labels the x-indices at a round step, about ten labels at most.</summary>
+		/// <summary>Labels the x-indices at a round step, about eight labels at most.</summary>
 		public void AutoColumn()
 		{
 			int first, last;
 			if (!Range(out first, out last))
 				return;
 			columns.Clear();
-			int step = NiceStep(last - first + 1, 10);
+			int step = Math.Max(1, (int)NiceStep((double)(last - first + 1), 8));
 			for (int i = first; i <= last; i++)
-				if (i % step == 0 || (step > 1 && i == first && first % step > step / 2))
+				if (i % step == 0)
 					columns[i] = i.ToString(CultureInfo.InvariantCulture);
 		}
 
@@ -201,18 +201,13 @@ namespace Library
 				rows[start + k * step] = TextForm.SetDollar(start + k * step, 0);
 		}
 
-		private static int NiceStep(int span, int most)
-		{
-			return Math.Max(1, (int)NiceStep((double)span, most));
-		}
-
 		private static double NiceStep(double span, int most)
 		{
 			double raw = span / most;
 			if (raw <= 0)
 				return 1;
 			double mag = Math.Pow(10, Math.Floor(Math.Log10(raw)));
-			foreach (double m in new double[] { 1, 2, 2.5, 5, 10 })
+			foreach (double m in new double[] { 1, 2, 5, 10 })
 				if (mag * m >= raw)
 					return mag * m;
 			return mag * 10;
