@@ -174,6 +174,7 @@ namespace DALRATRAProCalc
             {
                 case "CALCSS":  // Calculate Social Security income
                     SalaryAnnual = ValidateSalary(DataIn);
+                    DateIllustration = ValidateDateIllustration(DataIn);
                     DateRetire = ValidateDateRetire(DataIn);
                     RetAge = CalculateRetAge(DOB, DateRetire);
                     Yrs2Ret = System.Convert.ToInt32(System.Math.Round(CalculateYOS(DateIllustration, DateRetire, new decimal(0)),0));

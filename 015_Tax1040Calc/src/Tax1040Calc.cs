@@ -569,7 +569,7 @@ namespace Tax1040Calc
 						{
 							Details.Pct[0] = Details.Pct[0] + Details2.Pct[0];
 							Details.Pct[1] = Details.Pct[1] + Details2.Pct[1];
-							Details.Pct[2] = Details.Pct[2] + Details2.Pct[3];
+							Details.Pct[2] = Details.Pct[2] + Details2.Pct[2];
 							Details.Pct[3] = Details.Pct[3] + Details2.Pct[3];
 							Details.Pct[4] = Details.Pct[4] + Details2.Pct[4];
 							Details.Pct[5] = Details.Pct[5] + Details2.Pct[5];
