@@ -208,6 +208,16 @@ namespace Library
 			get { return Current < 1 || Current > Pages.Count || (Pages[Current - 1].Items.Count == 0 && Line.Count == 0); }
 		}
 
+		internal int PageWidth
+		{
+			get { return CurrentPage.Size.Width; }
+		}
+
+		internal int PageHeight
+		{
+			get { return CurrentPage.Size.Height; }
+		}
+
 		// Starts the next page at the top margin.
 		internal void NewPage()
 		{

@@ -144,7 +144,7 @@ namespace MAC403bPrint
 			layout.SubToken("$CNameMiddle", DataPerson.GetString("ClientNameMiddle"));
 			layout.SubToken("$CNameLast", DataPerson.GetString("ClientNameLast"));
 			
-			layout.SubToken("ClientName", DataPerson.GetString("ClientName"));
+			layout.SubToken("$ClientName", DataPerson.GetString("ClientName"));
 			
 			this.Conditional(layout, "$CAddress", DataPerson.GetString("ClientAddress"));
 			this.Conditional(layout, "$CCity", DataPerson.GetString("ClientCity"));
@@ -153,7 +153,7 @@ namespace MAC403bPrint
 			this.Conditional(layout, "$CZip", DataPerson.GetString("ClientZip"));
 			this.Conditional(layout, "$CLocale", this.GetLocale(DataPerson.GetString("ClientCity"), DataPerson.GetString("ClientStateCode"), DataPerson.GetString("ClientZip")));
 			layout.SubToken("$CDOB", DataPerson.GetDateTime("ClientDOB").ToString("MMMM d, yyyy"));
-			layout.SubToken("$CAge", DataPerson.GetDateTime("ClientAge").ToString());
+			layout.SubToken("$CAge", DataPerson.GetInt32("ClientAge").ToString());
 			if(DataPerson.GetInt32("ClientSex") == 0)
 			{
 				// Male

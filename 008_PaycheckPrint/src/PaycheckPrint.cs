@@ -145,7 +145,7 @@ namespace PaycheckPrint
 
 			// Client Personal...
 			layout.SubToken("$CDOB",DataPerson.GetDateTime("ClientDOB").ToString("MMMM d, yyyy"));
-			layout.SubToken("$CAge",DataPerson.GetDateTime("ClientAge").ToString());
+			layout.SubToken("$CAge",DataPerson.GetInt32("ClientAge").ToString());
 			if (DataPerson.GetInt32("ClientSex")==0) {
 				layout.SubToken("$CSex","Male");
 			} else {
@@ -334,7 +334,7 @@ namespace PaycheckPrint
 						Bitmap ngraph=graph.Draw(480,360);
 						ngraph.Save(grfname,ImageFormat.Bmp);
 						layout.SubToken("$GraphFile"+row[graph_loop],CanvasEscape.Out(grfname).Replace(@"\",@"\\"));
-						layout.SubToken("$GraphText"+row[graph_loop],graph.Description);
+						layout.SubToken("$GraphText"+row[graph_loop],graph.Description.Replace("\r\n","\\par "));
 					}
 
 					has_page=true;

@@ -271,10 +271,10 @@ namespace DALRATRAProPrint
 			layout.SubToken("$GoalOther",    DataOut.GetDecimal("GoalOther").ToString("n", d0));
 			layout.SubToken("$GoalLifeExp",  DataOut.GetDecimal("GoalLifeExp").ToString("n", d0));
 
-			layout.SubToken("$GoalMonthly",  DataOut.GetDecimal("GoalMonthly").ToString("n", d0));
-			layout.SubToken("$DCIncomeMonthly",  DataOut.GetDecimal("DCIncomeMonthly").ToString("n", d0));
-			layout.SubToken("$DALRATRAIncomeMonthly",  DataOut.GetDecimal("DALRATRAIncomeMonthly").ToString("n", d0));
-			layout.SubToken("$IncomeGapMonthly",  DataOut.GetDecimal("IncomeGapMonthly").ToString("n", d0));
+			layout.SubToken("$GoalMonthly",  (DataOut.GetDecimal("GoalInflation") / 12).ToString("n", d0));
+			layout.SubToken("$DCIncomeMonthly",  (DataOut.GetDecimal("DCPlanIncome") / 12).ToString("n", d0));
+			layout.SubToken("$DALRATRAIncomeMonthly",  (DataOut.GetDecimal("DALRATRAIncomeTotal") / 12).ToString("n", d0));
+			layout.SubToken("$IncomeGapMonthly",  (DataOut.GetDecimal("IncomeShortage") / 12).ToString("n", d0));
 
 			decimal total_gap = DataOut.GetDecimal("TotalGap");
 			int port = DataOut.GetInt32("DCDry");
@@ -308,7 +308,7 @@ namespace DALRATRAProPrint
 			layout.SubToken("$SSRetAge",             dtssAge.ToString());
 			decimal ssAnnual = DataOut.GetDecimal("SSIncomeAnnual");
 			layout.SubToken("$SSIncomeAnnual",       ssAnnual.ToString("n", d0));
-			layout.SubToken("$IncomeTotal",          DataOut.GetDecimal("IncomeTotal").ToString("n", d0));
+			layout.SubToken("$IncomeTotal",          DataOut.GetDecimal("DALRATRAIncomeTotal").ToString("n", d0));
 			layout.SubToken("$IncomeShortage",  gap.ToString("n", d0));
 
 
@@ -379,7 +379,7 @@ namespace DALRATRAProPrint
 					GImage.Save(GTemp, System.Drawing.Imaging.ImageFormat.Bmp);
 
 					layout.SubToken("$GraphFile" + ModelSubT[ModelIndex], Library.CanvasEscape.Out(GTemp).Replace("\\","\\\\"));
-					layout.SubToken("$GraphText" + ModelSubT[ModelIndex], G.Description);
+					layout.SubToken("$GraphText" + ModelSubT[ModelIndex], G.Description.Replace("\r\n", "\\par "));
 					ModelIndex++;
 				}
 				blnPages=true;

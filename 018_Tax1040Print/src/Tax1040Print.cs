@@ -174,7 +174,7 @@ namespace Tax1040Print
          T.SubToken("$CNameMiddle", DataPerson.GetString("ClientNameMiddle"));
          T.SubToken("$CNameLast",   DataPerson.GetString("ClientNameLast"));
 
-         T.SubToken("ClientName",DataPerson.GetString("ClientName"));
+         T.SubToken("$ClientName",DataPerson.GetString("ClientName"));
 
          Conditional(T,"$CAddress",DataPerson.GetString("ClientAddress"));
          Conditional(T,"$CCity",DataPerson.GetString("ClientCity"));
@@ -185,7 +185,7 @@ namespace Tax1040Print
 
          T.SubToken("$CDOB",DataPerson.GetDateTime("ClientDOB").ToString("MMMM d, yyyy"));
 
-         T.SubToken("$CAge",DataPerson.GetDateTime("ClientAge").ToString());
+         T.SubToken("$CAge",DataPerson.GetInt32("ClientAge").ToString());
 
          if(DataPerson.GetInt32("ClientSex")==0)
           {T.SubToken("$CSex","Male");
@@ -273,7 +273,7 @@ namespace Tax1040Print
          T.SubToken("PaycheckFedAfter",DataOut.GetString("PaycheckFedAfter"));
          T.SubToken("NetPayBefore",DataOut.GetString("NetPayBefore"));
          T.SubToken("NetPayAfter",DataOut.GetString("NetPayAfter"));
-         T.SubToken("NewWithholding",DataOut.GetString("NewWithholding"));
+         T.SubToken("NewWithholding",DataOut.GetString("WithAfter"));
          T.SubToken("RemainingPaychecks",DataOut.GetString("RemainingPaychecks"));
          T.SubToken("RefundDiff",DataOut.GetString("RefundDiff"));
          T.SubToken("NetPayDiff",DataOut.GetString("NetPayDiff"));
