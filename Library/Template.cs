@@ -245,6 +245,7 @@ namespace Library
 			// Table row: cell edges from the left margin, the row's top and its lowest line.
 			List<int> cells = new List<int>();
 			int cell = 0, rowY = -1, rowPage = 0, rowBottom = 0;
+			bool cellOpen = false;
 			C.CursorY = C.MarginTop;
 			if (C.PageNumber < 1)
 				C.PageNumber = 1;
@@ -257,11 +258,33 @@ namespace Library
 					C.NewPage();
 				broken = false;
 			};
+			// Each cell is a paragraph between its edges, all starting at the row's top.
+			Action beginCell = delegate()
+			{
+				if (cells.Count == 0 || cellOpen)
+					return;
+				breakNow();
+				if (rowY < 0)
+				{
+					if (C.CursorY + f.Size * 12 > C.PageHeight - C.MarginBottom && !C.PageEmpty)
+						C.NewPage();
+					rowY = C.CursorY;
+					rowPage = C.PageNumber;
+					rowBottom = rowY;
+				}
+				int from = cell == 0 ? 0 : cells[Math.Min(cell, cells.Count) - 1];
+				int to = cells[Math.Min(cell, cells.Count - 1)];
+				C.MarginLeft = left + from + 60;
+				C.MarginRight = C.PageWidth - left - to + 60;
+				C.CursorY = rowY;
+				cellOpen = true;
+			};
 			// Writes the waiting text in the format it was written in.
 			Action flush = delegate()
 			{
 				if (run.Length == 0)
 					return;
+				beginCell();
 				breakNow();
 				if (!started)
 				{
@@ -451,35 +474,18 @@ namespace Library
 						cells.Add(arg);
 						break;
 					case "cell":
-						if (cells.Count == 0)
-							break;
-						// Each cell is a paragraph between its edges, all starting at the row's top.
-						breakNow();
-						if (rowY < 0)
+						flush();
+						if (cellOpen)
 						{
-							if (C.CursorY + f.Size * 12 > C.PageHeight - C.MarginBottom && !C.PageEmpty)
-								C.NewPage();
-							rowY = C.CursorY;
-							rowPage = C.PageNumber;
-							rowBottom = rowY;
-						}
-						int from = cell == 0 ? 0 : cells[Math.Min(cell, cells.Count) - 1];
-						int to = cells[Math.Min(cell, cells.Count - 1)];
-						C.MarginLeft = left + from + 60;
-						C.MarginRight = C.PageWidth - left - to + 60;
-						C.CursorY = rowY;
-						if (run.Length > 0)
-						{
-							flush();
 							C.NewParagraph();
+							if (C.PageNumber != rowPage)
+							{
+								rowPage = C.PageNumber;
+								rowY = C.MarginTop;
+							}
+							rowBottom = Math.Max(rowBottom, C.CursorY);
 						}
-						if (C.PageNumber != rowPage)
-						{
-							rowPage = C.PageNumber;
-							rowY = C.MarginTop;
-							rowBottom = rowY;
-						}
-						rowBottom = Math.Max(rowBottom, C.CursorY);
+						cellOpen = false;
 						cell++;
 						break;
 					case "row":
@@ -487,9 +493,12 @@ namespace Library
 						C.MarginRight = right;
 						if (rowY >= 0)
 							C.CursorY = Math.Max(rowBottom, rowY + f.Size * 12);
+						else if (cells.Count > 0)
+							C.CursorY += f.Size * 12;
 						cells.Clear();
 						cell = 0;
 						rowY = -1;
+						started = false;
 						break;
 				}
 			}
