@@ -161,20 +161,24 @@ namespace Library
 			{
 				FlushLine();
 				Current = value;
-				while (Pages.Count < value)
-				{
-					Page p = new Page();
-					p.Size = Pages.Count > 0 ? Pages[Pages.Count - 1].Size : Letter;
-					Pages.Add(p);
-				}
+				MakePages(value);
+			}
+		}
+
+		// Adds pages up to Count, each the size of the one before.
+		private void MakePages(int Count)
+		{
+			while (Pages.Count < Count)
+			{
+				Page p = new Page();
+				p.Size = Pages.Count > 0 ? Pages[Pages.Count - 1].Size : Letter;
+				Pages.Add(p);
 			}
 		}
 
 		public void SetPageSize(int Number, Size PageSize)
 		{
-			int keep = Current;
-			PageNumber = Math.Max(Number, Current);
-			Current = keep;
+			MakePages(Number);
 			Pages[Number - 1].Size = PageSize;
 		}
 
@@ -406,6 +410,7 @@ namespace Library
 		}
 
 		private static Graphics Meter;
+		private static readonly object MeterLock = new object();
 
 		// A font whose size is in world units, Scale of them to the twip.
 		internal static Font MakeFont(string Name, float Size, bool Bold, bool Italic, float Scale)
@@ -426,7 +431,7 @@ namespace Library
 		{
 			if (Text.Length == 0)
 				return 0;
-			lock (Letter.GetType())
+			lock (MeterLock)
 			{
 				if (Meter == null)
 				{
