@@ -84,5 +84,39 @@ namespace Tests
 			Assert.Contains("Page 1 of 1", pages[1]);
 			Assert.DoesNotContain("Page 1 of", pages[0]);
 		}
+
+		// Longest token first in one pass, $#if/$#else on registration, table rows from "~" fields, \page, cells.
+		[Fact]
+		public void TemplateRules()
+		{
+			string f = Path.GetTempFileName();
+			File.WriteAllText(f, @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\info{\doccomm VNum=7}}\paperw12240\paperh15840 "
+				+ @"YOS X5KYOS $A $AName\par $#if On yes $#else no $#endif $#if Off yes $#else no $#endif\par "
+				+ @"\page $#table T $#entry \trowd\cellx2000\cellx4000\pard\intbl ~\cell\pard\intbl\qr ~\cell\row $#endentry $#endtable "
+				+ @"$#table U $#entry never $#endentry $#endtable}");
+			Template t = new Template();
+			TemplateInfo info = t.FileRead(f);
+			File.Delete(f);
+			Assert.Equal("7", info.Comments.GetString("VNum"));
+			Assert.Equal(12240, info.PageXSize);
+			t.SubToken("YOS", "1");
+			t.SubToken("X5KYOS", "2");
+			t.SubToken("$A", "$AName");
+			t.SubToken("$AName", "Bob");
+			t.SubToken("On", "");
+			t.DoLogic();
+			t.DoSub();
+			t.TableClear();
+			t.TableEntry("a~b");
+			t.TableEntry("c~d");
+			t.DoTable("T");
+			t.TableClear();
+			t.DoTable("U");
+			Canvas C = new Canvas();
+			C.PageNumber = 1;
+			t.ToCanvas(C);
+			string[] pages = Pages(C);
+			Assert.Equal(new string[] { "1 2 $AName Bob" + "yes   no ", "abcd" }, pages);
+		}
 	}
 }
