@@ -10,7 +10,7 @@ namespace Tests
 	{
 		static readonly string RPath = new AssemblyInfo().RPath;
 
-		// The text of each page, as the canvas saves it.
+		// The text of each page, as the canvas saves it, with "[Image]" for each image.
 		static string[] Pages(Canvas C)
 		{
 			string f = Path.GetTempFileName();
@@ -22,8 +22,8 @@ namespace Tests
 			string[] t = new string[pages.Count];
 			for (int i = 0; i < pages.Count; i++)
 			{
-				foreach (XmlNode n in pages[i].SelectNodes("Text"))
-					t[i] += n.InnerText;
+				foreach (XmlNode n in pages[i].ChildNodes)
+					t[i] += n.Name == "Image" ? "[Image]" : n.InnerText;
 			}
 			return t;
 		}
@@ -37,8 +37,8 @@ namespace Tests
 			p["ClientAge"] = 52;
 			p["ClientDOB"] = new DateTime(1960, 5, 1);
 			p["ClientSex"] = 1;
-			p["ClientStateCode"] = "OH";
-			p["ClientStateName"] = "Ohio";
+			p["ClientStateCode"] = "CA";
+			p["ClientStateName"] = "California";
 			p["AgentName"] = "Bob Agent";
 			p["AgentPhone"] = "555-0100";
 			return p;
@@ -117,6 +117,42 @@ namespace Tests
 			t.ToCanvas(C);
 			string[] pages = Pages(C);
 			Assert.Equal(new string[] { "1 2 $AName Bob" + "yes   no ", "abcd" }, pages);
+		}
+
+		[Fact]
+		public void PaycheckReport()
+		{
+			Packet person = Person(), din = new Packet(), dout = new Packet(), opt = new Packet();
+			person["BrokerName"] = "Acme Securities";
+			din["GrossPaycheck"] = 2500m;
+			din["PaychecksPerYear"] = 26;
+			din["PreEmployeeAmt"] = 100m;
+			din["FederalStatus"] = "Single";
+			din["FederalExempt"] = 1;
+			din["StateStatus"] = "Single";
+			din["WithFederal"] = 300m;
+			din["FICASS"] = 155m;
+			din["FICAMedicare"] = 36.25m;
+			din["NewEmployeeAmt"] = 300m;
+			din["RetFundValue"] = 10000m;
+			din["RetFundRoR"] = 6m;
+			din["YearAccumulate"] = 10;
+			din["YearWait"] = 1;
+			BaseCalcLoad.Invoke(RPath, "PaycheckCalc", person, din, dout, "Values");
+			Assert.Equal("Compare,Retire", dout.GetString("GraphList"));
+			foreach (string o in new string[] { "PageCover", "PageDisclosure", "PageOverview", "PageComparison", "PageGraph" })
+				opt[o] = 1;
+			string[] pages = Pages(Print("PaycheckPrint", person, din, dout, opt));
+			Assert.Contains("Alice Smith", pages[0]);
+			Assert.Contains("Acme Securities", pages[1]);
+			Assert.Contains("Alice Smith, Female, age 52", pages[2]);
+			Assert.Contains("Gross paycheck" + TextForm.SetDollar(2500m, 2), pages[2]);
+			Assert.Contains("Net pay" + TextForm.SetDollar(dout.GetDecimal("CurrentNetPay"), 2) + TextForm.SetDollar(dout.GetDecimal("NewNetPay"), 2), pages[3]);
+			// Both graphs, each with its description.
+			Assert.Contains("Graphs[Image]This graph illustrates the difference between your current paycheck", pages[4]);
+			Assert.Contains("Note that waiting 1 year", string.Join("", pages));
+			// Cover and disclosure go unnumbered.
+			Assert.Contains("Page 1 of " + (pages.Length - 2), pages[2]);
 		}
 	}
 }
