@@ -154,5 +154,43 @@ namespace Tests
 			// Cover and disclosure go unnumbered.
 			Assert.Contains("Page 1 of " + (pages.Length - 2), pages[2]);
 		}
+
+		[Fact]
+		public void DALRATRAReport()
+		{
+			Packet person = Person(), din = new Packet(), dout = new Packet(), opt = new Packet();
+			person["ClientDOB"] = new DateTime(1970, 5, 1);
+			person["ClientStateCode"] = "OH";
+			person["ClientStateName"] = "Ohio";
+			din["DateIll"] = DateTime.Today;
+			din["DateHire"] = new DateTime(2000, 8, 15);
+			din["DateRetire"] = DateTime.Today.AddYears(10);
+			din["SalaryAnnual"] = 60000m;
+			din["SalaryIncPct"] = 0.03m;
+			din["InflationPct"] = 0.03m;
+			din["IsInflationAdj"] = true;
+			din["IncomeGoalAnnual"] = 50000m;
+			din["ValueDC"] = 20000m;
+			din["ContDC"] = 100m;
+			din["RoRPctDC"] = 0.06m;
+			din["PaychecksDC"] = 26;
+			din["LifeExpAge"] = 90;
+			din["KnownPlan"] = true;
+			din["DALRATRAPlanName"] = "State Teachers Retirement System of Ohio";
+			BaseCalcLoad.Invoke(RPath, "DALRATRAProCalc", person, din, dout, "Values");
+			foreach (string o in new string[] { "PageCover", "PageDisclosure", "PageReport", "PageLedger", "PageGraph" })
+				opt[o] = 1;
+			string[] pages = Pages(Print("DALRATRAProPrint", person, din, dout, opt));
+			string all = string.Join("|", pages);
+			Assert.Contains("Alice Smith", pages[0]);
+			Assert.Contains("OHIO", pages[0]);
+			Assert.Contains("Alice Smith, Female, born May 1, 1970", pages[2]);
+			Assert.Contains("Total pension income" + dout.GetDecimal("DALRATRAIncomeTotal").ToString("n0"), all);
+			Assert.Contains("Monthly pension income" + (dout.GetDecimal("DALRATRAIncomeTotal") / 12).ToString("n0"), all);
+			// The ledger's first year, and a graph with its description.
+			Assert.Contains("Year by Year", all);
+			Assert.Contains("1" + (dout.GetInt32("Age", 0) + 1) + TextForm.SetReal(dout.GetDecimal("Need", 0), 0), all);
+			Assert.Contains("Retirement Income[Image]", all);
+		}
 	}
 }
