@@ -192,5 +192,35 @@ namespace Tests
 			Assert.Contains("1" + (dout.GetInt32("Age", 0) + 1) + TextForm.SetReal(dout.GetDecimal("Need", 0), 0), all);
 			Assert.Contains("Retirement Income[Image]", all);
 		}
+
+		[Fact]
+		public void Tax1040Report()
+		{
+			Packet person = Person(), din = new Packet(), dout = new Packet(), opt = new Packet();
+			din["TaxYear"] = 2012;
+			din["DateOfProposal"] = new DateTime(2012, 3, 1);
+			din["DateOfChange"] = new DateTime(2012, 4, 1);
+			din["FilingStatus"] = 0;
+			din["Exemptions"] = 1;
+			din["AdjustedGross"] = 50000m;
+			din["DeductStandard"] = true;
+			din["ClientPayPerYear"] = 26;
+			din["ClientPayWithhold"] = 250m;
+			din["ClientPayContrib"] = 100m;
+			din["ClientPayNet"] = 1500m;
+			din["ClientRPayNet"] = 1450m;
+			din["BumpRate"] = 5m;
+			BaseCalcLoad.Invoke(RPath, "Tax1040Calc", person, din, dout, "Values");
+			foreach (string o in new string[] { "PageCover", "PageDisclosure", "PageWorksheet", "PageGraph" })
+				opt[o] = 1;
+			string[] pages = Pages(Print("Tax1040Print", person, din, dout, opt));
+			Assert.Equal(4, pages.Length);
+			Assert.Contains("Alice Smith", pages[0]);
+			Assert.Contains("March 1, 2012", pages[0]);
+			Assert.Contains("Alice Smith, Female, age 52", pages[2]);
+			Assert.Contains("Tax" + dout.GetString("TaxBefore") + dout.GetString("TaxAfter"), pages[2]);
+			Assert.Contains("Withholding for the year with the increase" + dout.GetString("WithAfter"), pages[2]);
+			Assert.Contains("Tax Bracket[Image]", pages[3]);
+		}
 	}
 }
