@@ -213,7 +213,8 @@ namespace Tests
 			BaseCalcLoad.Invoke(RPath, "Tax1040Calc", person, din, dout, "Values");
 			foreach (string o in new string[] { "PageCover", "PageDisclosure", "PageWorksheet", "PageGraph" })
 				opt[o] = 1;
-			string[] pages = Pages(Print("Tax1040Print", person, din, dout, opt));
+			Canvas C = Print("Tax1040Print", person, din, dout, opt);
+			string[] pages = Pages(C);
 			Assert.Equal(4, pages.Length);
 			Assert.Contains("Alice Smith", pages[0]);
 			Assert.Contains("March 1, 2012", pages[0]);
@@ -221,6 +222,18 @@ namespace Tests
 			Assert.Contains("Tax" + dout.GetString("TaxBefore") + dout.GetString("TaxAfter"), pages[2]);
 			Assert.Contains("Withholding for the year with the increase" + dout.GetString("WithAfter"), pages[2]);
 			Assert.Contains("Tax Bracket[Image]", pages[3]);
+			// Saved with JPEG images and read back as DALRATRA stores it; exported as PDF.
+			string f = Path.GetTempFileName();
+			C.ImageType = "JPEG";
+			C.FileOut(f);
+			Canvas back = new Canvas();
+			back.FileIn(f);
+			Assert.Equal(pages, Pages(back));
+			C.ExportToPDF(f);
+			string pdf = File.ReadAllText(f);
+			File.Delete(f);
+			Assert.StartsWith("%PDF", pdf);
+			Assert.Contains("/Count 4", pdf);
 		}
 	}
 }
