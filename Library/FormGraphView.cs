@@ -85,11 +85,11 @@ namespace Library
 		private void FormGraphView_Load(object sender, EventArgs e)
 		{
 			Init.FormLoad(this);
-			original = TheGraph.Layout;
 			CheckTitle.Checked = TheGraph.ModeTitle != 0;
 			CheckLegend.Checked = TheGraph.ModeLegend != 0;
 			CheckLabel.Checked = TheGraph.ModeLabel != 0;
 			CheckDepth.Checked = TheGraph.ViewX != 0 || TheGraph.ViewY != 0;
+			original = TheGraph.Layout;
 			ShowGraph();
 		}
 

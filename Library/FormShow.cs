@@ -115,7 +115,8 @@ namespace Library
 			exitError = null;
 			if (error != null)
 				PanelPage.Controls.Add(TextLabel(error, Color.Red));
-			int width = Math.Max(200, PanelPage.ClientSize.Width - 40);
+			int width = Math.Max(200, PanelPage.ClientSize.Width - 60);
+			int height = Math.Max(150, Math.Min(width * 3 / 4, PanelPage.ClientSize.Height * 2 / 3));
 			foreach (XmlNode node in p.ChildNodes)
 			{
 				XmlElement e = node as XmlElement;
@@ -128,7 +129,7 @@ namespace Library
 				{
 					PictureBox pb = new PictureBox();
 					pb.SizeMode = PictureBoxSizeMode.Zoom;
-					pb.Size = new Size(width, width * 3 / 4);
+					pb.Size = new Size(width, height);
 					try
 					{
 						pb.Image = Picture(DataBank[e.GetAttribute("Key")], pb.Width, pb.Height);
@@ -189,7 +190,7 @@ namespace Library
 		{
 			Label l = new Label();
 			l.AutoSize = true;
-			l.MaximumSize = new Size(Math.Max(200, PanelPage.ClientSize.Width - 40), 0);
+			l.MaximumSize = new Size(Math.Max(200, PanelPage.ClientSize.Width - 60), 0);
 			l.Font = new Font("Arial", 11);
 			l.ForeColor = color;
 			l.Margin = new Padding(0, 0, 0, 10);

@@ -277,14 +277,12 @@ namespace Library
 				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 				DrawOn(g, w, h);
 			}
-			if (!ColorOfMask.IsEmpty)
-				bmp.MakeTransparent(ColorOfMask);
 			return bmp;
 		}
 
 		private void DrawOn(Graphics g, int w, int h)
 		{
-			// Backdrop: rounded when a mask colour is set, the mask showing at the corners.
+			// Backdrop: rounded when a mask colour is set, the corners left transparent (white where that is lost).
 			Rectangle all = new Rectangle(0, 0, w, h);
 			using (LinearGradientBrush back = new LinearGradientBrush(all, fadeFrom, fadeTo, LinearGradientMode.Vertical))
 			{
@@ -292,7 +290,7 @@ namespace Library
 					g.FillRectangle(back, all);
 				else
 				{
-					g.Clear(ColorOfMask);
+					g.Clear(Color.FromArgb(0, Color.White));
 					using (GraphicsPath round = Rounded(new Rectangle(0, 0, w - 1, h - 1), Math.Min(w, h) / 12))
 						g.FillPath(back, round);
 				}
