@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Xml;
 
 namespace Library
@@ -26,7 +27,7 @@ namespace Library
 		public void FileIn(string FileName)
 		{
 			XmlDocument doc = new XmlDocument();
-			doc.Load(FileName);
+			doc.LoadXml(File.ReadAllText(FileName));
 			Title = doc.DocumentElement.GetAttribute("Title");
 			Pages.Clear();
 			foreach (XmlNode n in doc.DocumentElement.ChildNodes)
