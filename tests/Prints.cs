@@ -4,6 +4,9 @@ using System.Xml;
 using Library;
 using Xunit;
 
+// libgdiplus crashes when two threads draw text at once (prints and graphs in parallel classes): run the classes one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	public class Prints
