@@ -94,7 +94,7 @@ namespace Tests
 		{
 			string f = Path.GetTempFileName();
 			File.WriteAllText(f, @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\info{\doccomm VNum=7}}\paperw12240\paperh15840 "
-				+ @"YOS X5KYOS $A $AName\par $#if On yes $#else no $#endif $#if Off yes $#else no $#endif\par "
+				+ @"$Logo YOS X5KYOS $A $AName\par $#if On yes $#else no $#endif $#if Off yes $#else no $#endif\par "
 				+ @"\page $#table T $#entry \trowd\cellx2000\cellx4000\pard\intbl ~\cell\pard\intbl\qr ~\cell\row $#endentry $#endtable "
 				+ @"$#table U $#entry never $#endentry $#endtable}");
 			Template t = new Template();
@@ -107,6 +107,10 @@ namespace Tests
 			t.SubToken("$A", "$AName");
 			t.SubToken("$AName", "Bob");
 			t.SubToken("On", "");
+			// An image escape as the modules build it; the file may go before the canvas is drawn.
+			string logo = Path.GetTempFileName();
+			new System.Drawing.Bitmap(4, 2).Save(logo);
+			t.SubToken("$Logo", "\\{Image,0,0,1440,720," + CanvasEscape.Out(logo).Replace("\\", "\\\\") + ",True\\}");
 			t.DoLogic();
 			t.DoSub();
 			t.TableClear();
@@ -118,8 +122,10 @@ namespace Tests
 			Canvas C = new Canvas();
 			C.PageNumber = 1;
 			t.ToCanvas(C);
+			File.Delete(logo);
 			string[] pages = Pages(C);
-			Assert.Equal(new string[] { "1 2 $AName Bob" + "yes   no ", "abcd" }, pages);
+			Assert.Equal(new string[] { "[Image]1 2 $AName Bob" + "yes   no ", "abcd" }, pages);
+			Assert.NotNull(C.Draw(1));
 		}
 
 		[Fact]
