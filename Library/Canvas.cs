@@ -476,15 +476,28 @@ namespace Library
 		public Image Draw(int Number)
 		{
 			Size s = Pages[Number - 1].Size;
-			Bitmap b = new Bitmap(Math.Max(1, s.Width * DrawResolution / 1440), Math.Max(1, s.Height * DrawResolution / 1440));
-			b.SetResolution(DrawResolution, DrawResolution);
+			// Small sizes are drawn larger and scaled down, so that letters keep the widths they were laid out with.
+			int k = Math.Max(1, (int)Math.Ceiling(240.0 / DrawResolution));
+			int res = DrawResolution * k;
+			Bitmap b = new Bitmap(Math.Max(1, s.Width * res / 1440), Math.Max(1, s.Height * res / 1440));
+			b.SetResolution(res, res);
 			using (Graphics g = Graphics.FromImage(b))
 			{
 				g.Clear(System.Drawing.Color.White);
 				g.PageUnit = GraphicsUnit.Pixel;
-				DrawPage(g, Number, DrawResolution / 1440f);
+				DrawPage(g, Number, res / 1440f);
 			}
-			return b;
+			if (k == 1)
+				return b;
+			Bitmap d = new Bitmap(Math.Max(1, s.Width * DrawResolution / 1440), Math.Max(1, s.Height * DrawResolution / 1440));
+			d.SetResolution(DrawResolution, DrawResolution);
+			using (Graphics g = Graphics.FromImage(d))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(b, 0, 0, d.Width, d.Height);
+			}
+			b.Dispose();
+			return d;
 		}
 
 		// Shows every page in the preview.
