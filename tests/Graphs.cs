@@ -64,23 +64,56 @@ namespace Tests
 			}
 		}
 
+		static Packet Calc(string name, Packet person, Packet dataIn, string action)
+		{
+			Packet o = new Packet();
+			BaseCalcLoad.Invoke(RPath, name, person, dataIn, o, action);
+			return o;
+		}
+
+		static Packet Person(string state)
+		{
+			Packet p = new Packet();
+			p["ClientStateCode"] = state;
+			return p;
+		}
+
+		/// <summary>CA, $2,000 biweekly, $100 pre-tax now and $200 revised; $10,000 fund at 6% for 10 years, waiting 2.</summary>
+		static Packet PaycheckIn()
+		{
+			Packet i = new Packet();
+			i["GrossPaycheck"] = 2000m;
+			i["PaychecksPerYear"] = 26;
+			i["PreEmployeeAmt"] = 100m;
+			i["FederalStatus"] = "Single";
+			i["FederalExempt"] = 1;
+			i["StateStatus"] = "Single";
+			i["StateExempt"] = 1;
+			i["WithFederal"] = 250m;
+			i["WithState"] = 60m;
+			i["FICASS"] = 124m;
+			i["FICAMedicare"] = 29m;
+			i["NewEmployeeAmt"] = 200m;
+			i["RetFundValue"] = 10000m;
+			i["RetFundRoR"] = 6m;
+			i["YearAccumulate"] = 10;
+			i["YearWait"] = 2;
+			return i;
+		}
+
 		[Fact]
 		public void PaycheckCompare()
 		{
-			Packet o = new Packet();
-			o["CurrentNetPay"] = 1500m; o["NewNetPay"] = 1420m;
-			o["CurrentAfterTax"] = 50m; o["NewAfterTax"] = 50m;
-			o["CurrentWithholding"] = 350m; o["NewWithholding"] = 330m;
-			o["CurrentPreTax"] = 100m; o["NewPreTax"] = 200m;
+			Packet o = Calc("PaycheckCalc", Person("CA"), PaycheckIn(), "Values");
 			Graph g = DoGraph("PaycheckGraph", "Compare", new Packet(), o, "LegendX=0.7;ModeTitle=0");
 			Packet h = Held(g);
 			Assert.Equal("Paycheck Comparison", h.GetString("Title", 0));
-			AssertSeries(h, 0, "Take-Home Pay", 0, 1, 0, 1500, 1420);
-			AssertSeries(h, 1, "After-Tax", 0, 1, Graph.OptionStack, 50, 50);
-			AssertSeries(h, 2, "Withholding", 0, 1, Graph.OptionStack, 350, 330);
+			AssertSeries(h, 0, "Take-Home Pay", 0, 1, 0, 1437, 1370.80);
+			AssertSeries(h, 1, "After-Tax", 0, 1, Graph.OptionStack, o.GetDouble("CurrentAfterTax"), o.GetDouble("NewAfterTax"));
+			AssertSeries(h, 2, "Withholding", 0, 1, Graph.OptionStack, o.GetDouble("CurrentWithholding"), o.GetDouble("NewWithholding"));
 			AssertSeries(h, 3, "Pre-Tax", 0, 1, Graph.OptionStack, 100, 200);
 			Assert.Equal("Revised Paycheck", h.GetString("ColumnLabel", 1));
-			// AutoRow reaches past the highest stack, 2,000
+			// AutoRow reaches past the highest stack, the 2,000 gross pay
 			Assert.True(h.GetDouble("RowValue", h.SizeArray("RowValue") - 1) >= 2000);
 			// the saved layout is applied over the module's placing
 			Assert.Equal(0.7f, g.LegendX);
@@ -92,52 +125,78 @@ namespace Tests
 		[Fact]
 		public void PaycheckRetire()
 		{
-			Packet i = new Packet();
-			i["YearWait"] = 1;
-			i["YearAccumulate"] = 3;
-			Packet o = new Packet();
-			decimal[] cur = { 1000m, 2100m, 3300m }, wait = { 1000m, 2600m, 4400m }, now = { 1500m, 3200m, 5100m };
-			for (int k = 0; k < 3; k++)
-			{
-				o["RetFundCurrent", k] = cur[k];
-				o["RetFundWait", k] = wait[k];
-				o["RetFundNew", k] = now[k];
-			}
+			Packet i = PaycheckIn();
+			Packet o = Calc("PaycheckCalc", Person("CA"), i, "Values");
 			Graph g = DoGraph("PaycheckGraph", "Retire", i, o, null);
 			Packet h = Held(g);
-			AssertSeries(h, 0, "Current Paycheck", 1, 3, 0, 1000, 2100, 3300);
-			AssertSeries(h, 1, "Wait 1 Year", 1, 3, 0, 1000, 2600, 4400);
-			AssertSeries(h, 2, "Revised Paycheck", 1, 3, 0, 1500, 3200, 5100);
+			AssertSeries(h, 0, "Current Paycheck", 1, 10, 0, o.GetDouble("RetFundCurrent", 0), o.GetDouble("RetFundCurrent", 1));
+			AssertSeries(h, 1, "Wait 2 Years", 1, 10, 0, o.GetDouble("RetFundWait", 0), o.GetDouble("RetFundWait", 1));
+			AssertSeries(h, 2, "Revised Paycheck", 1, 10, 0, o.GetDouble("RetFundNew", 0), o.GetDouble("RetFundNew", 1));
+			Assert.Equal(o.GetDouble("RetFundNew", 9), h.GetPacket("Series", 2).GetDouble("Value", 9), 2);
 			Assert.Equal("1", h.GetString("ColumnLabel", 0));
 			Assert.Equal("", h.GetString("ColumnLabel", 1));
-			Assert.Equal("3", h.GetString("ColumnLabel", 2));
-			Assert.Contains("waiting 1 year results in a difference of $700 after 3 years", g.Description);
+			Assert.Equal("10", h.GetString("ColumnLabel", 9));
+			string diff = TextForm.SetDollar(o.GetDecimal("RetFundNew", 9) - o.GetDecimal("RetFundWait", 9), 0);
+			Assert.Contains("waiting 2 years results in a difference of " + diff + " after 10 years", g.Description);
 			AssertDrawn(g, Color.FromArgb(255, 0, 0), Color.FromArgb(0, 255, 0));
+		}
+
+		// ---- DALRATRAProCalc: CA plan, 30 years, retiring on July 1 five years ahead at 60, illustrated 10 years before ----
+
+		static readonly DateTime Retire = new DateTime(DateTime.Today.Year + 5, 7, 1);
+
+		static Packet ProIn(string plan)
+		{
+			Packet i = new Packet();
+			i["SalaryAnnual"] = 60000m;
+			i["DateRetire"] = Retire;
+			i["DateHire"] = Retire.AddYears(-30).AddMonths(-4);
+			i["DateIll"] = Retire.AddYears(-10);
+			i["PaychecksDC"] = 26;
+			i["ValueDC"] = 20000m;
+			i["ContDC"] = 200m;
+			i["ContDCAdd"] = 100m;
+			i["RoRPctDC"] = 0.06m;
+			i["InflationPct"] = 0.03m;
+			i["SalaryIncPct"] = 0.03m;
+			i["TaxBracket"] = 0.25m;
+			i["SSParticipant"] = true;
+			i["SSRetAge"] = 67;
+			i["IncomeGoalAnnual"] = 50000m;
+			i["LifeExpAge"] = 85;
+			i["KnownPlan"] = true;
+			i["DALRATRAPlanName"] = plan;
+			return i;
+		}
+
+		/// <summary>What the forms hand a presentation: person, inputs and the Values output in one packet.</summary>
+		static Packet ProBank(string state, string plan)
+		{
+			Packet person = Person(state);
+			person["ClientDOB"] = Retire.AddYears(-60);
+			Packet i = ProIn(plan);
+			Packet b = new Packet();
+			b.Import(person);
+			b.Import(i);
+			b.Import(Calc("DALRATRAProCalc", person, i, "Values"));
+			return b;
 		}
 
 		[Fact]
 		public void SybeVexRetIncome()
 		{
-			Packet o = new Packet();
-			for (int k = 0; k < 20; k++)
-			{
-				o["Age", k] = 65 + k;
-				o["DALRATRA", k] = 30000m + 300 * k;
-				o["SS", k] = k < 2 ? 0m : 12000m;
-				o["Other", k] = 0m;
-				o["DC", k] = 5000m;
-				o["Gap", k] = 2000m + 100 * k;
-			}
+			Packet o = ProBank("CA", "CalDALRATRA");
 			Graph g = DoGraph("SybeVex", "RetIncome", new Packet(), o, null);
 			Packet h = Held(g);
-			// no Other Assets series: every Other value is 0
+			// ages 60 to 84 at x = age + 1; no Other Assets series: there are none
 			Assert.Equal(4, h.SizeArray("Series"));
-			AssertSeries(h, 0, "Retirement Plan", 66, 85, 0, 30000, 30300);
-			AssertSeries(h, 1, "Social Security", 66, 85, Graph.OptionStack, 0, 0, 12000);
-			AssertSeries(h, 2, "TSA Plan", 66, 85, Graph.OptionStack, 5000);
+			AssertSeries(h, 0, "Retirement Plan", 61, 85, 0, o.GetDouble("DALRATRA", 0), o.GetDouble("DALRATRA", 1));
+			AssertSeries(h, 1, "Social Security", 61, 85, Graph.OptionStack, o.GetDouble("SS", 0), o.GetDouble("SS", 1));
+			AssertSeries(h, 2, "TSA Plan", 61, 85, Graph.OptionStack, o.GetDouble("DC", 0), o.GetDouble("DC", 1));
 			// "Gap" written by the calculator, read as "GAP"
-			AssertSeries(h, 3, "Total Shortage", 66, 85, Graph.OptionStack, 2000, 2100);
-			Assert.Equal("70", h.GetString("ColumnLabel", 0));
+			AssertSeries(h, 3, "Total Shortage", 61, 85, Graph.OptionStack, o.GetDouble("Gap", 0), o.GetDouble("Gap", 1));
+			Assert.Equal(o.GetDouble("Gap", 24), h.GetPacket("Series", 3).GetDouble("Value", 24), 2);
+			Assert.Equal("65", h.GetString("ColumnLabel", 0));
 			Assert.Equal("Retirement Income Detail", h.GetString("Title", 0));
 			AssertDrawn(g, Color.FromArgb(96, 255, 96), Color.FromArgb(255, 96, 96));
 		}
@@ -145,30 +204,33 @@ namespace Tests
 		[Fact]
 		public void Tax1040TaxBracketSevenTiers()
 		{
+			// 2013, single, $500,000 AGI: 493,900 taxable (no exemption at this income) runs through all seven federal brackets
 			Packet i = new Packet();
+			i["TaxYear"] = 2013;
+			i["DateOfProposal"] = new DateTime(2013, 3, 1);
+			i["DateOfChange"] = new DateTime(2013, 3, 1);
+			i["FilingStatus"] = 0;
+			i["Exemptions"] = 1;
 			i["AdjustedGross"] = 500000m;
-			Packet o = new Packet();
-			decimal[] pct = { 10m, 15m, 25m, 28m, 33m, 35m, 39.6m };
-			decimal[] tier = { 9000m, 27000m, 51000m, 100000m, 220000m, 3000m, 90000m };
-			for (int k = 0; k < 7; k++)
-			{
-				o["Pct", k] = pct[k];
-				o["Tier", k] = tier[k];
-				o["Tax", k] = Math.Round(pct[k] * tier[k] / 100, 0);
-			}
-			o["TaxBefore"] = "148,845";
+			i["DeductStandard"] = true;
+			i["ClientPayPerYear"] = 26;
+			i["ClientPayWithhold"] = 6000m;
+			i["ClientPayNet"] = 10000m;
+			i["ClientRPayNet"] = 10000m;
+			Packet o = Calc("Tax1040Calc", Person("CA"), i, "Values");
 			Graph g = DoGraph("Tax1040Graph", "TaxBracket", i, o, null);
 			Packet h = Held(g);
 			Assert.Equal(7, h.SizeArray("Series"));
-			AssertSeries(h, 0, "10.0%", 0, 0, 0, 9000);
-			AssertSeries(h, 6, "39.6%", 0, 0, Graph.OptionStack, 90000);
+			AssertSeries(h, 0, "10.0%", 0, 0, 0, 8925);
+			AssertSeries(h, 5, "35.0%", 0, 0, Graph.OptionStack, 1650);
+			AssertSeries(h, 6, "39.6%", 0, 0, Graph.OptionStack, 93900);
 			// the seventh tier takes the first colour again
 			Assert.Equal(h.GetPacket("Series", 0).GetInt32("Color"), h.GetPacket("Series", 6).GetInt32("Color"));
-			Assert.Equal(500000, h.GetDouble("RowValue", 6));
-			Assert.Equal("$500,000", h.GetString("RowLabel", 6));
+			Assert.Equal(493900, h.GetDouble("RowValue", 6));
+			Assert.Equal("$493,900", h.GetString("RowLabel", 6));
 			Assert.Equal("Adjusted Gross Income", h.GetString("ColumnLabel", 0));
-			Assert.Contains("39.6% of the next $90,000 is $35,640,", g.Description);
-			Assert.Contains("for a total of $148,845.", g.Description);
+			Assert.Contains("39.6% of the next $93,900 is $37,184,", g.Description);
+			Assert.Contains("for a total of $153,348.", g.Description);
 			AssertDrawn(g, Color.FromArgb(255, 168, 0));
 		}
 
@@ -262,69 +324,36 @@ namespace Tests
 		[Fact]
 		public void SelroTecGraph2()
 		{
-			Packet b = SelroBank();
+			Packet b = ProBank("CA", "CalDALRATRA");
 			Module("SelroTec", b, "Graph2");
-			Assert.Equal("$402", b.GetString("strTaxDeferredPlan"));
 			Packet h = Held(GraphOf(b.GetFile("Graph2")));
-			// twelve months of pay-out, the last month's totals as in the text
+			// a month's pay-out for each month from retirement at 60 to 85, the last month's totals as in the text
 			Packet tsa = h.GetPacket("Series", 1);
-			Assert.Equal(12, tsa.GetInt32("Last"));
-			Assert.Equal(b.GetDecimal("strTSATI"), Math.Round((decimal)tsa.GetDouble("Value", 11), 0));
-			Assert.Equal(b.GetDecimal("strTaxableTI"), Math.Round((decimal)h.GetPacket("Series", 0).GetDouble("Value", 11), 0));
+			Assert.Equal((85 - b.GetInt32("DALRATRARetAge")) * 12, tsa.GetInt32("Last"));
+			Assert.Equal(b.GetDecimal("strTSATI"), Math.Round((decimal)tsa.GetDouble("Value", tsa.GetInt32("Last") - 1), 0));
 			Assert.True(b.GetDecimal("strTSAIncomeDiff") > 0);
-		}
-
-		/// <summary>A client of 40 (no date of birth given) hired at 25, retiring at 65, planning to 85.</summary>
-		static Packet DalratraBank()
-		{
-			Packet b = new Packet();
-			DateTime today = DateTime.Today;
-			b["ClientAge"] = 40;
-			b["DateHire"] = today.AddYears(-15);
-			b["DateIll"] = today.AddYears(-10);
-			b["DateRetire"] = today.AddYears(25);
-			b["LifeExpAge"] = 85;
-			b["SalaryAnnual"] = 50000m;
-			b["IncomeGoalAnnual"] = 40000m;
-			b["SalaryIncPct"] = 0.03m;
-			b["InflationPct"] = 0.03m;
-			for (int k = 0; k < 20; k++)
-				b["DALRATRA", k] = 30000m + 500 * k;
-			b["YOS"] = 25.37m;
-			b["STRSCOLA"] = 0m;
-			b["STRSCOLA_NY"] = 0.5m;
-			b["DALRATRAIncomeBonus"] = 0;
-			b["TotalGap"] = 120000m;
-			b["GoalReq"] = 900000m;
-			b["GoalDALRATRA"] = 700000m;
-			b["SSTotalIncome"] = 100000m;
-			return b;
+			Assert.Equal(b.GetDecimal("strTSATI") - b.GetDecimal("strTaxableTI"), b.GetDecimal("strTSAIncomeDiff"), 0);
 		}
 
 		[Fact]
 		public void DalratraPresentEnterExit()
 		{
-			Packet b = DalratraBank();
+			Packet b = ProBank("NY", "NYSTRS Tier 4");
 			Module("DALRATRAPresent", b, "Enter");
-			// ages from the date of birth the client's age gives
-			Assert.Equal("25", b.GetString("ClientAgeStart"));
-			Assert.Equal("30", b.GetString("ClientAgeNow"));
-			Assert.Equal("65", b.GetString("ClientAgeRetire"));
-			Assert.Equal(20, b.GetInt32("YrsRetired"));
-			Assert.Equal("25.37", b.GetString("YearsOfService"));
-			// a New York COLA flag below 1 still picks the New York formula
-			Assert.StartsWith("The first $18,000", b.GetString("COLAFormula"));
-			Assert.Equal("$100,000", b.GetString("TotalDALRATRAGap"));
+			Assert.Equal("29", b.GetString("ClientAgeStart"));
+			Assert.Equal("50", b.GetString("ClientAgeNow"));
+			Assert.Equal("60", b.GetString("ClientAgeRetire"));
+			Assert.Equal(25, b.GetInt32("YrsRetired"));
+			Assert.Equal("30.33", b.GetString("YearsOfService"));
+			Assert.StartsWith("The first $18,000 of this annual income increases 1.5%", b.GetString("COLAFormula"));
+			Assert.Equal(TextForm.SetDollar(b.GetDecimal("DALRATRAIncomeAnnual"), 0), b.GetString("RetirementIncome"));
 			Assert.Equal("True", b.GetString("isSS"));
-			Assert.True(b.GetBoolean("IsGap"));
-			Assert.False(b.GetBoolean("IsBonus"));
-			Packet mac = new Packet();
-			Packet macIn = new Packet();
 			Packet macPerson = new Packet();
-			macPerson["ClientDOB"] = DateTime.Today.AddYears(-40);
-			macIn["SalaryAnnual"] = 50000m;
+			Packet macIn = new Packet();
+			macPerson["ClientDOB"] = b.GetDateTime("ClientDOB");
+			macIn["SalaryAnnual"] = 60000m;
 			macIn["DateIll"] = b.GetDateTime("DateIll");
-			BaseCalcLoad.Invoke(RPath, "MAC403bCalc", macPerson, macIn, mac, "CalcBasic");
+			Packet mac = Calc("MAC403bCalc", macPerson, macIn, "CalcBasic");
 			Assert.Equal(TextForm.SetDollar(mac.GetDecimal("403bMaximum"), 0), b.GetString("403bMAC"));
 			string chart = b.GetString("DALRATRAChart1");
 			using (Image i = Image.FromFile(chart))
@@ -332,6 +361,14 @@ namespace Tests
 			Module("DALRATRAPresent", b, "Exit");
 			Assert.False(File.Exists(chart));
 			Assert.False(File.Exists(b.GetString("DALRATRAChart2")));
+
+			// with the client's age in place of a date of birth, ages come from the age
+			b.DropValue("ClientDOB");
+			b["ClientAge"] = 50;
+			b["DateIll"] = DateTime.Today;
+			Module("DALRATRAPresent", b, "Enter");
+			Module("DALRATRAPresent", b, "Exit");
+			Assert.Equal("50", b.GetString("ClientAgeNow"));
 		}
 
 		[Fact]
@@ -343,8 +380,7 @@ namespace Tests
 				FormShow show = new FormShow();
 				show.RPath = RPath;
 				show.TheShow.FileIn(RPath + name + ".NETPresent");
-				show.DataBank.Import(SelroBank());
-				show.DataBank.Import(DalratraBank());
+				show.DataBank.Import(ProBank("CA", "CalDALRATRA"));
 				string errors = "";
 				int pages = 0;
 				Timer t = new Timer();
@@ -370,12 +406,13 @@ namespace Tests
 				Assert.Equal(3, pages);
 				if (name == "SelroTec")
 				{
-					Assert.Equal("$402", show.DataBank.GetString("strTaxDeferredPlan"));
+					Assert.Equal("25%", show.DataBank.GetString("strTaxBracket"));
+					Assert.True(show.DataBank.GetFile("TheGraph").Length > 0);
 					Assert.True(show.DataBank.GetFile("Graph2").Length > 0);
 				}
 				else
 				{
-					Assert.Equal("30", show.DataBank.GetString("ClientAgeNow"));
+					Assert.Equal("50", show.DataBank.GetString("ClientAgeNow"));
 					Assert.False(File.Exists(show.DataBank.GetString("DALRATRAChart1")));
 				}
 			}
