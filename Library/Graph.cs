@@ -11,8 +11,9 @@ namespace Library
 	/// <summary>
 	/// A chart of named series over integer x-indices: bars (style 2) or lines (style 1), a series with
 	/// OptionStack sitting on the total of the series before it. Positions (TitleX, LegendY, ...) are
-	/// fractions of the picture; ViewX/ViewY the depth of the 3-D look. FileOut/FileIn keep the whole
-	/// graph as a packet's markup under a Graph element.
+	/// fractions of the picture; ViewX/ViewY the depth of the 3-D look. ColorOfMask is kept with the graph
+	/// for a user of the picture that keys a colour out; Draw paints nothing in it (the prints save BMPs,
+	/// where transparency is lost). FileOut/FileIn keep the whole graph as a packet's markup under a Graph element.
 	/// </summary>
 	public class Graph
 	{
@@ -282,19 +283,10 @@ namespace Library
 
 		private void DrawOn(Graphics g, int w, int h)
 		{
-			// Backdrop: rounded when a mask colour is set, the corners left transparent (white where that is lost).
+			// Backdrop, shaded when BackdropFade was given.
 			Rectangle all = new Rectangle(0, 0, w, h);
 			using (LinearGradientBrush back = new LinearGradientBrush(all, fadeFrom, fadeTo, LinearGradientMode.Vertical))
-			{
-				if (ColorOfMask.IsEmpty)
-					g.FillRectangle(back, all);
-				else
-				{
-					g.Clear(Color.FromArgb(0, Color.White));
-					using (GraphicsPath round = Rounded(new Rectangle(0, 0, w - 1, h - 1), Math.Min(w, h) / 12))
-						g.FillPath(back, round);
-				}
-			}
+				g.FillRectangle(back, all);
 
 			float dx = ViewX * w, dy = ViewY * h;
 			float left = w * 0.04f, right = w * 0.96f, top = h * 0.06f, bottom = h * 0.94f;
@@ -459,18 +451,6 @@ namespace Library
 		private static Color Shade(Color c, double f)
 		{
 			return Color.FromArgb(c.A, (int)(c.R * f), (int)(c.G * f), (int)(c.B * f));
-		}
-
-		private static GraphicsPath Rounded(Rectangle r, int radius)
-		{
-			GraphicsPath p = new GraphicsPath();
-			int d = Math.Max(2, radius * 2);
-			p.AddArc(r.Left, r.Top, d, d, 180, 90);
-			p.AddArc(r.Right - d, r.Top, d, d, 270, 90);
-			p.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-			p.AddArc(r.Left, r.Bottom - d, d, d, 90, 90);
-			p.CloseFigure();
-			return p;
 		}
 
 		// ---- file ----
