@@ -155,11 +155,12 @@ namespace Library
 			s.Values[Index - s.First] = Value;
 		}
 
+		/// <summary>The series last added under the name (two tax tiers may share a rate).</summary>
 		private Series Find(string Name)
 		{
-			foreach (Series s in series)
-				if (s.Name == Name)
-					return s;
+			for (int i = series.Count - 1; i >= 0; i--)
+				if (series[i].Name == Name)
+					return series[i];
 			return null;
 		}
 
