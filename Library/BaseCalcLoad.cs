@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace Library
 {
@@ -11,6 +12,21 @@ namespace Library
 		{
 			BaseCalc calc = (BaseCalc)PlugIn.Create(RPath, Name);
 			calc.DoCalc(DataPerson, DataIn, DataOut, Action);
+		}
+
+		/// <summary>Runs the calculator through the web service: the packets go out and come back changed as Invoke leaves them.</summary>
+		public static void Service(Form Parent, ProxySetup Setup, string URL, int Timeout, string Gate, string Key, string Name, Packet DataPerson, Packet DataIn, Packet DataOut, string Action)
+		{
+			Packet request = ServiceCall.Request("Calc", Gate, Key);
+			request["Module"] = Name;
+			request["Action"] = Action;
+			request["Person"] = DataPerson;
+			request["In"] = DataIn;
+			request["Out"] = DataOut;
+			Packet answer = ServiceCall.Post(Setup, URL, Timeout, request);
+			ServiceCall.Return(answer, "Person", DataPerson);
+			ServiceCall.Return(answer, "In", DataIn);
+			ServiceCall.Return(answer, "Out", DataOut);
 		}
 	}
 
