@@ -17,7 +17,7 @@ namespace Library
 			if (Setup == null)
 				Setup = new ProxySetup();
 			if (Setup.ServiceURL.Length == 0)
-				throw new Exception("No service address is set (ServiceURL in " + ProxySetup.FileName + "); " + URL + " is not called.");
+				throw new Exception("No service address is set (ServiceURL in " + ProxySetup.FileName + ")" + (URL.Length > 0 ? "; " + URL + " is not called." : "."));
 			HttpWebRequest web = (HttpWebRequest)WebRequest.Create(Setup.ServiceURL);
 			web.Method = "POST";
 			web.ContentType = "text/xml; charset=utf-8";
