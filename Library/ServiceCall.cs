@@ -22,6 +22,7 @@ namespace Library
 			web.Method = "POST";
 			web.ContentType = "text/xml; charset=utf-8";
 			web.Proxy = Setup.Proxy();
+			web.ServicePoint.Expect100Continue = false;
 			if (Timeout > 0)
 			{
 				web.Timeout = Timeout;
