@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Library;
 
 namespace MAC403bForm
 {
