@@ -12,6 +12,12 @@ namespace Library
 			return (Math.Round(Value, Decimals) < 0 ? "-$" : "$") + s;
 		}
 
+		/// <summary>Dollars and cents: "$1,234.50".</summary>
+		public static string SetDollar(decimal Value)
+		{
+			return SetDollar(Value, 2);
+		}
+
 		public static string SetDollar(double Value, int Decimals)
 		{
 			return SetDollar(ToDecimal(Value), Decimals);

@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace Library
+{
+	/// <summary>Command from a form to its caller (or from a credential form to its form); the answer depends on the command.</summary>
+	public delegate object CallbackBaseFormAction(string Command);
+
+	/// <summary>Command from the credential forms to the form that started them.</summary>
+	public delegate object CallbackCredFormAction(string Command);
+
+	/// <summary>
+	/// Base of the form plug-ins. The loader creates the form, sets DoAction and calls DoForm,
+	/// which shows the form in the given mode and copies the case back to the caller's packets.
+	/// </summary>
+	public class BaseForm : Form
+	{
+		public string VNum = "";
+		public string Comment = "";
+		public string RPath = "";
+		/// <summary>Product settings the host reads through BaseFormLoad.GetInfo.</summary>
+		public Packet Info = new Packet();
+		public CallbackBaseFormAction DoAction;
+
+		public BaseForm()
+		{
+		}
+
+		public virtual DialogResult DoForm(Form the_parent, BaseFormMode the_mode, Packet data_describe, Packet data_person, Packet data_in, Packet data_out, Packet data_optprint, Canvas my_canvas, ArrayList my_graphs, InitFile init_parent, ProxySetup proxy_setup, StateList the_states)
+		{
+			return ShowDialog(the_parent);
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Library;
+
+namespace Start
+{
+	/// <summary>
+	/// Starts a form plug-in by name (Start Tax1040Form): a splash parent tagged "Splash" is shown, and the form,
+	/// loaded from this program's folder, runs in its standalone mode with case files.
+	/// </summary>
+	public class Start
+	{
+		[STAThread]
+		public static int Main(string[] args)
+		{
+			if (args.Length != 1)
+			{
+				Console.Error.WriteLine("Usage: Start <FormName>");
+				return 2;
+			}
+			Form splash = new Form();
+			splash.Tag = "Splash";
+			splash.Text = args[0];
+			splash.FormBorderStyle = FormBorderStyle.FixedDialog;
+			splash.StartPosition = FormStartPosition.CenterScreen;
+			splash.ClientSize = new Size(300, 60);
+			Label text = new Label();
+			text.Text = "Loading " + args[0] + "...";
+			text.Dock = DockStyle.Fill;
+			text.TextAlign = ContentAlignment.MiddleCenter;
+			splash.Controls.Add(text);
+			splash.Show();
+			Application.DoEvents();
+			BaseFormLoad.Invoke(new AssemblyInfo().RPath, args[0], splash, BaseFormMode.STANDALONE,
+				new Packet(), new Packet(), new Packet(), new Packet(), new Packet(), new Canvas(), new ArrayList(),
+				new InitFile(), null, null, null);
+			splash.Close();
+			return 0;
+		}
+	}
+}
