@@ -15,17 +15,10 @@ namespace Library
 	{
 		private const string Token = "UpdateLast";
 
-		/// <summary>The per-user folder of a gate and build, ending in a separator.</summary>
-		internal static string Folder(string Gate, string Build)
-		{
-			string f = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Gate), Build);
-			return f + Path.DirectorySeparatorChar;
-		}
-
 		private static InitFile Store(string Gate, string Build)
 		{
 			InitFile store = new InitFile();
-			store.FileLoad(Folder(Gate, Build) + "Update.Init");
+			store.FileLoad(WorkPath.FolderBuild(WorkPathType.User, Gate, Build) + "Update.Init");
 			return store;
 		}
 
@@ -53,7 +46,7 @@ namespace Library
 
 		public static void LastSet(string Gate, string Build, long Last)
 		{
-			string folder = Folder(Gate, Build);
+			string folder = WorkPath.FolderBuild(WorkPathType.User, Gate, Build);
 			Directory.CreateDirectory(folder);
 			InitFile store = Store(Gate, Build);
 			store.TokenSet(Token, Last);
