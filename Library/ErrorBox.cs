@@ -14,7 +14,7 @@ namespace Library
 			{
 				box.Text = Caption;
 				box.FormBorderStyle = FormBorderStyle.FixedDialog;
-				box.StartPosition = FormStartPosition.CenterParent;
+				box.StartPosition = Parent != null && Parent.Visible ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
 				box.MinimizeBox = false;
 				box.MaximizeBox = false;
 				box.ShowInTaskbar = false;

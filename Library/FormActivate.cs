@@ -21,7 +21,7 @@ namespace Library
 		{
 			Text = "Activation";
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
+			StartPosition = FormStartPosition.CenterScreen;
 			MinimizeBox = false;
 			MaximizeBox = false;
 			ShowInTaskbar = false;
