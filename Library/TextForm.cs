@@ -18,6 +18,11 @@ namespace Library
 			return SetDollar(Value, 2);
 		}
 
+		public static string SetDollar(int Value, int Decimals)
+		{
+			return SetDollar((decimal)Value, Decimals);
+		}
+
 		public static string SetDollar(double Value, int Decimals)
 		{
 			return SetDollar(ToDecimal(Value), Decimals);
@@ -37,6 +42,11 @@ namespace Library
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		public static string SetPercent(int Value, int Decimals)
+		{
+			return SetPercent((decimal)Value, Decimals);
 		}
 
 		public static string SetPercent(double Value, int Decimals)
