@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
@@ -142,33 +143,52 @@ namespace Tests
 		[Fact]
 		public void LicenceIsRefusedAndNoUpdateOffered()
 		{
-			// A Credential.Init supplied by the test only, in a temporary resource file read as the forms read it.
+			// MAC403bForm's own credential check, its resource file replaced by a temporary one holding a Credential.Init
+			// supplied by this test only; the refusal's message box is read and closed by a timer.
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-			string gate = "Test" + Guid.NewGuid().ToString("N"), build = "Test_Build";
+			string gate = "Test" + Guid.NewGuid().ToString("N"), build = "Test_MAC403b";
 			Directory.CreateDirectory(dir);
 			try
 			{
-				using (ZipArchive zip = ZipFile.Open(dir + "Test.NETRes", ZipArchiveMode.Create))
+				using (ZipArchive zip = ZipFile.Open(dir + "MAC403bForm.NETRes", ZipArchiveMode.Create))
 				using (StreamWriter w = new StreamWriter(zip.CreateEntry("Credential.Init").Open()))
-					w.Write("NameDatabase=Agents\r\nNameTable=Licence\r\nNameField=NameFirst,NameLast\r\nTrial=30\r\nValidate=true\r\nFormName=FormRegister\r\n");
-				InitFile cred = new InitFile();
-				cred.FileText(new ResLoad().LoadString(dir + "Test.NETRes|Credential.Init"));
-				CredRecord rec = new CredRecord();
-				rec.Parse(cred.GetString("NameField"));
-				Credential.MoveRecord(WorkRegType.APPINITUSER, "TelnoVio\\" + gate + "\\Activate\\" + build, gate, build);
-				Func<ProxySetup, DialogResult> register = setup => Credential.Register(Named, 15000, gate, "SSL", build,
-					cred.GetString(cred.TokenAssert("NameDatabase")), cred.GetString(cred.TokenAssert("NameTable")), cred.GetBoolean("Validate"),
-					dir, cred.GetString("FormName"), null, rec, cred.GetInt32("Trial"), new InitFile(), setup, new StateList(), null);
-				Exception e = Assert.ThrowsAny<Exception>(() => register(stand.Setup));
-				Assert.Contains("refused", e.Message);
+					w.Write("NameDatabase=Agents\r\nNameTable=Licence\r\nNameField=NameFirst,NameLast\r\nTrial=30\r\nValidate=true\r\n");
+				Form form = (Form)Activator.CreateInstance(Assembly.LoadFrom(RPath + "MAC403bForm.dll").GetType("MAC403bForm.MAC403bForm"));
+				Action<string, object> set = (name, v) => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, v);
+				set("RName", dir + "MAC403bForm.NETRes");
+				set("ServiceGate", gate);
+				set("UpdateBuild", build);
+				set("p_setup", stand.Setup);
+				string shown = "";
+				Timer t = new Timer();
+				t.Interval = 200;
+				t.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f.Text == "Registration")
+						{
+							foreach (Control c in f.Controls)
+								shown += c.Text + "|";
+							f.Close();
+							t.Stop();
+							return;
+						}
+				};
+				t.Start();
+				object result = form.GetType().GetMethod("DoCredential", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null });
+				t.Stop();
+				Assert.Equal(DialogResult.Cancel, result);
+				Assert.Contains("request refused", shown);
+				CredRecord rec = (CredRecord)form.GetType().GetField("CRecord", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 				Assert.Empty(rec.data);
-				Assert.Equal("", rec.code);
 				Assert.False(File.Exists(WorkPath.FolderBuild(WorkPathType.User, gate, build) + "Activate.xml"));
+				form.Dispose();
 
 				// Without a service address nothing is called, the address the form names included.
 				ProxySetup none = new ProxySetup();
 				none.ServiceURL = "";
-				e = Assert.ThrowsAny<Exception>(() => register(none));
+				Exception e = Assert.ThrowsAny<Exception>(() => Credential.Register(Named, 15000, gate, "SSL", build, "Agents", "Licence", true,
+					dir, "", null, rec, 30, new InitFile(), none, new StateList(), null));
 				Assert.Contains("ServiceURL", e.Message);
 
 				// The update service answers that none is available: no renewed record.
