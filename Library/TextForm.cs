@@ -12,6 +12,17 @@ namespace Library
 			return (Math.Round(Value, Decimals) < 0 ? "-$" : "$") + s;
 		}
 
+		/// <summary>Dollars and cents: "$1,234.50".</summary>
+		public static string SetDollar(decimal Value)
+		{
+			return SetDollar(Value, 2);
+		}
+
+		public static string SetDollar(int Value, int Decimals)
+		{
+			return SetDollar((decimal)Value, Decimals);
+		}
+
 		public static string SetDollar(double Value, int Decimals)
 		{
 			return SetDollar(ToDecimal(Value), Decimals);
@@ -31,6 +42,11 @@ namespace Library
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		public static string SetPercent(int Value, int Decimals)
+		{
+			return SetPercent((decimal)Value, Decimals);
 		}
 
 		public static string SetPercent(double Value, int Decimals)
