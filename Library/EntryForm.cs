@@ -6,7 +6,7 @@ namespace Library
 	/// <summary>
 	/// The definition of a fill-in form, read from a .NETIForms file: &lt;IForms&gt; holds one or more
 	/// &lt;Form Name Title&gt;, each with &lt;Page Title&gt; elements of &lt;Field Name Label [Type="Check"]
-	/// [Source="packet key"] [When="values"] [Times="factor"]&gt;. Index names the form to use (else the first).
+	/// [Source="packet key"] [When="values"]&gt;. Index names the form to use (else the first).
 	/// </summary>
 	public class EntryForm
 	{

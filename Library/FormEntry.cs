@@ -88,8 +88,6 @@ namespace Library
 					continue;
 				if (f.GetAttribute("Type") == "Check")
 					values[name] = (Array.IndexOf(f.GetAttribute("When").Split(','), ThePacket.GetString(source)) >= 0).ToString();
-				else if (f.HasAttribute("Times"))
-					values[name] = TextForm.SetDollar(ThePacket.GetDecimal(source) * decimal.Parse(f.GetAttribute("Times"), CultureInfo.InvariantCulture), 0);
 				else if (ThePacket[source] is DateTime)
 					values[name] = ThePacket.GetDateTime(source).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 				else

@@ -20,6 +20,9 @@ namespace Start
 				Console.Error.WriteLine("Usage: Start <FormName>");
 				return 2;
 			}
+			// The forms start helper programs (the help viewer) by file name from the current folder.
+			string rpath = new AssemblyInfo().RPath;
+			Environment.CurrentDirectory = rpath;
 			Form splash = new Form();
 			splash.Tag = "Splash";
 			splash.Text = args[0];
@@ -33,7 +36,7 @@ namespace Start
 			splash.Controls.Add(text);
 			splash.Show();
 			Application.DoEvents();
-			BaseFormLoad.Invoke(new AssemblyInfo().RPath, args[0], splash, BaseFormMode.STANDALONE,
+			BaseFormLoad.Invoke(rpath, args[0], splash, BaseFormMode.STANDALONE,
 				new Packet(), new Packet(), new Packet(), new Packet(), new Packet(), new Canvas(), new ArrayList(),
 				new InitFile(), null, null, null);
 			splash.Close();
