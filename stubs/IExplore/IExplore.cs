@@ -17,6 +17,8 @@ namespace IExplore
 		{
 			string file = args.Length > 0 ? args[0].Split('#')[0] : "";
 			if (!File.Exists(file))
+				file = Unescaped(file);
+			if (!File.Exists(file))
 				return 1;
 			string html = File.ReadAllText(file);
 			string text = Regex.Replace(html, @"<(head|script|style)[\s\S]*?</\1>", "", RegexOptions.IgnoreCase);
@@ -35,8 +37,25 @@ namespace IExplore
 			box.Dock = DockStyle.Fill;
 			box.Text = text;
 			f.Controls.Add(box);
+			f.Shown += delegate { box.Select(0, 0); };
 			Application.Run(f);
 			return 0;
+		}
+
+		/// <summary>mono's Process.Start takes the backslashes of a Windows path as escapes ("Help\\x.html" comes as
+		/// "Helpx.html"): the file under the nearest existing folder whose path without separators matches.</summary>
+		private static string Unescaped(string FileName)
+		{
+			string dir = Path.GetDirectoryName(FileName);
+			while (dir != null && dir.Length > 0 && !Directory.Exists(dir))
+				dir = Path.GetDirectoryName(dir);
+			if (dir == null || dir.Length == 0)
+				return FileName;
+			string rest = FileName.Substring(dir.Length).Replace("/", "");
+			foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+				if (f.Substring(dir.Length).Replace("/", "") == rest)
+					return f;
+			return FileName;
 		}
 	}
 }
