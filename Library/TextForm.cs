@@ -44,6 +44,12 @@ namespace Library
 			return SetReal(Value, Decimals) + "%";
 		}
 
+		/// <summary>Percent with two decimals: "25.00%".</summary>
+		public static string SetPercent(decimal Value)
+		{
+			return SetPercent(Value, 2);
+		}
+
 		public static string SetPercent(int Value, int Decimals)
 		{
 			return SetPercent((decimal)Value, Decimals);
