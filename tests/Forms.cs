@@ -22,6 +22,7 @@ namespace Tests
 		private BaseForm form;
 		private Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>();
 		private List<string> messages = new List<string>();
+		private ArrayList graphs = new ArrayList();
 
 		public Forms()
 		{
@@ -36,6 +37,11 @@ namespace Tests
 
 		/// <summary>Opens the form, runs the steps once it shows, then closes it without a save prompt.</summary>
 		private void Run(string name, Action steps)
+		{
+			Run(name, steps, BaseFormMode.STANDALONE, new Packet(), new Packet(), new Packet(), null);
+		}
+
+		private DialogResult Run(string name, Action steps, BaseFormMode mode, Packet person, Packet input, Packet output, CallbackBaseFormAction host)
 		{
 			Form splash = new Form();
 			splash.Tag = "Splash";
@@ -62,7 +68,8 @@ namespace Tests
 						error = e;
 					}
 					Set("QuoteDirty", false);
-					form.DialogResult = DialogResult.Cancel;
+					if (form.DialogResult == DialogResult.None)
+						form.DialogResult = DialogResult.Cancel;
 				});
 			};
 			Timer answer = new Timer();
@@ -85,12 +92,13 @@ namespace Tests
 			};
 			drive.Start();
 			answer.Start();
-			BaseFormLoad.Invoke(RPath, name, splash, BaseFormMode.STANDALONE, new Packet(), new Packet(), new Packet(), new Packet(), new Packet(), new Canvas(), new ArrayList(), new InitFile(), null, null, null);
+			DialogResult result = BaseFormLoad.Invoke(RPath, name, splash, mode, new Packet(), person, input, output, new Packet(), new Canvas(), graphs, new InitFile(), null, null, host);
 			drive.Stop();
 			answer.Stop();
 			splash.Dispose();
 			if (error != null)
 				throw new Exception(error.Message, error);
+			return result;
 		}
 
 		private static string Strings(Form f)
@@ -271,6 +279,34 @@ namespace Tests
 				Assert.Equal(1, ((Canvas)Get("TheCanvas")).PageTotal);
 			});
 			Assert.Contains("Enter the advisor name", string.Join("", messages.ToArray()));
+		}
+	
+
+		[Fact]
+		public void TaxOpenedByACallerReturnsTheCaseOnOk()
+		{
+			Packet person = new Packet();
+			person["ClientName"] = "John Smith";
+			Packet input = new Packet();
+			input["AdjustedGross"] = 60000m;
+			input["Exemptions"] = 2;
+			input["ClientPayPerYear"] = 26;
+			input["ClientPayNet"] = 1800m;
+			input["ClientRPayNet"] = 1800m;
+			Packet output = new Packet();
+			DialogResult r = Run("Tax1040Form", delegate
+			{
+				Assert.Same(Get("PageTax"), ((TabControl)Get("TabMain")).SelectedTab);
+				((Button)Get("PushOK")).PerformClick();
+			}, BaseFormMode.FromCaller, person, input, output, delegate(string command)
+			{
+				if (command == "GetUpdateLast")
+					return -1L;
+				return command == "NoDescription" ? (object)true : null;
+			});
+			Assert.Equal(DialogResult.OK, r);
+			Assert.Equal("7,454", output.GetString("TaxBefore"));
+			Assert.Single(graphs);
 		}
 	}
 }
