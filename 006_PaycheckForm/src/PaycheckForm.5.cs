@@ -694,7 +694,7 @@ BaseForm
                     }
                     GraphNameList(g_set);
 
-                    s_present = String.Empty;
+                    s_present = "\tFutureName";
                     p_set = new string[0];
                     if (s_present.Length > 0)
                     {
