@@ -6,6 +6,11 @@ namespace Library
 	/// <summary>Number text for the forms and reports: "$1,234.50", "1,234", "25%", and lenient parsing back.</summary>
 	public class TextForm
 	{
+		public static string SetDollar(decimal Value)
+		{
+			return SetDollar(Value, 2);
+		}
+
 		public static string SetDollar(decimal Value, int Decimals)
 		{
 			string s = SetReal(Math.Abs(Value), Decimals);
@@ -28,9 +33,19 @@ namespace Library
 		}
 
 		/// <summary>Value is already in percent units: SetPercent(25, 0) is "25%".</summary>
+		public static string SetPercent(decimal Value)
+		{
+			return SetPercent(Value, 2);
+		}
+
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		public static string SetPercent(int Value, int Decimals)
+		{
+			return SetPercent((decimal)Value, Decimals);
 		}
 
 		public static string SetPercent(double Value, int Decimals)
