@@ -567,7 +567,7 @@ namespace PaycheckForm
 			drop.Items.Clear();
 			Cursor = Cursors.WaitCursor;
 			Packet data_in = new Packet();
-			data_in["ClientStateCode"] = ((StateItem)DropClientState.SelectedItem).StateCode;								
+			data_in["ClientStateCode"] = DropClientState.SelectedItem.ToString();								
 			Packet config = new Packet();
 			Packet data_out = new Packet();
 			config["Debug"] = Debug;
