@@ -6,11 +6,6 @@ namespace Library
 	/// <summary>Number text for the forms and reports: "$1,234.50", "1,234", "25%", and lenient parsing back.</summary>
 	public class TextForm
 	{
-		public static string SetDollar(decimal Value)
-		{
-			return SetDollar(Value, 2);
-		}
-
 		public static string SetDollar(decimal Value, int Decimals)
 		{
 			string s = SetReal(Math.Abs(Value), Decimals);
