@@ -1,0 +1,385 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Library;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The Paycheck Analysis form, driven through DoForm as a host or the start opens it.</summary>
+	public class PaycheckForms
+	{
+		static readonly string RPath = new AssemblyInfo().RPath;
+
+		static Form Make()
+		{
+			Assembly asm = Assembly.LoadFrom(RPath + "PaycheckForm.dll");
+			return (Form)Activator.CreateInstance(asm.GetType("PaycheckForm.PaycheckForm"));
+		}
+
+		static object Get(Form f, string name)
+		{
+			return f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+		}
+
+		static Control C(Form f, string name)
+		{
+			return (Control)Get(f, name);
+		}
+
+		static object Call(Form f, string name, params object[] args)
+		{
+			try
+			{
+				return f.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(f, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		static void Click(Form f, string handler)
+		{
+			Call(f, handler, f, EventArgs.Empty);
+		}
+
+		// Types a value into a text box as a user would: enter, type, leave.
+		static void Type(Form f, string box, string text)
+		{
+			Call(f, box + "_Enter", f, EventArgs.Empty);
+			C(f, box).Text = text;
+			Call(f, box + "_Leave", f, EventArgs.Empty);
+		}
+
+		/// <summary>Runs DoForm; job runs once the dialog shows, then the dialog closes with the given result.
+		/// Message boxes and presentations the job opens are closed and their captions kept in Shown.</summary>
+		static DialogResult Run(Form f, BaseFormMode mode, Packet describe, Packet person, Packet din, Packet dout, CallbackBaseFormAction action, DialogResult close, Action<Form> job)
+		{
+			Exception error = null;
+			Shown.Clear();
+			Timer t = new Timer();
+			Timer w = new Timer();
+			t.Interval = 100;
+			w.Interval = 50;
+			t.Tick += delegate
+			{
+				if (!f.Visible)
+					return;
+				t.Stop();
+				try
+				{
+					job(f);
+				}
+				catch (Exception e)
+				{
+					error = e;
+				}
+				f.DialogResult = close;
+			};
+			w.Tick += delegate
+			{
+				foreach (Form o in Application.OpenForms)
+				{
+					if (o != f && o.Modal && o.Visible)
+					{
+						Shown.Add(o.Text);
+						o.Close();
+						break;
+					}
+				}
+			};
+			t.Start();
+			w.Start();
+			((BaseForm)f).DoAction = action;
+			Form parent = new Form();
+			DialogResult r = ((BaseForm)f).DoForm(parent, mode, describe, person, din, dout, new Packet(), new Canvas(), new ArrayList(), new InitFile(), null, null);
+			t.Stop();
+			w.Stop();
+			parent.Dispose();
+			if (error != null)
+				throw new Exception(error.Message, error);
+			return r;
+		}
+
+		static readonly ArrayList Shown = new ArrayList();
+
+		static DialogResult Host(Form f, Packet din, Packet dout, Action<Form> job)
+		{
+			return Run(f, BaseFormMode.InteractContain, new Packet(), Person(), din, dout, Caller, DialogResult.Cancel, job);
+		}
+
+		static DialogResult Alone(Form f, Action<Form> job)
+		{
+			return Run(f, BaseFormMode.TrustedExecute, new Packet(), new Packet(), new Packet(), new Packet(), null, DialogResult.Cancel, job);
+		}
+
+		static object Caller(string command)
+		{
+			switch (command.Trim().ToUpper())
+			{
+				case "GETUPDATELAST":
+					return -1L;
+				case "WHOISPARENT":
+					return "Tests";
+			}
+			return null;
+		}
+
+		[Fact]
+		public void StandaloneOpensWithItsTabsAndStatusLists()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				Assert.Equal(new[] { "PageAgent", "PageClient", "PagePaycheck", "PageWithhold", "PageOptions", "PageGraph", "PagePreview", "PagePresent" },
+					tabs.TabPages.Cast<TabPage>().Select(p => p.Name).ToArray());
+				Assert.EndsWith(" - TelnoVio, Inc. Edition", x.Text);
+				Assert.Contains("Single", ((ComboBox)C(x, "DropFederalStatus")).Items.Cast<object>().Select(o => o.ToString()));
+				Assert.NotEmpty(((ComboBox)C(x, "DropStateStatus")).Items);
+			});
+		}
+
+		[Fact]
+		public void HostGetsTheValuesBackOnOK()
+		{
+			Form f = Make();
+			Packet describe = new Packet();
+			Packet dout = new Packet();
+			DialogResult r = Run(f, BaseFormMode.InteractContain, describe, Person(), Paycheck(), dout, Caller, DialogResult.OK, delegate(Form x)
+			{
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				Assert.False(tabs.TabPages.Contains((TabPage)C(x, "PageAgent")));
+				Assert.False(tabs.TabPages.Contains((TabPage)C(x, "PageClient")));
+				C(x, "TextDescription").Text = "More to the plan";
+			});
+			Assert.Equal(DialogResult.OK, r);
+			Assert.Equal("More to the plan", describe.GetString("Description"));
+			Assert.Equal(150m, dout.GetDecimal("DeltaEmployeeAmt"));
+			Assert.Equal(150m, dout.GetDecimal("DeltaEmployerAmt"));
+			Assert.True(dout.GetDecimal("NewNetPay") > 0);
+		}
+
+		[Fact]
+		public void OKInHostNeedsADescription()
+		{
+			Form f = Make();
+			DialogResult r = Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.OK, delegate(Form x)
+			{
+				x.DialogResult = DialogResult.OK;
+				Assert.True(x.Visible);
+				Assert.Equal("PageDescription", ((TabControl)C(x, "TabMain")).SelectedTab.Name);
+				C(x, "TextDescription").Text = "Plan";
+			});
+			Assert.Equal(DialogResult.OK, r);
+			Assert.Contains("Error", Shown.Cast<string>());
+		}
+
+		[Fact]
+		public void OptionsShowTheChangeInTakeHomePay()
+		{
+			Form f = Make();
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				Assert.True((bool)Call(x, "DoValue"));
+				Packet dout = (Packet)Get(x, "DataOut");
+				Assert.Equal("$150.00", C(x, "LabelAmountEmployee").Text);
+				Assert.Equal("$300.00", C(x, "LabelAmountTotal").Text);
+				Assert.Equal(TextForm.SetDollar(dout.GetDecimal("NewNetPay"), 2), C(x, "LabelAmountPay").Text);
+				Assert.True(dout.GetDecimal("DeltaNetPay") < 0 && dout.GetDecimal("DeltaNetPay") > -150m);
+			});
+		}
+
+		[Fact]
+		public void ZeroGrossGetsTheFormsMessage()
+		{
+			Form f = Make();
+			Packet din = Paycheck();
+			din["GrossPaycheck"] = 0m;
+			Host(f, din, new Packet(), delegate(Form x)
+			{
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				tabs.SelectedTab = (TabPage)C(x, "PageGraph");
+				Assert.False((bool)Call(x, "DoValue"));
+				Assert.Equal("PagePaycheck", tabs.SelectedTab.Name);
+				Validation v = Assert.Throws<Validation>(() => Call(x, "PullDataIn", false));
+				Assert.Equal("Enter the gross salary per paycheck", v.Message);
+			});
+			Assert.Contains("Error", Shown.Cast<string>());
+		}
+
+		[Fact]
+		public void WithholdingCalculateButtons()
+		{
+			Form f = Make();
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				Click(x, "PushFICASS_Click");
+				Click(x, "PushFICAMedicare_Click");
+				Assert.Equal("$186.00", C(x, "TextFICASS").Text);
+				Assert.Equal("$43.50", C(x, "TextFICAMedicare").Text);
+				C(x, "TextWithFederal").Text = "";
+				C(x, "TextWithState").Text = "";
+				Click(x, "PushWithFederal_Click");
+				Click(x, "PushWithState_Click");
+				Assert.True(TextForm.GetDecimal(C(x, "TextWithFederal").Text) > 0);
+				Assert.True(TextForm.GetDecimal(C(x, "TextWithState").Text) > 0);
+			});
+		}
+
+		[Fact]
+		public void ResetAndTransfer()
+		{
+			Form f = Make();
+			Packet din = Paycheck();
+			din["AfterSavings"] = 50m;
+			Host(f, din, new Packet(), delegate(Form x)
+			{
+				Click(x, "PushOptionTransfer_Click");
+				Assert.Equal("$200.00", C(x, "TextNewEmployeeAmt").Text);
+				Assert.Equal("$0.00", C(x, "TextNewSavings").Text);
+				Click(x, "PushOptionReset_Click");
+				Assert.Equal("$150.00", C(x, "TextNewEmployeeAmt").Text);
+				Assert.Equal("$50.00", C(x, "TextNewSavings").Text);
+			});
+		}
+
+		[Fact]
+		public void ChangeInTakeHomePayFindsTheContribution()
+		{
+			Form f = Make();
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				Assert.True((bool)Call(x, "DoValue"));
+				Type(x, "TextChangePay", "-200");
+				Packet dout = (Packet)Get(x, "DataOut");
+				Assert.InRange(dout.GetDecimal("DeltaNetPay"), -200.01m, -199.99m);
+				Assert.True(TextForm.GetDecimal(C(x, "TextNewEmployeeAmt").Text) > 300m);
+			});
+		}
+
+		[Fact]
+		public void GraphTabDrawsCompareAndRetire()
+		{
+			Form f = Make();
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				tabs.SelectedTab = (TabPage)C(x, "PageGraph");
+				Application.DoEvents();
+				Assert.NotNull(((PictureBox)C(x, "PictureGraph")).Image);
+				string compare = C(x, "LabelGraphText").Text;
+				((RadioButton)C(x, "RadioGraph1")).Checked = true;
+				Assert.NotNull(((PictureBox)C(x, "PictureGraph")).Image);
+				Assert.NotEqual(compare, C(x, "LabelGraphText").Text);
+				Assert.True(C(x, "GroupAssumptions").Enabled);
+			});
+		}
+
+		[Fact]
+		public void PreviewPagesAndPDF()
+		{
+			Form f = Make();
+			string pdf = Path.Combine(Path.GetTempPath(), "PaycheckForm.pdf");
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				((CheckBox)C(x, "CheckPrintCover")).Checked = true;
+				((CheckBox)C(x, "CheckPrintComparison")).Checked = true;
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				tabs.SelectedTab = (TabPage)C(x, "PagePreview");
+				Application.DoEvents();
+				Canvas canvas = (Canvas)Get(x, "TheCanvas");
+				Assert.True(canvas.PageTotal >= 2);
+				canvas.ExportToPDF(pdf);
+			});
+			Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf), 0, 4));
+			File.Delete(pdf);
+		}
+
+		[Fact]
+		public void PresentationIsOfferedAfterTheValues()
+		{
+			Form f = Make();
+			Host(f, Paycheck(), new Packet(), delegate(Form x)
+			{
+				TabControl tabs = (TabControl)C(x, "TabMain");
+				tabs.SelectedTab = (TabPage)C(x, "PagePresent");
+				Application.DoEvents();
+				Assert.True(((RadioButton)C(x, "RadioPresent0")).Checked);
+				Click(x, "PushPresentStart_Click");
+			});
+			Assert.Contains("Future Presentation", Shown.Cast<string>());
+		}
+
+		[Fact]
+		public void StandaloneSavesAndOpensACase()
+		{
+			Form f = Make();
+			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Storage" + Path.DirectorySeparatorChar + "Tester, Pat.NETCase";
+			File.Delete(file);
+			Alone(f, delegate(Form x)
+			{
+				C(x, "TextClientNameFirst").Text = "Pat";
+				C(x, "TextClientNameLast").Text = "Tester";
+				C(x, "TextGross").Text = "$2,500.00";
+				Click(x, "MainFileSave_Click");
+				Assert.True(File.Exists(file));
+				C(x, "TextGross").Text = "";
+				Call(x, "StoreArrayIn", ((MyStore)Get(x, "TheStore")).Load(file));
+				Assert.Equal("$2,500.00", C(x, "TextGross").Text);
+				Assert.Equal("Tester, Pat", ((Packet)Get(x, "DataPerson")).GetString("ClientNameReverse"));
+			});
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void ViewFontSizeIsKept()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Click(x, "MainViewSizeLarge_Click");
+				Assert.True(((MenuItem)Get(x, "MainViewSizeLarge")).Checked);
+				Assert.Equal((int)FontFactor.Large, ((InitFile)Get(x, "Init")).GetInt32("FontSize"));
+				Click(x, "MainViewSizeSmallest_Click");
+			});
+		}
+
+		static Packet Paycheck()
+		{
+			Packet p = new Packet();
+			p.Tag = "In";
+			p["GrossPaycheck"] = 3000m;
+			p["PaychecksPerYear"] = 24;
+			p["PreEmployeeAmt"] = 150m;
+			p["NewEmployeeAmt"] = 300m;
+			p["EmployerMatch"] = 2;
+			p["FederalExempt"] = 1;
+			p["StateExempt"] = 1;
+			p["WithFederal"] = 300m;
+			p["WithState"] = 100m;
+			p["FICASS"] = 186m;
+			p["FICAMedicare"] = 43.5m;
+			p["RetFundRoR"] = 6m;
+			p["YearAccumulate"] = 20;
+			p["YearWait"] = 1;
+			return p;
+		}
+
+		static Packet Person()
+		{
+			Packet p = new Packet();
+			p.Tag = "Person";
+			p["ClientStateCode"] = "CA";
+			p["ClientNameFirst"] = "Ann";
+			p["ClientNameLast"] = "Lee";
+			p["ClientName"] = "Ann Lee";
+			p["ClientAge"] = 40;
+			return p;
+		}
+	}
+}
