@@ -18,6 +18,11 @@ namespace Library
 			return SetDollar(Value, 2);
 		}
 
+		public static string SetDollar(int Value, int Decimals)
+		{
+			return SetDollar((decimal)Value, Decimals);
+		}
+
 		public static string SetDollar(double Value, int Decimals)
 		{
 			return SetDollar(ToDecimal(Value), Decimals);
