@@ -59,6 +59,12 @@ namespace Tests
 		/// Message boxes and presentations the job opens are closed and their captions kept in Shown.</summary>
 		static DialogResult Run(Form f, BaseFormMode mode, Packet describe, Packet person, Packet din, Packet dout, CallbackBaseFormAction action, DialogResult close, Action<Form> job)
 		{
+			return Run(f, mode, describe, person, din, dout, action, close, job, null, null);
+		}
+
+		/// <summary>As Run; a sub-form of the type named sub gets the answer (posted, so its own messages are closed too).</summary>
+		static DialogResult Run(Form f, BaseFormMode mode, Packet describe, Packet person, Packet din, Packet dout, CallbackBaseFormAction action, DialogResult close, Action<Form> job, string sub, Action<Form> answer)
+		{
 			Exception error = null;
 			Shown.Clear();
 			Timer t = new Timer();
@@ -84,7 +90,16 @@ namespace Tests
 			{
 				foreach (Form o in Application.OpenForms)
 				{
-					if (o != f && o.Modal && o.Visible)
+					if (o != f && o.Modal && o.Visible && o.GetType().Name == sub)
+					{
+						if (o.Tag == null)
+						{
+							Form g = o;
+							g.Tag = "answered";
+							g.BeginInvoke(new MethodInvoker(delegate { answer(g); }));
+						}
+					}
+					else if (o != f && o.Modal && o.Visible)
 					{
 						Shown.Add(o.Text);
 						o.Close();
@@ -346,6 +361,46 @@ namespace Tests
 				Assert.True(((MenuItem)Get(x, "MainViewSizeLarge")).Checked);
 				Assert.Equal((int)FontFactor.Large, ((InitFile)Get(x, "Init")).GetInt32("FontSize"));
 				Click(x, "MainViewSizeSmallest_Click");
+			});
+		}
+
+		[Fact]
+		public void MaximizeRunsTax1040FormAndTakesItsResults()
+		{
+			if (!File.Exists(RPath + "Tax1040Form.dll"))
+				return;
+			Form f = Make();
+			Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
+			{
+				Click(x, "PushTax1040_Click");
+				Packet sent = (Packet)Get(x, "tax_1040_in");
+				Assert.Equal(24, sent.GetInt32("ClientPayPerYear"));
+				Assert.Equal(2220.5m, sent.GetDecimal("ClientPayNet"));
+				Assert.Equal("72,000", ((Packet)Get(x, "tax_1040_out")).GetString("AGI"));
+				Assert.Equal("72,000", ((Packet)Get(x, "DataIn")).GetPacket("Tax1040DataOut").GetString("AGI"));
+			}, "Tax1040Form", delegate(Form t)
+			{
+				Assert.Equal(BaseFormMode.CreateImport, (BaseFormMode)Get(t, "Mode"));
+				C(t, "TextGross").Text = "$72,000";
+				C(t, "TextRPayNet").Text = "$2,123";
+				t.DialogResult = DialogResult.OK;
+			});
+		}
+
+		[Fact]
+		public void MACRunsMAC403bFormAndTakesItsResults()
+		{
+			if (!File.Exists(RPath + "MAC403bForm.dll"))
+				return;
+			Form f = Make();
+			Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
+			{
+				Click(x, "PushMAC403b_Click");
+				Assert.True(((Packet)Get(x, "mac_403b_out")).TestValue("Cap415"));
+				Assert.True(((Packet)Get(x, "DataIn")).GetPacket("MAC403bDataOut").TestValue("Cap415"));
+			}, "MAC403bForm", delegate(Form t)
+			{
+				t.DialogResult = DialogResult.OK;
 			});
 		}
 
