@@ -228,6 +228,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OnlyStatesWithTablesReachPaycheckCalc()
+		{
+			Form f = Make();
+			Packet person = Person();
+			person["ClientStateCode"] = "NY";
+			Run(f, BaseFormMode.InteractContain, new Packet(), person, Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
+			{
+				ComboBox states = (ComboBox)C(x, "DropClientState");
+				Assert.DoesNotContain("NY", states.Items.Cast<object>().Select(o => o.ToString()));
+				Assert.Equal("CA", states.SelectedItem.ToString());
+				Assert.True((bool)Call(x, "DoValue"));
+				Assert.Equal("CA", ((Packet)Get(x, "DataPerson")).GetString("ClientStateCode"));
+			});
+		}
+
+		[Fact]
 		public void WithholdingCalculateButtons()
 		{
 			Form f = Make();

@@ -885,6 +885,7 @@ TextClientAddress.Text = DataPerson.GetString("ClientAddress");
 TextClientCity.Text = DataPerson.GetString("ClientCity");
 DropClientState.SelectedItem = TheState.GetStateItem(DropClientState,
 	DataPerson.GetString("ClientStateCode"));
+DataPerson["ClientStateCode"] = ((StateItem)DropClientState.SelectedItem).StateCode;
 TextClientZip.Text = DataPerson.GetString("ClientZip");
 TextClientPhone.Text = DataPerson.GetString("ClientPhone");
 TextClientEMail.Text = DataPerson.GetString("ClientEMail");
