@@ -56,7 +56,7 @@ namespace Tests
 		}
 
 		/// <summary>Runs DoForm; job runs once the dialog shows, then the dialog closes with the given result.
-		/// Message boxes and presentations the job opens are closed and their captions kept in Shown.</summary>
+		/// Message boxes and presentations the job opens are answered No and their captions kept in Shown.</summary>
 		static DialogResult Run(Form f, BaseFormMode mode, Packet describe, Packet person, Packet din, Packet dout, CallbackBaseFormAction action, DialogResult close, Action<Form> job)
 		{
 			return Run(f, mode, describe, person, din, dout, action, close, job, null, null);
@@ -102,7 +102,7 @@ namespace Tests
 					else if (o != f && o.Modal && o.Visible)
 					{
 						Shown.Add(o.Text);
-						o.Close();
+						o.DialogResult = DialogResult.No;
 						break;
 					}
 				}
@@ -365,6 +365,60 @@ namespace Tests
 				Assert.Equal("Tester, Pat", ((Packet)Get(x, "DataPerson")).GetString("ClientNameReverse"));
 			});
 			File.Delete(file);
+		}
+
+		[Fact]
+		public void NotesAreKeptWithTheClient()
+		{
+			Form f = Make();
+			Run(f, BaseFormMode.TrustedExecute, new Packet(), new Packet(), new Packet(), new Packet(), null, DialogResult.Cancel, delegate(Form x)
+			{
+				Click(x, "PushNotes_Click");
+				Call(x, "PullDataPerson", false);
+				Assert.Equal("Call in May", System.Text.Encoding.UTF8.GetString(((Packet)Get(x, "DataPerson")).GetFile("Notes")));
+			}, "FormNotes", delegate(Form n)
+			{
+				((FormNotes)n).TextNotes.Text = "Call in May";
+				n.DialogResult = DialogResult.OK;
+			});
+		}
+
+		[Fact]
+		public void HelpAboutShowsTheProduct()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Click(x, "MainHelpAbout_Click");
+			});
+			Assert.Contains("About Paycheck Analysis Calculator", Shown.Cast<string>());
+		}
+
+		[Fact]
+		public void SaveAsDefaultIsWhatFileNewOpens()
+		{
+			Form f = Make();
+			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Default.NETCase";
+			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
+			{
+				Alone(f, delegate(Form x)
+				{
+					C(x, "TextGross").Text = "$2,750.00";
+					Click(x, "MainFileSaveDefault_Click");
+					C(x, "TextGross").Text = "$1.00";
+					Call(x, "StoreReset");
+					Call(x, "StoreNew");
+					Assert.Equal("$2,750.00", C(x, "TextGross").Text);
+				});
+			}
+			finally
+			{
+				if (kept == null)
+					File.Delete(file);
+				else
+					File.WriteAllBytes(file, kept);
+			}
 		}
 
 		[Fact]
