@@ -437,8 +437,6 @@ namespace Tests
 		[Fact]
 		public void MaximizeRunsTax1040FormAndTakesItsResults()
 		{
-			if (!File.Exists(RPath + "Tax1040Form.dll"))
-				return;
 			Form f = Make();
 			Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
 			{
@@ -460,8 +458,6 @@ namespace Tests
 		[Fact]
 		public void MACRunsMAC403bFormAndTakesItsResults()
 		{
-			if (!File.Exists(RPath + "MAC403bForm.dll"))
-				return;
 			Form f = Make();
 			Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
 			{
