@@ -312,6 +312,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GraphLayoutDialogKeepsTheLayout()
+		{
+			Form f = Make();
+			Run(f, BaseFormMode.InteractContain, new Packet(), Person(), Paycheck(), new Packet(), Caller, DialogResult.Cancel, delegate(Form x)
+			{
+				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageGraph");
+				Application.DoEvents();
+				Call(x, "PictureGraph_MouseDown", x, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+				InitFile init = (InitFile)Get(x, "Init");
+				Assert.Contains("ModeLegend=0", init.GetString("LayoutCompare"));
+				Assert.Contains("ModeLegend=0", ((Packet)Get(x, "DataOptPrint")).GetString("LayoutCompare"));
+				init.TokenClear("LayoutCompare");
+			}, "FormGraphView", delegate(Form v)
+			{
+				((FormGraphView)v).TheGraph.ModeLegend = 0;
+				v.DialogResult = DialogResult.OK;
+			});
+		}
+
+		[Fact]
 		public void PreviewPagesAndPDF()
 		{
 			Form f = Make();
