@@ -39,11 +39,6 @@ namespace Library
 		}
 
 		/// <summary>Value is already in percent units: SetPercent(25, 0) is "25%".</summary>
-		public static string SetPercent(decimal Value)
-		{
-			return SetPercent(Value, 2);
-		}
-
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
