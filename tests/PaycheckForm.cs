@@ -180,6 +180,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CancelLeavesTheCallersCase()
+		{
+			Form f = Make();
+			Packet din = Paycheck();
+			Packet dout = new Packet();
+			DialogResult r = Host(f, din, dout, delegate(Form x)
+			{
+				C(x, "TextGross").Text = "$4,000.00";
+				Assert.True((bool)Call(x, "DoValue"));
+			});
+			Assert.Equal(DialogResult.Cancel, r);
+			Assert.Equal(3000m, din.GetDecimal("GrossPaycheck"));
+			Assert.False(dout.TestValue("NewNetPay"));
+		}
+
+		[Fact]
+		public void InternetUpdateAsksFirst()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Click(x, "MainFileUpdate_Click");
+				Assert.True(x.Visible);
+			});
+			Assert.Contains("Internet Update", Shown.Cast<string>());
+		}
+
+		[Fact]
 		public void OKInHostNeedsADescription()
 		{
 			Form f = Make();
