@@ -470,6 +470,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ExecuteOnlyKeepsTheCaseAsTheDefaultOnClosing()
+		{
+			Form f = Make();
+			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Default.NETCase";
+			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
+			{
+				Run(f, BaseFormMode.ExecuteOnly, new Packet(), new Packet(), new Packet(), new Packet(), null, DialogResult.Cancel, delegate(Form x)
+				{
+					Assert.False(((MenuItem)Get(x, "MainFile")).MenuItems.Contains((MenuItem)Get(x, "MainFileSave")));
+					C(x, "TextGross").Text = "$2,600.00";
+				});
+				Packet din = ((ArrayList)new MyStore() { TheGate = "SSL", TheBuild = "SSL_Paycheck" }.LoadDef()).Cast<Packet>().First(p => (string)p.Tag == "In");
+				Assert.Equal(2600m, din.GetDecimal("GrossPaycheck"));
+			}
+			finally
+			{
+				if (kept == null)
+					File.Delete(file);
+				else
+					File.WriteAllBytes(file, kept);
+			}
+		}
+
+		[Fact]
 		public void ViewFontSizeIsKept()
 		{
 			Form f = Make();
