@@ -90,7 +90,7 @@ namespace Tests
 			{
 				foreach (Form o in Application.OpenForms)
 				{
-					if (o != f && o.Modal && o.Visible && o.GetType().Name == sub)
+					if (o != f && o.Modal && o.Visible && (o.GetType().Name == sub || o.Name == sub))
 					{
 						if (o.Tag == null)
 						{
@@ -400,7 +400,7 @@ namespace Tests
 			Form f = Make();
 			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Storage" + Path.DirectorySeparatorChar + "Tester, Pat.NETCase";
 			File.Delete(file);
-			Alone(f, delegate(Form x)
+			Run(f, BaseFormMode.TrustedExecute, new Packet(), new Packet(), new Packet(), new Packet(), null, DialogResult.Cancel, delegate(Form x)
 			{
 				C(x, "TextClientNameFirst").Text = "Pat";
 				C(x, "TextClientNameLast").Text = "Tester";
@@ -408,9 +408,15 @@ namespace Tests
 				Click(x, "MainFileSave_Click");
 				Assert.True(File.Exists(file));
 				C(x, "TextGross").Text = "";
-				Call(x, "StoreArrayIn", ((MyStore)Get(x, "TheStore")).Load(file));
+				Click(x, "MainFileOpen_Click");
 				Assert.Equal("$2,500.00", C(x, "TextGross").Text);
 				Assert.Equal("Tester, Pat", ((Packet)Get(x, "DataPerson")).GetString("ClientNameReverse"));
+			}, "FormStoreSelect", delegate(Form o)
+			{
+				ListView list = o.Controls.OfType<ListView>().First();
+				foreach (ListViewItem i in list.Items)
+					i.Selected = i.Text == "Tester, Pat";
+				o.DialogResult = DialogResult.OK;
 			});
 			File.Delete(file);
 		}
