@@ -391,7 +391,7 @@ namespace Tests
 				Assert.True(((RadioButton)C(x, "RadioPresent0")).Checked);
 				Click(x, "PushPresentStart_Click");
 			});
-			Assert.Contains("Future Presentation", Shown.Cast<string>());
+			Assert.Contains("FutureName", Shown.Cast<string>());
 		}
 
 		[Fact]
