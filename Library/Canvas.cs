@@ -106,8 +106,10 @@ namespace Library
 					PrinterSettings.StringCollection list = PrinterSettings.InstalledPrinters;
 					if (list.Count == 0)
 						return null;
+					// Mono's StringCollection leaves CopyTo unimplemented: copied one by one.
 					string[] names = new string[list.Count];
-					list.CopyTo(names, 0);
+					for (int i = 0; i < names.Length; i++)
+						names[i] = list[i];
 					return names;
 				}
 				catch
