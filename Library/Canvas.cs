@@ -525,13 +525,18 @@ namespace Library
 			};
 			doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
-				e.Graphics.PageUnit = GraphicsUnit.Display;
-				DrawPage(e.Graphics, next, 100f / 1440);
+				// In points: libgdiplus leaves text unscaled in Display units on a printer.
+				e.Graphics.PageUnit = GraphicsUnit.Point;
+				DrawPage(e.Graphics, next, 1f / 20);
 				next++;
 				e.HasMorePages = next <= Pages.Count;
 			};
 			if (Pages.Count > 0)
+			{
+				// Mono takes the paper from the default settings alone.
+				doc.DefaultPageSettings.PaperSize = new PaperSize("Page", Pages[0].Size.Width * 100 / 1440, Pages[0].Size.Height * 100 / 1440);
 				doc.Print();
+			}
 		}
 
 		// Writes the pages to a PDF file.

@@ -15,7 +15,7 @@ namespace Tests
 	/// files as the start opens them: a timer drives the form's own handlers, another answers its dialogs.
 	/// The user's work folder is a temporary one.
 	/// </summary>
-	public class Forms : IDisposable
+	public partial class Forms : IDisposable
 	{
 		private static readonly string RPath = new AssemblyInfo(typeof(Forms).Assembly).RPath;
 		private string home = Path.Combine(Path.GetTempPath(), "FormsTest" + Guid.NewGuid().ToString("N"));
