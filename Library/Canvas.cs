@@ -106,8 +106,10 @@ namespace Library
 					PrinterSettings.StringCollection list = PrinterSettings.InstalledPrinters;
 					if (list.Count == 0)
 						return null;
+					// Mono's StringCollection leaves CopyTo unimplemented: copied one by one.
 					string[] names = new string[list.Count];
-					list.CopyTo(names, 0);
+					for (int i = 0; i < names.Length; i++)
+						names[i] = list[i];
 					return names;
 				}
 				catch
@@ -523,13 +525,18 @@ namespace Library
 			};
 			doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
-				e.Graphics.PageUnit = GraphicsUnit.Display;
-				DrawPage(e.Graphics, next, 100f / 1440);
+				// In points: libgdiplus leaves text unscaled in Display units on a printer.
+				e.Graphics.PageUnit = GraphicsUnit.Point;
+				DrawPage(e.Graphics, next, 1f / 20);
 				next++;
 				e.HasMorePages = next <= Pages.Count;
 			};
 			if (Pages.Count > 0)
+			{
+				// Mono takes the paper from the default settings alone.
+				doc.DefaultPageSettings.PaperSize = new PaperSize("Page", Pages[0].Size.Width * 100 / 1440, Pages[0].Size.Height * 100 / 1440);
 				doc.Print();
+			}
 		}
 
 		// Writes the pages to a PDF file.
