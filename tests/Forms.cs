@@ -76,6 +76,8 @@ namespace Tests
 			answer.Interval = 200;
 			answer.Tick += delegate
 			{
+				if (form == null)
+					return;
 				foreach (Form f in Application.OpenForms)
 				{
 					if (!f.Visible || f == form || f == splash)
