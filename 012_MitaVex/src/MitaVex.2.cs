@@ -1784,6 +1784,8 @@ namespace MitaVex
       this.TextPaychecksYear.Size = new System.Drawing.Size(28, 20);
       this.TextPaychecksYear.TabIndex = 7;
       this.TextPaychecksYear.Text = "";
+      this.TextPaychecksYear.Leave += new System.EventHandler(this.TextPaychecksYear_Leave);
+      this.TextPaychecksYear.Enter += new System.EventHandler(this.TextPaychecksYear_Enter);
       // 
       // LabelPaychecksYear
       // 

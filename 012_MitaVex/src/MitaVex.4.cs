@@ -6,44 +6,7 @@ using System.Data;
 using Microsoft.Win32;
 using System.Text;
 
-using LibBaseForm;
-using LibInit;
-using LibSizer;
-using LibCtrlDate;
-using LibCtrlPreview;
-using LibPacket;
-using LibGraph;
-using LibCanvas;
-using LibPersonAge;
-using LibState;
-using LibFileStore;
-using LibProxy;
-using LibCredential;
-using LibActivate;
-using LibResource;
-using LibAssembly;
-using LibWorkPath;
-using LibFontSize;
-using LibAppUpdate;
-using LibStartUp;
-
-using LibPresent;
-
-using LibTextForm;
-using LibPersonName;
-using LibValidate;
-
-using LibBaseGraph;
-using LibBaseCalc;
-using LibBasePrint;
-
-
-using LibFormDebug;
-using LibIntegrate;
-using LibProdProfile;
-using LibProdForm;
-using LibFormGraphView;
-using LibWorkReg;
+using Library;
 
 namespace MitaVex
 {

@@ -64,7 +64,7 @@ namespace MitaVex
 			DataIn["DateRetire"] = Date_Retire;
 			// Retirement Age
 			int Age_Retire = TextForm.GetInt32(TextRetAge.Text);
-			DataIn["AgeRetire"] = Date_Retire;
+			DataIn["AgeRetire"] = Age_Retire;
 			// Other Service
 			decimal Other_Service = TextForm.GetDecimal(TextOtherService.Text);
 			if ( ( Other_Service < -20 || Other_Service > 20 ) && (! mute ) )

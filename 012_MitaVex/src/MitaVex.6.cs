@@ -600,9 +600,9 @@ Application.DoEvents();
 			if (IsBetaUpgrade) {
 				MessageBox.Show(this, "This beta version of the software cannot use internet update.", "Beta Version", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			} else {
-				// A Yes answer sets DialogResult to Retry, which closes the form and passes Retry
-				// back to the code that showed it.
-				if (Library.AppUpdate.UpdateAsk(this, GetFontFactor(GetFontSize()), p_setup, false) == DialogResult.Yes) { this.DialogResult = DialogResult.Retry; }
+				// A Yes answer sets DialogResult to Abort, which closes the form; DoForm then runs
+				// the update.
+				if (Library.AppUpdate.UpdateAsk(this, GetFontFactor(GetFontSize()), p_setup, false) == DialogResult.Yes) { this.DialogResult = DialogResult.Abort; }
 			}
 
 		}

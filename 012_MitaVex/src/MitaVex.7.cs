@@ -12,6 +12,7 @@ namespace MitaVex
 {
    public partial class MitaVex : BaseForm
    {
+#if false // these fields are declared in MitaVex.cs
       private CtrlPreview PreviewPrint;
 
       // User input controls on main form
@@ -73,6 +74,7 @@ namespace MitaVex
       private Packet paycheck_in;
       private Packet paycheck_out;
       private Packet paycheck_optprint;
+#endif
 
       // UI user input handlers
       //

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 //
 using Library;
 //
-using FC = Library.FormClone;
 
 #endregion
 
@@ -638,11 +637,11 @@ namespace MitaVex
 			Library.Packet her_out = new Library.Packet();
 			if(p_mode == ProxyMode.Simple)
 			{
-				Library.BaseCalcLoad.Service(this,p_setup,ServiceURL,ServiceTimeout,ServiceGate,ServiceKey,"DALRATRAProCalc",dbank,her_in,her_out,"DALRATRAList");
+				Library.BaseCalcLoad.Service(this,p_setup,ServiceURL,ServiceTimeout,ServiceGate,ServiceKey,"DALRATRAProCalc",dbank,her_in,her_out,"STRSLIST");
 			}
 			else
 			{
-				Library.BaseCalcLoad.Invoke(RPath,"DALRATRAProCalc",dbank,her_in,her_out,"DALRATRAList");
+				Library.BaseCalcLoad.Invoke(RPath,"DALRATRAProCalc",dbank,her_in,her_out,"STRSLIST");
 			}
 			//
 			// Populate Plans
