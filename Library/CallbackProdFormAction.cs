@@ -1,0 +1,7 @@
+using System;
+
+namespace Library
+{
+	/// <summary>A command from an illustration system to the part that opened it.</summary>
+	public delegate object CallbackProdFormAction(string Command);
+}
