@@ -34,9 +34,19 @@ namespace Library
 		}
 
 		/// <summary>Value is already in percent units: SetPercent(25, 0) is "25%".</summary>
+		public static string SetPercent(decimal Value)
+		{
+			return SetPercent(Value, 2);
+		}
+
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		public static string SetPercent(int Value, int Decimals)
+		{
+			return SetPercent((decimal)Value, Decimals);
 		}
 
 		public static string SetPercent(double Value, int Decimals)
