@@ -160,6 +160,15 @@ namespace Library
 				DropArray(key);
 		}
 
+		/// <summary>Removes every value (scalar or array) held under a key the other packet holds.</summary>
+		public void DropPacket(Packet other)
+		{
+			foreach (string key in other.order)
+				DropValue(key);
+			foreach (string key in other.orderArray)
+				DropArray(key);
+		}
+
 		// ---- typed getters ----
 
 		public string GetString(string key) { return ToText(this[key]); }

@@ -217,7 +217,7 @@ namespace MitaVex
               UpdateLast = -1;
               }
             //
-            switch (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, ref UpdateNext, UpdateLapse))
+            switch (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, out UpdateNext, UpdateLapse))
               {
               case UpdateAction.Missing:
                 MainFile.MenuItems.Remove(MainFileUpdate);
@@ -274,7 +274,7 @@ namespace MitaVex
                         UpdateLast = -1;
                         }
                       //
-                      switch (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, ref UpdateNext, UpdateLapse))
+                      switch (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, out UpdateNext, UpdateLapse))
                         {
                         case UpdateAction.Notify:
                           UpdateLast = 0;
@@ -308,7 +308,7 @@ namespace MitaVex
                   UpdateLast = -1;
                   }
                 //
-                if (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, ref UpdateNext, UpdateLapse) == UpdateAction.Notify)
+                if (AppUpdate.UpdateTest(UpdateDelay, UpdateLast, out UpdateNext, UpdateLapse) == UpdateAction.Notify)
                   {
                   if (AppUpdate.UpdateAsk(the_parent, GetFontFactor(GetFontSize()), p_setup, true) == DialogResult.Yes)
                     {
