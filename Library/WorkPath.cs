@@ -13,6 +13,7 @@ namespace Library
 			string dir = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(root), "TelnoVio"), Gate), Build);
 			if (Type == WorkPathType.Input)
 				dir = Path.Combine(dir, "Input");
+			Directory.CreateDirectory(dir);
 			return dir + Path.DirectorySeparatorChar;
 		}
 	}

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Library;
@@ -240,10 +242,12 @@ namespace Tests
 		{
 			Open(BaseFormMode.STANDALONE, null, null, null, null, delegate(Form f)
 			{
+				int size = (int)Get(f, "font_size");
 				Click(f, "MainViewSizeLarge_Click");
 				Assert.True(((MenuItem)Get(f, "MainViewSizeLarge")).Checked);
 				Assert.False(((MenuItem)Get(f, "MainViewSizeSmallest")).Checked);
 				Assert.Equal(3, ((InitFile)Get(f, "Init")).GetInt32("FontSize"));
+				Call(f, "FontSizeChange", size);
 				return DialogResult.Cancel;
 			});
 		}
@@ -275,6 +279,147 @@ namespace Tests
 			Assert.Contains("<Value Name=\"ProductIndex\" Type=\"String\">1</Value>", received);
 			Assert.Contains("<Value Name=\"Premium\" Type=\"Decimal\">20000.00</Value>", received);
 			Assert.Contains("<Value Name=\"ClientName\" Type=\"String\">Ann Lee</Value>", received);
+		}
+
+
+		[Fact]
+		public void PlanListDcPlanAndSocialSecurityFeedTheCalculation()
+		{
+			Open(BaseFormMode.Pro, Person(), Case(), null, null, delegate(Form f)
+			{
+				ComboBox plans = (ComboBox)Get(f, "ComboRetPlan");
+				Assert.Equal(new[] { "CalDALRATRA", "Cash Balance Benefit" }, plans.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+				Assert.False(((Control)Get(f, "TextRetPlanDC")).Enabled);
+				plans.SelectedIndex = 1;
+				Assert.True(((Control)Get(f, "TextRetPlanDC")).Enabled);
+				Put(f, "TextRetPlanDC", "$5,000");
+				((CheckBox)Get(f, "CheckSSNone")).Checked = true;
+				Assert.False(((Control)Get(f, "TextSSRetAge")).Enabled);
+				Assert.True((bool)Call(f, "DoValue"));
+				Packet dataIn = (Packet)Get(f, "DataIn");
+				Assert.Equal("Cash Balance Benefit", dataIn.GetString("DALRATRAPlanName"));
+				Assert.Equal(5000m, dataIn.GetDecimal("ERDC_Balance"));
+				Assert.False(dataIn.GetBoolean("SSParticipant"));
+				Assert.True(((Packet)Get(f, "DataOut")).GetDecimal("GoalReq") > 0);
+				return DialogResult.Cancel;
+			});
+		}
+
+		[Fact]
+		public void GraphTabDrawsTheIncomeGraphAndOpensTheViewer()
+		{
+			Open(BaseFormMode.Pro, Person(), Case(), null, null, delegate(Form f)
+			{
+				TabControl tabs = (TabControl)Get(f, "TabMain");
+				tabs.SelectedTab = (TabPage)Get(f, "PageGraph");
+				Assert.NotNull(((PictureBox)Get(f, "PictureGraph")).Image);
+				Assert.NotEqual("", Text(f, "LabelGraphText"));
+				Call(f, "PictureGraph_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+				return DialogResult.Cancel;
+			});
+			Assert.Equal(new[] { "Graph Layout: " }, messages.ToArray());
+		}
+
+		[Fact]
+		public void PreviewShowsTheReportAndPdfWritesIt()
+		{
+			string pdf = Path.Combine(Path.GetTempPath(), "MitaVexTest.pdf");
+			File.Delete(pdf);
+			Packet opt = new Packet();
+			opt["PageCover"] = 1;
+			opt["PageReport"] = 1;
+			opt["PageLedger"] = 1;
+			Open(BaseFormMode.Pro, Person(), Case(), null, null, opt, delegate(Form f)
+			{
+				TabControl tabs = (TabControl)Get(f, "TabMain");
+				tabs.SelectedTab = (TabPage)Get(f, "PagePreview");
+				Assert.True((bool)Get(f, "ValidPreview"));
+				Assert.True(((Canvas)Get(f, "TheCanvas")).PageTotal >= 3);
+				((InitFile)Get(f, "Init")).TokenSet("ExportPDF", pdf);
+				answers.Enqueue(Press);
+				Click(f, "PushPDF_Click");
+				return DialogResult.Cancel;
+			});
+			Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 8));
+		}
+
+		[Fact]
+		public void PresentationStartPlaysTheChosenPresentation()
+		{
+			string shown = null;
+			Open(BaseFormMode.Pro, Person(), Case(), null, null, delegate(Form f)
+			{
+				TabControl tabs = (TabControl)Get(f, "TabMain");
+				tabs.SelectedTab = (TabPage)Get(f, "PagePresent");
+				Assert.True(((RadioButton)Get(f, "RadioPresent0")).Checked);
+				answers.Enqueue(delegate(Form d)
+				{
+					shown = string.Join("\n", ((Control)Get(d, "PanelPage")).Controls.Cast<Control>().Select(c => c.Text).ToArray());
+					return DialogResult.Cancel;
+				});
+				Click(f, "PushPresentStart_Click");
+				return DialogResult.Cancel;
+			});
+			Assert.StartsWith("DALRATRA Retirement Income: ", messages[0]);
+			Assert.Contains("Your retirement income goal is $", shown);
+		}
+
+		[Fact]
+		public void HelpOpensAboutCalculationDetailsAndTutorial()
+		{
+			Open(BaseFormMode.STANDALONE, Person(), Case(), null, null, delegate(Form f)
+			{
+				Call(f, "StoreArrayIn", new ArrayList { Tagged("Person", Person()), Tagged("In", Case()) });
+				Click(f, "MainHelpAbout_Click");
+				Click(f, "MainHelpDetails_Click");
+				Click(f, "MainHelpTutorial_Click");
+				return DialogResult.Cancel;
+			});
+			Assert.Equal("About Straight Talk Retirement System: ", messages[0]);
+			Assert.Equal("Calculation Details: ", messages[1]);
+			Assert.Equal("Tutor_DALRATRA: ", messages[2]);
+		}
+
+		[Fact]
+		public void FileImportSaveNewOpenAndSaveAsDefault()
+		{
+			string xml = Path.Combine(Path.GetTempPath(), "MitaVexImport.xml");
+			Packet person = Person();
+			File.WriteAllText(xml, "<Data><Person>" + person.MarkupOut(false) + "</Person><In>" + Case().MarkupOut(false) + "</In></Data>");
+			string def = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_DALRATRA_PRO") + "Default.NETCase";
+			byte[] kept = File.Exists(def) ? File.ReadAllBytes(def) : null;
+			try
+			{
+				Open(BaseFormMode.STANDALONE, null, null, null, null, delegate(Form f)
+				{
+					((InitFile)Get(f, "Init")).TokenSet("ImportXML", xml);
+					answers.Enqueue(Press);
+					Click(f, "MainFileImport_Click");
+					Assert.Equal("Valley Unified School District", Text(f, "TextEmployerName"));
+					Click(f, "MainFileSave_Click");
+					Click(f, "MainFileNew_Click");
+					Assert.Equal("", Text(f, "TextEmployerName"));
+					answers.Enqueue(delegate(Form d)
+					{
+						ListView list = d.Controls.OfType<ListView>().First();
+						list.Items.Cast<ListViewItem>().First(i => ((string)i.Tag).EndsWith("Lee, Ann.NETCase")).Selected = true;
+						return DialogResult.OK;
+					});
+					Click(f, "MainFileOpen_Click");
+					Assert.Equal("Valley Unified School District", Text(f, "TextEmployerName"));
+					Assert.Equal("Ann", Text(f, "TextClientNameFirst"));
+					Click(f, "MainFileSaveDefault_Click");
+					Click(f, "MainFileNew_Click");
+					Assert.Equal("Valley Unified School District", Text(f, "TextEmployerName"));
+					Assert.Equal("", Text(f, "TextClientNameFirst"));
+					return DialogResult.Cancel;
+				});
+			}
+			finally
+			{
+				if (kept != null)
+					File.WriteAllBytes(def, kept);
+			}
 		}
 
 		// The case 001_DALRATRA hands over: the person from the host, the plan inputs from its employer and asset dialogs.
@@ -312,6 +457,33 @@ namespace Tests
 			p["TaxBracket"] = 0.25m;
 			p["ContDC"] = 200m;
 			p["ContDCAdd"] = 100m;
+			return p;
+		}
+
+		// A file dialog takes the name it was given with its Open or Save button.
+		private static DialogResult Press(Form d)
+		{
+			List<string> seen = new List<string>();
+			Stack<Control> todo = new Stack<Control>(d.Controls.Cast<Control>());
+			while (todo.Count > 0)
+			{
+				Control c = todo.Pop();
+				foreach (Control k in c.Controls)
+					todo.Push(k);
+				seen.Add(c.GetType().Name + ":" + c.Text);
+				string t = c.Text.Replace("&", "");
+				if (c is Button && (t == "Open" || t == "Save"))
+				{
+					((Button)c).PerformClick();
+					return d.DialogResult;
+				}
+			}
+			throw new Exception("No Open or Save button: " + string.Join(", ", seen.ToArray()));
+		}
+
+		private static Packet Tagged(string tag, Packet p)
+		{
+			p.Tag = tag;
 			return p;
 		}
 
