@@ -161,20 +161,24 @@ namespace Library
 			{
 				FlushLine();
 				Current = value;
-				while (Pages.Count < value)
-				{
-					Page p = new Page();
-					p.Size = Pages.Count > 0 ? Pages[Pages.Count - 1].Size : Letter;
-					Pages.Add(p);
-				}
+				MakePages(value);
+			}
+		}
+
+		// Adds pages up to Count, each the size of the one before.
+		private void MakePages(int Count)
+		{
+			while (Pages.Count < Count)
+			{
+				Page p = new Page();
+				p.Size = Pages.Count > 0 ? Pages[Pages.Count - 1].Size : Letter;
+				Pages.Add(p);
 			}
 		}
 
 		public void SetPageSize(int Number, Size PageSize)
 		{
-			int keep = Current;
-			PageNumber = Math.Max(Number, Current);
-			Current = keep;
+			MakePages(Number);
 			Pages[Number - 1].Size = PageSize;
 		}
 
@@ -406,6 +410,7 @@ namespace Library
 		}
 
 		private static Graphics Meter;
+		private static readonly object MeterLock = new object();
 
 		// A font whose size is in world units, Scale of them to the twip.
 		internal static Font MakeFont(string Name, float Size, bool Bold, bool Italic, float Scale)
@@ -426,7 +431,7 @@ namespace Library
 		{
 			if (Text.Length == 0)
 				return 0;
-			lock (Letter.GetType())
+			lock (MeterLock)
 			{
 				if (Meter == null)
 				{
@@ -471,15 +476,28 @@ namespace Library
 		public Image Draw(int Number)
 		{
 			Size s = Pages[Number - 1].Size;
-			Bitmap b = new Bitmap(Math.Max(1, s.Width * DrawResolution / 1440), Math.Max(1, s.Height * DrawResolution / 1440));
-			b.SetResolution(DrawResolution, DrawResolution);
+			// Small sizes are drawn larger and scaled down, so that letters keep the widths they were laid out with.
+			int k = Math.Max(1, (int)Math.Ceiling(240.0 / DrawResolution));
+			int res = DrawResolution * k;
+			Bitmap b = new Bitmap(Math.Max(1, s.Width * res / 1440), Math.Max(1, s.Height * res / 1440));
+			b.SetResolution(res, res);
 			using (Graphics g = Graphics.FromImage(b))
 			{
 				g.Clear(System.Drawing.Color.White);
 				g.PageUnit = GraphicsUnit.Pixel;
-				DrawPage(g, Number, DrawResolution / 1440f);
+				DrawPage(g, Number, res / 1440f);
 			}
-			return b;
+			if (k == 1)
+				return b;
+			Bitmap d = new Bitmap(Math.Max(1, s.Width * DrawResolution / 1440), Math.Max(1, s.Height * DrawResolution / 1440));
+			d.SetResolution(DrawResolution, DrawResolution);
+			using (Graphics g = Graphics.FromImage(d))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(b, 0, 0, d.Width, d.Height);
+			}
+			b.Dispose();
+			return d;
 		}
 
 		// Shows every page in the preview.

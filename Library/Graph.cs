@@ -11,8 +11,9 @@ namespace Library
 	/// <summary>
 	/// A chart of named series over integer x-indices: bars (style 2) or lines (style 1), a series with
 	/// OptionStack sitting on the total of the series before it. Positions (TitleX, LegendY, ...) are
-	/// fractions of the picture; ViewX/ViewY the depth of the 3-D look. FileOut/FileIn keep the whole
-	/// graph as a packet's markup under a Graph element.
+	/// fractions of the picture; ViewX/ViewY the depth of the 3-D look. ColorOfMask is kept with the graph
+	/// for a user of the picture that keys a colour out; Draw paints nothing in it (the prints save BMPs,
+	/// where transparency is lost). FileOut/FileIn keep the whole graph as a packet's markup under a Graph element.
 	/// </summary>
 	public class Graph
 	{
@@ -154,11 +155,12 @@ namespace Library
 			s.Values[Index - s.First] = Value;
 		}
 
+		/// <summary>The series last added under the name (two tax tiers may share a rate).</summary>
 		private Series Find(string Name)
 		{
-			foreach (Series s in series)
-				if (s.Name == Name)
-					return s;
+			for (int i = series.Count - 1; i >= 0; i--)
+				if (series[i].Name == Name)
+					return series[i];
 			return null;
 		}
 
@@ -174,16 +176,16 @@ namespace Library
 			rows[Value] = Label ?? "";
 		}
 
-		/// <summary>Labels the x-indices at a round step, about ten labels at most.</summary>
+		/// <summary>Labels the x-indices at a round step, about eight labels at most.</summary>
 		public void AutoColumn()
 		{
 			int first, last;
 			if (!Range(out first, out last))
 				return;
 			columns.Clear();
-			int step = NiceStep(last - first + 1, 10);
+			int step = Math.Max(1, (int)NiceStep((double)(last - first + 1), 8));
 			for (int i = first; i <= last; i++)
-				if (i % step == 0 || (step > 1 && i == first && first % step > step / 2))
+				if (i % step == 0)
 					columns[i] = i.ToString(CultureInfo.InvariantCulture);
 		}
 
@@ -201,18 +203,13 @@ namespace Library
 				rows[start + k * step] = TextForm.SetDollar(start + k * step, 0);
 		}
 
-		private static int NiceStep(int span, int most)
-		{
-			return Math.Max(1, (int)NiceStep((double)span, most));
-		}
-
 		private static double NiceStep(double span, int most)
 		{
 			double raw = span / most;
 			if (raw <= 0)
 				return 1;
 			double mag = Math.Pow(10, Math.Floor(Math.Log10(raw)));
-			foreach (double m in new double[] { 1, 2, 2.5, 5, 10 })
+			foreach (double m in new double[] { 1, 2, 5, 10 })
 				if (mag * m >= raw)
 					return mag * m;
 			return mag * 10;
@@ -282,26 +279,15 @@ namespace Library
 				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 				DrawOn(g, w, h);
 			}
-			if (!ColorOfMask.IsEmpty)
-				bmp.MakeTransparent(ColorOfMask);
 			return bmp;
 		}
 
 		private void DrawOn(Graphics g, int w, int h)
 		{
-			// Backdrop: rounded when a mask colour is set, the mask showing at the corners.
+			// Backdrop, shaded when BackdropFade was given.
 			Rectangle all = new Rectangle(0, 0, w, h);
 			using (LinearGradientBrush back = new LinearGradientBrush(all, fadeFrom, fadeTo, LinearGradientMode.Vertical))
-			{
-				if (ColorOfMask.IsEmpty)
-					g.FillRectangle(back, all);
-				else
-				{
-					g.Clear(ColorOfMask);
-					using (GraphicsPath round = Rounded(new Rectangle(0, 0, w - 1, h - 1), Math.Min(w, h) / 12))
-						g.FillPath(back, round);
-				}
-			}
+				g.FillRectangle(back, all);
 
 			float dx = ViewX * w, dy = ViewY * h;
 			float left = w * 0.04f, right = w * 0.96f, top = h * 0.06f, bottom = h * 0.94f;
@@ -466,18 +452,6 @@ namespace Library
 		private static Color Shade(Color c, double f)
 		{
 			return Color.FromArgb(c.A, (int)(c.R * f), (int)(c.G * f), (int)(c.B * f));
-		}
-
-		private static GraphicsPath Rounded(Rectangle r, int radius)
-		{
-			GraphicsPath p = new GraphicsPath();
-			int d = Math.Max(2, radius * 2);
-			p.AddArc(r.Left, r.Top, d, d, 180, 90);
-			p.AddArc(r.Right - d, r.Top, d, d, 270, 90);
-			p.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-			p.AddArc(r.Left, r.Bottom - d, d, d, 90, 90);
-			p.CloseFigure();
-			return p;
 		}
 
 		// ---- file ----

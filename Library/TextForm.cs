@@ -18,14 +18,14 @@ namespace Library
 			return SetDollar(Value, 2);
 		}
 
-		public static string SetDollar(double Value, int Decimals)
-		{
-			return SetDollar(ToDecimal(Value), Decimals);
-		}
-
 		public static string SetDollar(int Value, int Decimals)
 		{
 			return SetDollar((decimal)Value, Decimals);
+		}
+
+		public static string SetDollar(double Value, int Decimals)
+		{
+			return SetDollar(ToDecimal(Value), Decimals);
 		}
 
 		public static string SetReal(decimal Value, int Decimals)
@@ -39,14 +39,15 @@ namespace Library
 		}
 
 		/// <summary>Value is already in percent units: SetPercent(25, 0) is "25%".</summary>
-		public static string SetPercent(decimal Value)
-		{
-			return SetPercent(Value, 2);
-		}
-
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		/// <summary>Percent with two decimals: "25.00%".</summary>
+		public static string SetPercent(decimal Value)
+		{
+			return SetPercent(Value, 2);
 		}
 
 		public static string SetPercent(int Value, int Decimals)
