@@ -19,6 +19,7 @@ namespace Tests
 		private Queue<Func<Form, DialogResult>> answers = new Queue<Func<Form, DialogResult>>();
 		private List<Form> handled = new List<Form>();
 		private List<string> messages = new List<string>();
+		private Func<Form, DialogResult> otherwise;
 
 		// Opens MitaVex, runs the job on the shown form, then closes it with the result the job returns.
 		private DialogResult Open(BaseFormMode mode, Packet person, Packet dataIn, Packet dataOut, Packet describe, Func<Form, DialogResult> job)
@@ -29,16 +30,29 @@ namespace Tests
 		private DialogResult Open(BaseFormMode mode, Packet person, Packet dataIn, Packet dataOut, Packet describe, Packet optPrint, Func<Form, DialogResult> job)
 		{
 			bool started = false;
+			int stuck = 0;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				Form top = null;
+				Form top = null, last = null;
 				foreach (Form f in Application.OpenForms)
+				{
 					if (f.Visible && !handled.Contains(f))
 						top = f;
+					if (f.Visible)
+						last = f;
+				}
+				// A dialog that refused to close on its answer (its own check failed) is cancelled after a while.
+				if (top == null && last != null && last != main && ++stuck > 40)
+				{
+					stuck = 0;
+					messages.Add("Stuck: " + last.Text);
+					last.DialogResult = DialogResult.Cancel;
+				}
 				if (top == null)
 					return;
+				stuck = 0;
 				if (!started && top.GetType().FullName == "MitaVex.MitaVex")
 				{
 					started = true;
@@ -66,13 +80,15 @@ namespace Tests
 					DialogResult r = DialogResult.Cancel;
 					try
 					{
-						r = answers.Count > 0 ? answers.Dequeue()(top) : top.Text == "Confirm" ? DialogResult.No : DialogResult.Cancel;
+						r = answers.Count > 0 ? answers.Dequeue()(top) : otherwise != null ? otherwise(top) : top.Text == "Confirm" ? DialogResult.No : DialogResult.Cancel;
 					}
 					catch (Exception e)
 					{
 						fault = e;
 					}
-					top.DialogResult = r;
+					// Closed outside the tick too: a dialog's own closing checks may open a message.
+					Form answered = top;
+					answered.BeginInvoke(new MethodInvoker(delegate { answered.DialogResult = r; }));
 				}
 			};
 			timer.Start();
@@ -420,6 +436,38 @@ namespace Tests
 				if (kept != null)
 					File.WriteAllBytes(def, kept);
 			}
+		}
+
+		[Fact]
+		public void EstimateMacAndAnalysisButtonsOpenTheirFormsAndTakeTheResultsBack()
+		{
+			List<string> forms = new List<string>();
+			Packet dataIn = Case();
+			dataIn["TaxBracket"] = 0.10m;
+			Open(BaseFormMode.Pro, Person(), dataIn, null, null, delegate(Form f)
+			{
+				otherwise = delegate(Form d)
+				{
+					if (d is BaseForm)
+						forms.Add(d.GetType().FullName);
+					if (d.GetType().Name == "Tax1040Form")
+					{
+						Put(d, "TextGross", "$60,000");
+						Put(d, "TextCPayNet", "$3,900");
+						Put(d, "TextRPayNet", "$3,800");
+					}
+					return DialogResult.OK;
+				};
+				Click(f, "PushTax1040_Click");
+				Click(f, "PushMAC403b_Click");
+				Click(f, "PushPaycheck_Click");
+				// The 1040 estimate's top bracket, and the paycheck analysis' contributions, come back to the plan.
+				Assert.Equal("25.00%", Text(f, "TextTaxBracket"));
+				Assert.Equal("$200.00", Text(f, "TextDCCont"));
+				Assert.Equal("$100.00", Text(f, "TextDCContAdd"));
+				return DialogResult.Cancel;
+			});
+			Assert.Equal(new[] { "Tax1040Form.Tax1040Form", "MAC403bForm.MAC403bForm", "PaycheckForm.PaycheckForm" }, forms.ToArray());
 		}
 
 		// The case 001_DALRATRA hands over: the person from the host, the plan inputs from its employer and asset dialogs.
