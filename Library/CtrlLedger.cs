@@ -8,8 +8,8 @@ namespace Library
 	/// <summary>
 	/// A grid of text cells and tick boxes. Columns and rows count from 1, the heading rows
 	/// (HeadingSize) first; a cell takes the font and alignment set at the time it is written.
-	/// SelectedY is the selected row in the same numbering (-1 for none); with AutoSelect Row a
-	/// click on a body row selects it. A click on a tick box turns it and raises CheckChange.
+	/// SelectedY counts the body rows under the headings from 0 (-1 for none); with AutoSelect Row
+	/// a click on a body row selects it. A click on a tick box turns it and raises CheckChange.
 	/// </summary>
 	public class CtrlLedger : Panel
 	{
@@ -235,7 +235,7 @@ namespace Library
 					CheckChange(k.X, k.Y);
 			}
 			if (AutoSelect == LedgerAutoSelect.Row && k.Y > HeadingSize)
-				SelectedY = k.Y;
+				SelectedY = k.Y - HeadingSize - 1;
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
@@ -263,7 +263,7 @@ namespace Library
 				width += ColumnWidth(x);
 			for (int y = 1, top = 0; y <= rows; top += RowHeight(y), y++)
 			{
-				bool sel = y == selected_y && y > HeadingSize;
+				bool sel = y > HeadingSize && y - HeadingSize - 1 == selected_y;
 				if (sel)
 					g.FillRectangle(SystemBrushes.Highlight, 0, top, Math.Max(width, ClientSize.Width), RowHeight(y));
 				for (int x = 1, left = 0; x <= cols; left += ColumnWidth(x), x++)
