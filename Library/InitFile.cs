@@ -150,6 +150,12 @@ namespace Library
 				TheForm.WindowState = FormWindowState.Maximized;
 		}
 
+		/// <summary>As FormLoad(Form), which puts the saved size back too.</summary>
+		public void FormLoad(Form TheForm, FormSize Sizes)
+		{
+			FormLoad(TheForm);
+		}
+
 		public void FormSave(Form TheForm)
 		{
 			string key = "Form" + TheForm.Name;
