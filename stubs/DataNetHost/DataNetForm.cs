@@ -25,6 +25,7 @@ namespace DataNetHost
 		private string clip_id;
 		private bool clip_move;
 		private string[] jobs;
+		private int font_size = (int)FontFactor.Smallest;
 
 		public DataNetForm(DataNet Net, string[] Jobs)
 		{
@@ -32,6 +33,8 @@ namespace DataNetHost
 			jobs = Jobs;
 			Net.SystemAction = new CallbackSystemAction(SystemAction);
 			Init.FileLoad(new AssemblyInfo().RPath + "DataNetHost.Init");
+			if (Init.Exists("FontSize"))
+				font_size = FontSize.Validate(Init.GetInt32("FontSize"));
 			Name = "DataNetForm";
 			Text = "Client Database (stand-in host)";
 			ClientSize = new Size(820, 420);
@@ -66,9 +69,9 @@ namespace DataNetHost
 			switch (Command.Split(' ')[0].ToUpper())
 			{
 				case "GETFONTFACTOR":
-					return 1.0F;
+					return FontSize.Factor(font_size);
 				case "GETFONTSIZE":
-					return 2;
+					return font_size;
 				case "GETINITPARENT":
 					return Init;
 				case "GETUPDATELAST":

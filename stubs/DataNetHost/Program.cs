@@ -16,6 +16,8 @@ namespace DataNetHost
 		public static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			// The dialogs of the modules keep their settings in files named without a folder: the shell's folder.
+			Environment.CurrentDirectory = new AssemblyInfo().RPath;
 			DataNetForm f = new DataNetForm(Shell(new string[] { "DALRATRA" }), args);
 			Application.Run(f);
 		}
