@@ -23,6 +23,11 @@ namespace Library
 			return SetDollar(ToDecimal(Value), Decimals);
 		}
 
+		public static string SetDollar(int Value, int Decimals)
+		{
+			return SetDollar((decimal)Value, Decimals);
+		}
+
 		public static string SetReal(decimal Value, int Decimals)
 		{
 			return Math.Round(Value, Decimals, MidpointRounding.AwayFromZero).ToString("N" + Decimals, CultureInfo.InvariantCulture);
@@ -34,9 +39,19 @@ namespace Library
 		}
 
 		/// <summary>Value is already in percent units: SetPercent(25, 0) is "25%".</summary>
+		public static string SetPercent(decimal Value)
+		{
+			return SetPercent(Value, 2);
+		}
+
 		public static string SetPercent(decimal Value, int Decimals)
 		{
 			return SetReal(Value, Decimals) + "%";
+		}
+
+		public static string SetPercent(int Value, int Decimals)
+		{
+			return SetPercent((decimal)Value, Decimals);
 		}
 
 		public static string SetPercent(double Value, int Decimals)
