@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using DataNetHost;
+using DataNetModule;
 using Library;
 using Xunit;
 
@@ -9,11 +12,11 @@ namespace Tests
 {
 	public class Host
 	{
-		static readonly Assembly Module = Assembly.LoadFrom(new AssemblyInfo().RPath + "DALRATRA.dll");
+		static readonly Assembly Part = Assembly.LoadFrom(new AssemblyInfo().RPath + "DALRATRA.dll");
 
 		static object Make(string Type, params object[] Args)
 		{
-			return Activator.CreateInstance(Module.GetType("DALRATRA." + Type), Args);
+			return Activator.CreateInstance(Part.GetType("DALRATRA." + Type), Args);
 		}
 
 		// A click in the ledger on body row n (0 first), at x; rows are sized as the dialogs' DrawData sizes them.
@@ -24,6 +27,82 @@ namespace Tests
 			int body = (int)g.Font.Size * 125 / 100;
 			MethodInfo m = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
 			m.Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, X, head + body * Row + body / 2, 0) });
+		}
+
+		// Acts on the windows a job opens: each step, in turn, on the first shown form of its class.
+		class Driver : IDisposable
+		{
+			Queue<KeyValuePair<string, Action<Form>>> steps = new Queue<KeyValuePair<string, Action<Form>>>();
+			public List<string> Seen = new List<string>();
+
+			public Driver()
+			{
+				Application.Idle += OnIdle;
+			}
+
+			public Driver On(string FormClass, Action<Form> Act)
+			{
+				steps.Enqueue(new KeyValuePair<string, Action<Form>>(FormClass, Act));
+				return this;
+			}
+
+			void OnIdle(object sender, EventArgs e)
+			{
+				if (steps.Count == 0)
+					return;
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					if (f.Visible && f.GetType().Name == steps.Peek().Key)
+					{
+						Seen.Add(f.GetType().Name + ": " + f.Text);
+						steps.Dequeue().Value(f);
+						return;
+					}
+				}
+			}
+
+			public void Dispose()
+			{
+				Application.Idle -= OnIdle;
+				Assert.Empty(steps);
+			}
+		}
+
+		static void Answer(Form F, DialogResult R)
+		{
+			F.DialogResult = R;
+		}
+
+		[Fact]
+		public void AddKeepsTheChosenEmployerAndTickedAssets()
+		{
+			DataNetForm host = new DataNetForm(Program.Shell(new string[] { "DALRATRA" }), new string[0]);
+			host.Show();
+			host.Activate();
+			Application.DoEvents();
+			Console.WriteLine("active " + Form.ActiveForm);
+			DataNet net = host.Net;
+			string person = ((ModuleData)net.Records[0]).ID;
+			string id;
+			using (Driver d = new Driver())
+			{
+				d.On("FormEmployer", f => { Click(f, 10, 1); Answer(f, DialogResult.OK); });
+				d.On("FormAsset", f => { Click(f, 4, 0); Answer(f, DialogResult.OK); });
+				d.On("MitaVex", f => { f.Controls.Find("TextDescription", true)[0].Text = "Valley plan"; Answer(f, DialogResult.OK); });
+				id = net.Add(person, "DALRATRA.TelnoVio", new Packet());
+			}
+			Assert.NotNull(id);
+			ModuleData r = net.GetData(id);
+			Packet p = new Packet();
+			p.MarkupIn((string)r.GetField("DataIn"), "Packet");
+			Assert.Equal("Valley Adult School", p.GetString("EmployerName"));
+			Assert.Equal(48000m, p.GetDecimal("ValueDC"));
+			Assert.Equal(250m, p.GetDecimal("ContDC"));
+			Assert.Equal(0.065m, p.GetDecimal("RoRPctDC"));
+			Assert.Equal("Valley plan", net.Tag(id));
+			Assert.NotEqual("", r.GetField("DataOut"));
+			Assert.NotEqual("", r.GetField("TheCanvas"));
+			Console.WriteLine("graphs " + ((string)r.GetField("TheGraphs")).Length);
 		}
 
 		[Fact]

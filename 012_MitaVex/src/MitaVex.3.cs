@@ -53,7 +53,7 @@ namespace MitaVex
       )
       {
       DialogResult the_answer = DialogResult.None;
-      if (the_parent.Tag is string && string.Compare((string)the_parent.Tag, "Splash", true) == 0)
+      if (the_parent != null && the_parent.Tag is string && string.Compare((string)the_parent.Tag, "Splash", true) == 0)
         {
         the_parent.Visible = false;               // Make it go away
         }
