@@ -68,6 +68,11 @@ namespace Tests
 			}
 		}
 
+		static Control Field(Form F, string Name)
+		{
+			return F.Controls.Find(Name, true)[0];
+		}
+
 		static void Answer(Form F, DialogResult R)
 		{
 			F.DialogResult = R;
@@ -76,19 +81,14 @@ namespace Tests
 		[Fact]
 		public void AddKeepsTheChosenEmployerAndTickedAssets()
 		{
-			DataNetForm host = new DataNetForm(Program.Shell(new string[] { "DALRATRA" }), new string[0]);
-			host.Show();
-			host.Activate();
-			Application.DoEvents();
-			Console.WriteLine("active " + Form.ActiveForm);
-			DataNet net = host.Net;
+			DataNet net = new DataNetForm(Program.Shell(new string[] { "DALRATRA" }), new string[0]).Net;
 			string person = ((ModuleData)net.Records[0]).ID;
 			string id;
 			using (Driver d = new Driver())
 			{
 				d.On("FormEmployer", f => { Click(f, 10, 1); Answer(f, DialogResult.OK); });
 				d.On("FormAsset", f => { Click(f, 4, 0); Answer(f, DialogResult.OK); });
-				d.On("MitaVex", f => { f.Controls.Find("TextDescription", true)[0].Text = "Valley plan"; Answer(f, DialogResult.OK); });
+				d.On("MitaVex", f => { Field(f, "TextDescription").Text = "Valley plan"; Field(f, "TextTaxBracket").Text = "25"; Answer(f, DialogResult.OK); });
 				id = net.Add(person, "DALRATRA.TelnoVio", new Packet());
 			}
 			Assert.NotNull(id);
@@ -102,7 +102,7 @@ namespace Tests
 			Assert.Equal("Valley plan", net.Tag(id));
 			Assert.NotEqual("", r.GetField("DataOut"));
 			Assert.NotEqual("", r.GetField("TheCanvas"));
-			Console.WriteLine("graphs " + ((string)r.GetField("TheGraphs")).Length);
+			Assert.NotEqual("", r.GetField("TheGraphs"));
 		}
 
 		[Fact]
