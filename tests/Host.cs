@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DataNetHost;
@@ -33,7 +35,6 @@ namespace Tests
 		class Driver : IDisposable
 		{
 			Queue<KeyValuePair<string, Action<Form>>> steps = new Queue<KeyValuePair<string, Action<Form>>>();
-			public List<string> Seen = new List<string>();
 
 			public Driver()
 			{
@@ -54,7 +55,6 @@ namespace Tests
 				{
 					if (f.Visible && f.GetType().Name == steps.Peek().Key)
 					{
-						Seen.Add(f.GetType().Name + ": " + f.Text);
 						steps.Dequeue().Value(f);
 						return;
 					}
@@ -78,19 +78,40 @@ namespace Tests
 			F.DialogResult = R;
 		}
 
-		[Fact]
-		public void AddKeepsTheChosenEmployerAndTickedAssets()
+		// The text of a message box.
+		static string Message(Form F)
 		{
-			DataNet net = new DataNetForm(Program.Shell(new string[] { "DALRATRA" }), new string[0]).Net;
-			string person = ((ModuleData)net.Records[0]).ID;
-			string id;
+			return (string)F.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(F);
+		}
+
+		static DataNet Shell()
+		{
+			return new DataNetForm(Program.Shell(new string[] { "DALRATRA" }), new string[0]).Net;
+		}
+
+		static string Person(DataNet Net)
+		{
+			return ((ModuleData)Net.Records[0]).ID;
+		}
+
+		// Adds a concept illustration as a user would: the second employer, the first asset, then a
+		// description and a tax bracket in MitaVex, and OK.
+		static string Add(DataNet Net)
+		{
 			using (Driver d = new Driver())
 			{
 				d.On("FormEmployer", f => { Click(f, 10, 1); Answer(f, DialogResult.OK); });
 				d.On("FormAsset", f => { Click(f, 4, 0); Answer(f, DialogResult.OK); });
 				d.On("MitaVex", f => { Field(f, "TextDescription").Text = "Valley plan"; Field(f, "TextTaxBracket").Text = "25"; Answer(f, DialogResult.OK); });
-				id = net.Add(person, "DALRATRA.TelnoVio", new Packet());
+				return Net.Add(Person(Net), "DALRATRA.TelnoVio", new Packet());
 			}
+		}
+
+		[Fact]
+		public void AddKeepsTheChosenEmployerAndTickedAssets()
+		{
+			DataNet net = Shell();
+			string id = Add(net);
 			Assert.NotNull(id);
 			ModuleData r = net.GetData(id);
 			Packet p = new Packet();
@@ -103,6 +124,113 @@ namespace Tests
 			Assert.NotEqual("", r.GetField("DataOut"));
 			Assert.NotEqual("", r.GetField("TheCanvas"));
 			Assert.NotEqual("", r.GetField("TheGraphs"));
+		}
+
+		[Fact]
+		public void CancelInAssetsGoesBackToEmployersAndCancelThereEndsTheAdd()
+		{
+			DataNet net = Shell();
+			int records = net.Records.Count;
+			using (Driver d = new Driver())
+			{
+				d.On("FormEmployer", f => Answer(f, DialogResult.OK));
+				d.On("FormAsset", f => Answer(f, DialogResult.Cancel));
+				d.On("FormEmployer", f => Answer(f, DialogResult.Cancel));
+				Assert.Null(net.Add(Person(net), "DALRATRA.TelnoVio", new Packet()));
+			}
+			Assert.Equal(records, net.Records.Count);
+		}
+
+		[Fact]
+		public void OpenPreviewAndViewGraphShowTheSavedRecord()
+		{
+			DataNet net = Shell();
+			string id = Add(net);
+			string opened = null, preview = null;
+			using (Driver d = new Driver())
+			{
+				d.On("MitaVex", f => { opened = Field(f, "TextDescription").Text; Field(f, "TextDescription").Text = "Valley plan 2"; Answer(f, DialogResult.OK); });
+				d.On("FormOutput", f => { preview = f.Text; Answer(f, DialogResult.OK); });
+				d.On("FormGraph", f => Answer(f, DialogResult.OK));
+				Assert.True(net.Open(id));
+				net.ModuleAction(id, "Preview");
+				net.ModuleAction(id, "ViewGraph 0");
+			}
+			Assert.Equal("Valley plan", opened);
+			Assert.Equal("Valley plan 2", net.Tag(id));
+			Assert.EndsWith("\"Valley plan 2\"", preview);
+			Exception e = Assert.ThrowsAny<Exception>(() => net.ModuleAction(id, "ViewGraph"));
+			Assert.Equal("Action \"ViewGraph\" - parameter missing", e.Message);
+		}
+
+		[Fact]
+		public void AddIllustrationGivesThePersonAnAnnuity()
+		{
+			DataNet net = Shell();
+			string id = Add(net);
+			ArrayList menu = new ArrayList();
+			foreach (MyMenu m in net.Enter(id).ListMenu)
+				menu.Add(m.Text + "=" + m.Command);
+			Assert.Equal(new object[] { "Preview=Preview", "-=", "Annuity Illustration|Fixed Annuity=AddIllustration 0" }, menu.ToArray());
+			net.ModuleAction(id, "AddIllustration 0");
+			string[] annuity = net.WhoIsChild(Person(net), "Annuity.*");
+			Assert.Single(annuity);
+			Packet p = new Packet();
+			p.MarkupIn((string)net.GetData(annuity[0]).GetField("DataIn"), "Packet");
+			Packet o = new Packet();
+			o.MarkupIn((string)net.GetData(id).GetField("DataOut"), "Packet");
+			Assert.Equal(48000m, p.GetDecimal("Premium"));
+			Assert.NotEqual(0m, p.GetDecimal("MP", o.GetInt32("AccumAge", 0)));
+			Assert.Equal(Math.Round(o.GetDecimal("AccumPMT", 0) / 12, 2), p.GetDecimal("MP", o.GetInt32("AccumAge", 0)));
+			Exception e = Assert.ThrowsAny<Exception>(() => net.ModuleAction(id, "AddIllustration 1"));
+			Assert.Contains("{must be from 0 to 0}", e.Message);
+		}
+
+		[Fact]
+		public void SetupHidesTheGraphsOnTheTile()
+		{
+			DataNet net = Shell();
+			string id = Add(net);
+			string file = new AssemblyInfo(typeof(Program).Assembly).RPath + "DALRATRASetup.Init";
+			try
+			{
+				ModuleDraw tile = net.Draw(id);
+				Assert.Equal(174, tile.Image.Height);
+				Assert.Equal("ViewGraph 0", tile.LinkCommand(new Point(20, 120)));
+				bool shown = false;
+				using (Driver d = new Driver())
+				{
+					d.On("FormSetup", f => { shown = ((CheckBox)Field(f, "CheckGraph")).Checked; ((CheckBox)Field(f, "CheckGraph")).Checked = false; Answer(f, DialogResult.OK); });
+					Assert.True(net.Find("DALRATRA.TelnoVio").DoSetup());
+				}
+				Assert.True(shown);
+				Assert.Contains("HideGraph=True", File.ReadAllText(file));
+				tile = net.Draw(id);
+				Assert.Equal(106, tile.Image.Height);
+				Assert.Null(tile.LinkCommand(new Point(20, 120)));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void CutAndPasteAreRefused()
+		{
+			DataNet net = Shell();
+			string id = Add(net);
+			List<string> said = new List<string>();
+			using (Driver d = new Driver())
+			{
+				d.On("MessageBoxForm", f => { said.Add(Message(f)); Answer(f, DialogResult.OK); });
+				d.On("MessageBoxForm", f => { said.Add(Message(f)); Answer(f, DialogResult.OK); });
+				Assert.False(net.Cut(id));
+				Assert.Null(net.Paste(id, Person(net), false));
+			}
+			string refused = "The illustration cannot be moved because it is matched to the person.";
+			Assert.Equal(new string[] { refused, refused }, said.ToArray());
+			Assert.Single(net.WhoIsChild(Person(net), "DALRATRA.*"));
 		}
 
 		[Fact]
