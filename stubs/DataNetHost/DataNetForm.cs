@@ -107,7 +107,7 @@ namespace DataNetHost
 						ListRecords.SelectedIndex = Convert.ToInt32(w[1]);
 						return;
 					case "ADD":
-						AddMenu(id, w.Length > 1 ? w[1] : "");
+						id = AddMenu(id, w.Length > 1 ? w[1] : "");
 						break;
 					case "OPEN":
 						Net.Open(id);
@@ -151,7 +151,8 @@ namespace DataNetHost
 		}
 
 		// Adds through the first Add entry (or the one whose text starts with Text) the modules offer under the record.
-		private void AddMenu(string ID, string Text)
+		// The record to select after: the new one, or the same when none was added.
+		private string AddMenu(string ID, string Text)
 		{
 			ModuleData d = Net.GetData(ID);
 			foreach (Module m in Net.Modules)
@@ -159,9 +160,9 @@ namespace DataNetHost
 					if (DataNet.Match(p.Pattern, d.Type) && p.Add.Text.StartsWith(Text, StringComparison.OrdinalIgnoreCase))
 					{
 						string id = Net.Add(ID, m.Type, p.Add.DataNew);
-						FillList(id == null ? ID : id);
-						return;
+						return id == null ? ID : id;
 					}
+			return ID;
 		}
 
 		// The records as a tree, each shown by its module's tag; the given record is selected.
