@@ -28,11 +28,6 @@ namespace Library
 			return SetDollar(ToDecimal(Value), Decimals);
 		}
 
-		public static string SetDollar(int Value, int Decimals)
-		{
-			return SetDollar((decimal)Value, Decimals);
-		}
-
 		public static string SetReal(decimal Value, int Decimals)
 		{
 			return Math.Round(Value, Decimals, MidpointRounding.AwayFromZero).ToString("N" + Decimals, CultureInfo.InvariantCulture);
