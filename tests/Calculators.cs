@@ -9,14 +9,14 @@ namespace Tests
 	{
 		static readonly string RPath = new AssemblyInfo(typeof(Packet).Assembly).RPath;
 
-		static Packet Run(string Calc, Packet DataPerson, Packet DataIn, string Action)
+		internal static Packet Run(string Calc, Packet DataPerson, Packet DataIn, string Action)
 		{
 			Packet DataOut = new Packet();
 			BaseCalcLoad.Invoke(RPath, Calc, DataPerson, DataIn, DataOut, Action);
 			return DataOut;
 		}
 
-		static Packet Person(string State)
+		internal static Packet Person(string State)
 		{
 			Packet p = new Packet();
 			p["ClientStateCode"] = State;
@@ -91,7 +91,7 @@ namespace Tests
 
 		// ---- PaycheckCalc: CA, $2,000 biweekly, $100 pre-tax, single with 1 allowance on both tables ----
 
-		static Packet PaycheckIn()
+		internal static Packet PaycheckIn()
 		{
 			Packet i = new Packet();
 			i["GrossPaycheck"] = 2000m;

@@ -66,39 +66,17 @@ namespace Tests
 
 		static Packet Calc(string name, Packet person, Packet dataIn, string action)
 		{
-			Packet o = new Packet();
-			BaseCalcLoad.Invoke(RPath, name, person, dataIn, o, action);
-			return o;
+			return Calculators.Run(name, person, dataIn, action);
 		}
 
 		static Packet Person(string state)
 		{
-			Packet p = new Packet();
-			p["ClientStateCode"] = state;
-			return p;
+			return Calculators.Person(state);
 		}
 
-		/// <summary>CA, $2,000 biweekly, $100 pre-tax now and $200 revised; $10,000 fund at 6% for 10 years, waiting 2.</summary>
 		static Packet PaycheckIn()
 		{
-			Packet i = new Packet();
-			i["GrossPaycheck"] = 2000m;
-			i["PaychecksPerYear"] = 26;
-			i["PreEmployeeAmt"] = 100m;
-			i["FederalStatus"] = "Single";
-			i["FederalExempt"] = 1;
-			i["StateStatus"] = "Single";
-			i["StateExempt"] = 1;
-			i["WithFederal"] = 250m;
-			i["WithState"] = 60m;
-			i["FICASS"] = 124m;
-			i["FICAMedicare"] = 29m;
-			i["NewEmployeeAmt"] = 200m;
-			i["RetFundValue"] = 10000m;
-			i["RetFundRoR"] = 6m;
-			i["YearAccumulate"] = 10;
-			i["YearWait"] = 2;
-			return i;
+			return Calculators.PaycheckIn();
 		}
 
 		[Fact]
