@@ -20,13 +20,7 @@ namespace Library
 			Packet request = ServiceCall.Request("Calc", Gate, Key);
 			request["Module"] = Name;
 			request["Action"] = Action;
-			request["Person"] = DataPerson;
-			request["In"] = DataIn;
-			request["Out"] = DataOut;
-			Packet answer = ServiceCall.Post(Setup, URL, Timeout, request);
-			ServiceCall.Return(answer, "Person", DataPerson);
-			ServiceCall.Return(answer, "In", DataIn);
-			ServiceCall.Return(answer, "Out", DataOut);
+			ServiceCall.Module(Setup, URL, Timeout, request, DataPerson, DataIn, DataOut, null);
 		}
 	}
 

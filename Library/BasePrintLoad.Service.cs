@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 namespace Library
@@ -15,25 +14,8 @@ namespace Library
 			Packet request = ServiceCall.Request("Print", Gate, Key);
 			request["Module"] = Name;
 			request["Format"] = Format;
-			request["Person"] = DataPerson;
-			request["In"] = DataIn;
-			request["Out"] = DataOut;
-			request["Option"] = DataOption;
-			Packet answer = ServiceCall.Post(Setup, URL, Timeout, request);
-			ServiceCall.Return(answer, "Person", DataPerson);
-			ServiceCall.Return(answer, "In", DataIn);
-			ServiceCall.Return(answer, "Out", DataOut);
-			ServiceCall.Return(answer, "Option", DataOption);
-			string file = Path.GetTempFileName();
-			try
-			{
-				File.WriteAllBytes(file, answer.GetFile("Canvas"));
-				C.FileIn(file);
-			}
-			finally
-			{
-				File.Delete(file);
-			}
+			Packet answer = ServiceCall.Module(Setup, URL, Timeout, request, DataPerson, DataIn, DataOut, DataOption);
+			ServiceCall.FileIn(answer, "Canvas", C.FileIn);
 		}
 	}
 }

@@ -54,6 +54,40 @@ namespace Library
 			return p;
 		}
 
+		/// <summary>
+		/// Runs a module through the service: its packets (Person, In, Out, and Option unless null) go with the
+		/// request and come back changed. The answer is returned for what else it holds.
+		/// </summary>
+		internal static Packet Module(ProxySetup Setup, string URL, int Timeout, Packet Request, Packet DataPerson, Packet DataIn, Packet DataOut, Packet DataOption)
+		{
+			Request["Person"] = DataPerson;
+			Request["In"] = DataIn;
+			Request["Out"] = DataOut;
+			if (DataOption != null)
+				Request["Option"] = DataOption;
+			Packet answer = Post(Setup, URL, Timeout, Request);
+			Return(answer, "Person", DataPerson);
+			Return(answer, "In", DataIn);
+			Return(answer, "Out", DataOut);
+			Return(answer, "Option", DataOption);
+			return answer;
+		}
+
+		/// <summary>Hands a file the service sent back to a reader that takes a path (Graph.FileIn, Canvas.FileIn).</summary>
+		internal static void FileIn(Packet Answer, string Name, Action<string> Read)
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllBytes(file, Answer.GetFile(Name));
+				Read(file);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
 		/// <summary>Puts the packets the service sent back into the caller's packets.</summary>
 		internal static void Return(Packet Answer, string Name, Packet Target)
 		{
