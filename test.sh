@@ -9,4 +9,4 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 # starts fresh each run.
 TESTHOME=$(mktemp -d)
 trap 'rm -rf "$TESTHOME"' EXIT
-HOME="$TESTHOME" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" bin/Tests.dll -noshadow -noappdomain "$@"
+HOME="$TESTHOME" timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" bin/Tests.dll -noshadow -noappdomain "$@"

@@ -78,7 +78,11 @@ namespace Tests
 			{
 				if (form == null)
 					return;
+				// The newest window first: a message box over a dialog is answered before the dialog.
+				List<Form> open = new List<Form>();
 				foreach (Form f in Application.OpenForms)
+					open.Insert(0, f);
+				foreach (Form f in open)
 				{
 					if (!f.Visible || f == form || f == splash)
 						continue;
