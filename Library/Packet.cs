@@ -144,20 +144,10 @@ namespace Library
 				order.RemoveAll(delegate(string k) { return string.Compare(k, key, true) == 0; });
 		}
 
-		public void DropArray(string key)
+		private void DropArray(string key)
 		{
 			if (arrays.Remove(key))
 				orderArray.RemoveAll(delegate(string k) { return string.Compare(k, key, true) == 0; });
-		}
-
-		/// <summary>Removes a nested packet (scalar or array) held under the key.</summary>
-		public void DropPacket(string key)
-		{
-			if (this[key] is Packet)
-				DropValue(key);
-			List<object> list;
-			if (arrays.TryGetValue(key, out list) && list.Exists(delegate(object o) { return o is Packet; }))
-				DropArray(key);
 		}
 
 		/// <summary>Removes every value (scalar or array) held under a key the other packet holds.</summary>
@@ -180,11 +170,9 @@ namespace Library
 		public double GetDouble(string key) { return (double)ToDecimal(this[key]); }
 		public double GetDouble(string key, int index) { return (double)ToDecimal(this[key, index]); }
 		public bool GetBoolean(string key) { return ToBoolean(this[key]); }
-		public bool GetBoolean(string key, int index) { return ToBoolean(this[key, index]); }
 		public DateTime GetDateTime(string key) { return ToDateTime(this[key]); }
 		public DateTime GetDateTime(string key, int index) { return ToDateTime(this[key, index]); }
 		public byte[] GetFile(string key) { return ToFile(this[key]); }
-		public byte[] GetFile(string key, int index) { return ToFile(this[key, index]); }
 		public Packet GetPacket(string key) { return ToPacket(this[key]); }
 		public Packet GetPacket(string key, int index) { return ToPacket(this[key, index]); }
 
