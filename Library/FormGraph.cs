@@ -8,14 +8,12 @@ namespace Library
 	public class FormGraph : Form
 	{
 		public InitFile Init = new InitFile();
-		private Graph TheGraph;
-		private PictureBox PictureGraph;
+		private GraphBox PictureGraph;
 		private Label LabelText;
 		private Button PushClose;
 
 		public FormGraph(Graph G)
 		{
-			TheGraph = G;
 			Name = "FormGraph";
 			Text = "Graph";
 			ClientSize = new Size(640, 560);
@@ -23,10 +21,8 @@ namespace Library
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 
-			PictureGraph = new PictureBox();
-			PictureGraph.Dock = DockStyle.Fill;
-			PictureGraph.BackColor = Color.White;
-			PictureGraph.SizeChanged += delegate { ShowGraph(); };
+			PictureGraph = new GraphBox();
+			PictureGraph.TheGraph = G;
 
 			LabelText = new Label();
 			LabelText.Dock = DockStyle.Bottom;
@@ -50,18 +46,8 @@ namespace Library
 			Controls.Add(bar);
 			AcceptButton = PushClose;
 			CancelButton = PushClose;
-			Load += delegate { Init.FormLoad(this); ShowGraph(); };
+			Load += delegate { Init.FormLoad(this); PictureGraph.ShowGraph(); };
 			FormClosing += delegate { Init.FormSave(this); };
-		}
-
-		private void ShowGraph()
-		{
-			if (PictureGraph.Width < 16 || PictureGraph.Height < 16)
-				return;
-			Image old = PictureGraph.Image;
-			PictureGraph.Image = TheGraph.Draw(PictureGraph.Width, PictureGraph.Height);
-			if (old != null)
-				old.Dispose();
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Library
 		public InitFile Init = new InitFile();
 		public Graph TheGraph;
 		private string original;
-		private PictureBox PictureGraph;
+		private GraphBox PictureGraph;
 		private RadioButton RadioTitle, RadioLegend;
 		private CheckBox CheckTitle, CheckLegend, CheckLabel, CheckDepth;
 
@@ -27,11 +27,8 @@ namespace Library
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 
-			PictureGraph = new PictureBox();
-			PictureGraph.Dock = DockStyle.Fill;
-			PictureGraph.BackColor = Color.White;
+			PictureGraph = new GraphBox();
 			PictureGraph.Cursor = Cursors.Cross;
-			PictureGraph.SizeChanged += delegate { ShowGraph(); };
 			PictureGraph.MouseDown += PictureGraph_MouseDown;
 
 			Panel side = new Panel();
@@ -90,7 +87,8 @@ namespace Library
 			CheckLabel.Checked = TheGraph.ModeLabel != 0;
 			CheckDepth.Checked = TheGraph.ViewX != 0 || TheGraph.ViewY != 0;
 			original = TheGraph.Layout;
-			ShowGraph();
+			PictureGraph.TheGraph = TheGraph;
+			PictureGraph.ShowGraph();
 		}
 
 		private void FormGraphView_FormClosing(object sender, FormClosingEventArgs e)
@@ -102,7 +100,7 @@ namespace Library
 
 		private void Apply()
 		{
-			if (TheGraph == null || original == null)
+			if (original == null)
 				return;
 			TheGraph.ModeTitle = CheckTitle.Checked ? 1 : 0;
 			TheGraph.ModeLegend = CheckLegend.Checked ? 1 : 0;
@@ -113,7 +111,7 @@ namespace Library
 				TheGraph.ViewX = CheckDepth.Checked ? 0.02f : 0f;
 				TheGraph.ViewY = TheGraph.ViewX;
 			}
-			ShowGraph();
+			PictureGraph.ShowGraph();
 		}
 
 		private void PictureGraph_MouseDown(object sender, MouseEventArgs e)
@@ -129,17 +127,7 @@ namespace Library
 				TheGraph.LegendX = x;
 				TheGraph.LegendY = y;
 			}
-			ShowGraph();
-		}
-
-		private void ShowGraph()
-		{
-			if (TheGraph == null || PictureGraph.Width < 16 || PictureGraph.Height < 16)
-				return;
-			Image old = PictureGraph.Image;
-			PictureGraph.Image = TheGraph.Draw(PictureGraph.Width, PictureGraph.Height);
-			if (old != null)
-				old.Dispose();
+			PictureGraph.ShowGraph();
 		}
 	}
 }
