@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -56,10 +55,10 @@ namespace Library
 			bar.Height = 40;
 			LabelPage = new Label();
 			LabelPage.SetBounds(8, 12, 120, 20);
-			PushBack = Push("PushBack", "< Back", 0);
-			PushNext = Push("PushNext", "Next >", 1);
-			PushDone = Push("PushDone", "Done", 2);
-			PushClose = Push("PushClose", "Close", 3);
+			PushBack = Push("PushBack", "< Back");
+			PushNext = Push("PushNext", "Next >");
+			PushDone = Push("PushDone", "Done");
+			PushClose = Push("PushClose", "Close");
 			PushBack.Click += delegate { PageGo(page - 1); };
 			PushNext.Click += delegate { PageGo(page + 1); };
 			PushDone.DialogResult = DialogResult.OK;
@@ -79,7 +78,7 @@ namespace Library
 			FormClosing += delegate { PageClose(); Init.FormSave(this); };
 		}
 
-		private Button Push(string name, string text, int slot)
+		private Button Push(string name, string text)
 		{
 			Button b = new Button();
 			b.Name = name;
@@ -132,7 +131,7 @@ namespace Library
 					pb.Size = new Size(width, height);
 					try
 					{
-						pb.Image = Picture(DataBank[e.GetAttribute("Key")], pb.Width, pb.Height);
+						pb.Image = Picture(e.GetAttribute("Key"), pb.Width, pb.Height);
 					}
 					catch (Exception err)
 					{
@@ -198,36 +197,19 @@ namespace Library
 			return l;
 		}
 
-		/// <summary>A picture from a DataBank value: a file's path, or the bytes of a picture or of a graph file.</summary>
-		private static Image Picture(object value, int w, int h)
+		/// <summary>The picture of a DataBank value: the bytes of a graph file, or a picture file's path (a copy, so the file may be deleted).</summary>
+		private Image Picture(string key, int w, int h)
 		{
-			byte[] bytes = value as byte[];
-			if (bytes == null)
+			if (DataBank[key] is byte[])
 			{
-				string file = Packet.ToText(value);
-				if (file.Length == 0 || !File.Exists(file))
-					return null;
-				bytes = File.ReadAllBytes(file);
+				Graph g = new Graph();
+				ServiceCall.FileIn(DataBank, key, g.FileIn);
+				return g.Draw(w, h);
 			}
-			if (bytes.Length == 0)
+			string file = DataBank.GetString(key);
+			if (file.Length == 0 || !File.Exists(file))
 				return null;
-			if (Encoding.UTF8.GetString(bytes, 0, Math.Min(bytes.Length, 16)).TrimStart('\uFEFF', ' ', '\r', '\n').StartsWith("<Graph"))
-			{
-				string temp = Path.GetTempFileName();
-				try
-				{
-					File.WriteAllBytes(temp, bytes);
-					Graph g = new Graph();
-					g.FileIn(temp);
-					return g.Draw(w, h);
-				}
-				finally
-				{
-					File.Delete(temp);
-				}
-			}
-			using (MemoryStream ms = new MemoryStream(bytes))
-			using (Image img = Image.FromStream(ms))
+			using (Image img = Image.FromFile(file))
 				return new Bitmap(img);
 		}
 	}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Xml;
 
 namespace Library
@@ -17,7 +16,7 @@ namespace Library
 	/// </code>
 	/// Enter runs as the page opens and Exit as it closes: each names an External module in RPath and the
 	/// action it gets (several are separated by ';'). A Text or Image with If shows only when that DataBank
-	/// value is true. An Image's DataBank value is a file path or the bytes of a picture or of a graph file.
+	/// value is true. An Image's DataBank value is the bytes of a graph file or a picture file's path.
 	/// </summary>
 	public class Presentation
 	{
@@ -27,7 +26,7 @@ namespace Library
 		public void FileIn(string FileName)
 		{
 			XmlDocument doc = new XmlDocument();
-			doc.LoadXml(File.ReadAllText(FileName));
+			doc.Load(FileName);
 			Title = doc.DocumentElement.GetAttribute("Title");
 			Pages.Clear();
 			foreach (XmlNode n in doc.DocumentElement.ChildNodes)
