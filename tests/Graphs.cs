@@ -64,25 +64,10 @@ namespace Tests
 			}
 		}
 
-		static Packet Calc(string name, Packet person, Packet dataIn, string action)
-		{
-			return Calculators.Run(name, person, dataIn, action);
-		}
-
-		static Packet Person(string state)
-		{
-			return Calculators.Person(state);
-		}
-
-		static Packet PaycheckIn()
-		{
-			return Calculators.PaycheckIn();
-		}
-
 		[Fact]
 		public void PaycheckCompare()
 		{
-			Packet o = Calc("PaycheckCalc", Person("CA"), PaycheckIn(), "Values");
+			Packet o = Calculators.Run("PaycheckCalc", Calculators.Person("CA"), Calculators.PaycheckIn(), "Values");
 			Graph g = DoGraph("PaycheckGraph", "Compare", new Packet(), o, "LegendX=0.7;ModeTitle=0");
 			Packet h = Held(g);
 			Assert.Equal("Paycheck Comparison", h.GetString("Title", 0));
@@ -103,8 +88,8 @@ namespace Tests
 		[Fact]
 		public void PaycheckRetire()
 		{
-			Packet i = PaycheckIn();
-			Packet o = Calc("PaycheckCalc", Person("CA"), i, "Values");
+			Packet i = Calculators.PaycheckIn();
+			Packet o = Calculators.Run("PaycheckCalc", Calculators.Person("CA"), i, "Values");
 			Graph g = DoGraph("PaycheckGraph", "Retire", i, o, null);
 			Packet h = Held(g);
 			AssertSeries(h, 0, "Current Paycheck", 1, 10, 0, o.GetDouble("RetFundCurrent", 0), o.GetDouble("RetFundCurrent", 1));
@@ -150,13 +135,13 @@ namespace Tests
 		/// <summary>What the forms hand a presentation: person, inputs and the Values output in one packet.</summary>
 		static Packet ProBank(string state, string plan)
 		{
-			Packet person = Person(state);
+			Packet person = Calculators.Person(state);
 			person["ClientDOB"] = Retire.AddYears(-60);
 			Packet i = ProIn(plan);
 			Packet b = new Packet();
 			b.Import(person);
 			b.Import(i);
-			b.Import(Calc("DALRATRAProCalc", person, i, "Values"));
+			b.Import(Calculators.Run("DALRATRAProCalc", person, i, "Values"));
 			return b;
 		}
 
@@ -195,7 +180,7 @@ namespace Tests
 			i["ClientPayWithhold"] = 6000m;
 			i["ClientPayNet"] = 10000m;
 			i["ClientRPayNet"] = 10000m;
-			Packet o = Calc("Tax1040Calc", Person("CA"), i, "Values");
+			Packet o = Calculators.Run("Tax1040Calc", Calculators.Person("CA"), i, "Values");
 			Graph g = DoGraph("Tax1040Graph", "TaxBracket", i, o, null);
 			Packet h = Held(g);
 			Assert.Equal(7, h.SizeArray("Series"));
@@ -331,7 +316,7 @@ namespace Tests
 			macPerson["ClientDOB"] = b.GetDateTime("ClientDOB");
 			macIn["SalaryAnnual"] = 60000m;
 			macIn["DateIll"] = b.GetDateTime("DateIll");
-			Packet mac = Calc("MAC403bCalc", macPerson, macIn, "CalcBasic");
+			Packet mac = Calculators.Run("MAC403bCalc", macPerson, macIn, "CalcBasic");
 			Assert.Equal(TextForm.SetDollar(mac.GetDecimal("403bMaximum"), 0), b.GetString("403bMAC"));
 			string chart = b.GetString("DALRATRAChart1");
 			using (Image i = Image.FromFile(chart))
