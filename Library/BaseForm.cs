@@ -4,12 +4,6 @@ using System.Windows.Forms;
 
 namespace Library
 {
-	/// <summary>Command from a form to its caller (or from a credential form to its form); the answer depends on the command.</summary>
-	public delegate object CallbackBaseFormAction(string Command);
-
-	/// <summary>Command from the credential forms to the form that started them.</summary>
-	public delegate object CallbackCredFormAction(string Command);
-
 	/// <summary>
 	/// Base of the form plug-ins. The loader creates the form, sets DoAction and calls DoForm,
 	/// which shows the form in the given mode and copies the case back to the caller's packets.
