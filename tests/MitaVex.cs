@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Library;
 using Xunit;
+using static Tests.Drive;
 
 namespace Tests
 {
@@ -106,28 +107,6 @@ namespace Tests
 		{
 			FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			return fi != null ? (string)fi.GetValue(f) : "";
-		}
-
-		private static object Get(Form f, string name)
-		{
-			return f.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-		}
-
-		private static object Call(Form f, string name, params object[] args)
-		{
-			try
-			{
-				return f.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
-			}
-			catch (TargetInvocationException e)
-			{
-				throw e.InnerException;
-			}
-		}
-
-		private static void Click(Form f, string handler)
-		{
-			Call(f, handler, f, EventArgs.Empty);
 		}
 
 		private static string Text(Form f, string control)

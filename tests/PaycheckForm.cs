@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Library;
 using Xunit;
+using static Tests.Drive;
 
 namespace Tests
 {
@@ -20,31 +21,9 @@ namespace Tests
 			return (Form)Activator.CreateInstance(asm.GetType("PaycheckForm.PaycheckForm"));
 		}
 
-		static object Get(Form f, string name)
-		{
-			return f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-		}
-
 		static Control C(Form f, string name)
 		{
 			return (Control)Get(f, name);
-		}
-
-		static object Call(Form f, string name, params object[] args)
-		{
-			try
-			{
-				return f.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(f, args);
-			}
-			catch (TargetInvocationException e)
-			{
-				throw e.InnerException;
-			}
-		}
-
-		static void Click(Form f, string handler)
-		{
-			Call(f, handler, f, EventArgs.Empty);
 		}
 
 		// Types a value into a text box as a user would: enter, type, leave.
@@ -452,9 +431,7 @@ namespace Tests
 		public void SaveAsDefaultIsWhatFileNewOpens()
 		{
 			Form f = Make();
-			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Default.NETCase";
-			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
-			try
+			KeepingTheDefault(delegate
 			{
 				Alone(f, delegate(Form x)
 				{
@@ -465,23 +442,14 @@ namespace Tests
 					Call(x, "StoreNew");
 					Assert.Equal("$2,750.00", C(x, "TextGross").Text);
 				});
-			}
-			finally
-			{
-				if (kept == null)
-					File.Delete(file);
-				else
-					File.WriteAllBytes(file, kept);
-			}
+			});
 		}
 
 		[Fact]
 		public void ExecuteOnlyKeepsTheCaseAsTheDefaultOnClosing()
 		{
 			Form f = Make();
-			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Default.NETCase";
-			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
-			try
+			KeepingTheDefault(delegate
 			{
 				Run(f, BaseFormMode.ExecuteOnly, new Packet(), new Packet(), new Packet(), new Packet(), null, DialogResult.Cancel, delegate(Form x)
 				{
@@ -490,6 +458,17 @@ namespace Tests
 				});
 				Packet din = ((ArrayList)new MyStore() { TheGate = "SSL", TheBuild = "SSL_Paycheck" }.LoadDef()).Cast<Packet>().First(p => (string)p.Tag == "In");
 				Assert.Equal(2600m, din.GetDecimal("GrossPaycheck"));
+			});
+		}
+
+		// Runs a job that writes the user's default case, then puts the one that was there back.
+		static void KeepingTheDefault(Action job)
+		{
+			string file = WorkPath.FolderBuild(WorkPathType.User, "SSL", "SSL_Paycheck") + "Default.NETCase";
+			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
+			{
+				job();
 			}
 			finally
 			{
