@@ -12,11 +12,9 @@ namespace Library
 		private Button PushOK = new Button();
 		private Button PushCancel = new Button();
 		private Sizer TheSizer;
-		private float factor;
 
 		public FormNotes(float Factor)
 		{
-			factor = Factor;
 			Name = "FormNotes";
 			Text = "Notes";
 			ShowInTaskbar = false;
@@ -40,7 +38,7 @@ namespace Library
 			Controls.AddRange(new Control[] { TextNotes, PushOK, PushCancel });
 			CancelButton = PushCancel;
 			TheSizer = new Sizer(this);
-			Load += delegate { TheSizer.Update(factor); TheSizer.FormMin(factor); Init.FormLoad(this); };
+			Load += delegate { TheSizer.Update(Factor); TheSizer.FormMin(Factor); Init.FormLoad(this); };
 			Closing += delegate { Init.FormSave(this); };
 		}
 	}
