@@ -16,7 +16,7 @@ namespace Library
 	/// </summary>
 	public class Canvas
 	{
-		// One piece placed on a page: text, or an image when Picture is set.
+		// One piece placed on a page: text, or an image when Picture is set. On the waiting line X and Y are offsets.
 		internal class Item
 		{
 			internal int X, Y, Width, Height;
@@ -33,18 +33,6 @@ namespace Library
 			internal List<Item> Items = new List<Item>();
 		}
 
-		// A run of text of one font waiting on the current line.
-		private class Run
-		{
-			internal string Text;
-			internal string FontName;
-			internal float FontSize;
-			internal bool Bold, Italic;
-			internal int Width;
-			internal byte[] Picture;
-			internal int Dx, Dy, Height;
-		}
-
 		public int TWIPS_PER_INCH
 		{
 			get { return 1440; }
@@ -53,7 +41,7 @@ namespace Library
 		private static readonly Size Letter = new Size(12240, 15840);
 
 		internal List<Page> Pages = new List<Page>();
-		private List<Run> Line = new List<Run>();
+		private List<Item> Line = new List<Item>();
 		private int LineWidth;
 		private bool LineFirst = true;
 		private int Current;
@@ -277,15 +265,17 @@ namespace Library
 			FlushLine();
 		}
 
-		private Run NewRun(string Text)
+		// A run of text of one font for the current line.
+		private Item NewRun(string Text)
 		{
-			Run r = new Run();
+			Item r = new Item();
 			r.Text = Text;
 			r.FontName = FontName;
 			r.FontSize = FontSize;
 			r.Bold = FontBold;
 			r.Italic = FontItalic;
 			r.Width = Measure(Text, FontName, FontSize, FontBold, FontItalic);
+			r.Height = LineHeight(FontSize);
 			return r;
 		}
 
@@ -309,8 +299,8 @@ namespace Library
 				i = j;
 				if (Line.Count == 0 && !LineFirst && word.Trim().Length == 0)
 					continue;
-				Run r = NewRun(word);
-				if (Line.Count > 0 && LineWidth + NewRun(word.TrimEnd(' ')).Width > Room && word.Trim().Length > 0)
+				Item r = NewRun(word);
+				if (Line.Count > 0 && LineWidth + Measure(word.TrimEnd(' '), FontName, FontSize, FontBold, FontItalic) > Room && word.Trim().Length > 0)
 				{
 					FlushLine();
 					LineFirst = false;
@@ -325,9 +315,9 @@ namespace Library
 			string[] a = CanvasEscape.Split(Text);
 			if (a.Length < 6 || a[0].Trim().ToUpper() != "IMAGE")
 				return;
-			Run r = new Run();
-			r.Dx = Convert.ToInt32(a[1]);
-			r.Dy = Convert.ToInt32(a[2]);
+			Item r = new Item();
+			r.X = Convert.ToInt32(a[1]);
+			r.Y = Convert.ToInt32(a[2]);
 			r.Width = Convert.ToInt32(a[3]);
 			r.Height = Convert.ToInt32(a[4]);
 			r.Picture = File.ReadAllBytes(a[5]);
@@ -335,13 +325,9 @@ namespace Library
 			if (overlay)
 			{
 				// Placed at the cursor behind what follows; the cursor stays.
-				Item it = new Item();
-				it.X = MarginLeft + LineWidth + r.Dx;
-				it.Y = CursorY + r.Dy;
-				it.Width = r.Width;
-				it.Height = r.Height;
-				it.Picture = r.Picture;
-				CurrentPage.Items.Add(it);
+				r.X += MarginLeft + LineWidth;
+				r.Y += CursorY;
+				CurrentPage.Items.Add(r);
 				return;
 			}
 			FlushLine();
@@ -358,15 +344,12 @@ namespace Library
 			if (Line.Count == 0)
 				return;
 			int height = 0;
-			foreach (Run r in Line)
-				height = Math.Max(height, r.Picture != null ? r.Height + r.Dy : LineHeight(r.FontSize));
+			foreach (Item r in Line)
+				height = Math.Max(height, r.Height + r.Y);
 			if (MarginBottom > 0 && CursorY + height > CurrentPage.Size.Height - MarginBottom && CurrentPage.Items.Count > 0)
 			{
-				List<Run> keep = Line;
-				Line = new List<Run>();
-				PageNumber = Current + 1;
+				MakePages(++Current);
 				CursorY = MarginTop;
-				Line = keep;
 			}
 			int room = Room;
 			int x = MarginLeft + (LineFirst ? MarginIndent : 0);
@@ -376,28 +359,12 @@ namespace Library
 			else if (Justify == CanvasAlign.Right)
 				x += room - w;
 			Page p = CurrentPage;
-			foreach (Run r in Line)
+			foreach (Item r in Line)
 			{
-				Item it = new Item();
-				it.X = x + r.Dx;
-				it.Y = CursorY + r.Dy;
-				it.Width = r.Width;
-				if (r.Picture != null)
-				{
-					it.Height = r.Height;
-					it.Picture = r.Picture;
-				}
-				else
-				{
-					it.Height = LineHeight(r.FontSize);
-					it.Text = r.Text;
-					it.FontName = r.FontName;
-					it.FontSize = r.FontSize;
-					it.Bold = r.Bold;
-					it.Italic = r.Italic;
-				}
-				if (it.Picture != null || it.Text.Length > 0)
-					p.Items.Add(it);
+				r.X += x;
+				r.Y += CursorY;
+				if (r.Picture != null || r.Text.Length > 0)
+					p.Items.Add(r);
 				x += r.Width;
 			}
 			CursorY += height;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace Library
@@ -26,7 +27,7 @@ namespace Library
 		// Splits the inside of a sequence into its arguments, undoing Out.
 		internal static string[] Split(string Text)
 		{
-			System.Collections.Generic.List<string> a = new System.Collections.Generic.List<string>();
+			List<string> a = new List<string>();
 			StringBuilder b = new StringBuilder();
 			for (int i = 0; i < Text.Length; i++)
 			{

@@ -10,15 +10,12 @@ namespace Library
 	/// <summary>Writes the pages of a Canvas to a PDF file through PDFsharp.</summary>
 	internal class CanvasPdf : IFontResolver
 	{
-		private static bool Ready;
-
 		internal static void Export(Canvas C, string FileName)
 		{
 			lock (typeof(CanvasPdf))
 			{
-				if (!Ready && GlobalFontSettings.FontResolver == null)
+				if (GlobalFontSettings.FontResolver == null)
 					GlobalFontSettings.FontResolver = new CanvasPdf();
-				Ready = true;
 			}
 			PdfDocument doc = new PdfDocument();
 			XStringFormat top = XStringFormats.TopLeft;

@@ -26,7 +26,7 @@ namespace Library
 			set
 			{
 				titleFont = value;
-				Layout();
+				Arrange();
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace Library
 			foreach (Image im in Pages)
 				im.Dispose();
 			Pages.Clear();
-			Layout();
+			Arrange();
 		}
 
 		// The picture of a page (0-based); setting one past the end adds it.
@@ -59,7 +59,7 @@ namespace Library
 				if (Pages[Index] != null)
 					Pages[Index].Dispose();
 				Pages[Index] = value;
-				Layout();
+				Arrange();
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Library
 			get { return titleFont.Height + Gap; }
 		}
 
-		private new void Layout()
+		private void Arrange()
 		{
 			int w = 0, h = Gap;
 			foreach (Image im in Pages)
