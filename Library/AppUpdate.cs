@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Windows.Forms;
 
 namespace Library
@@ -15,10 +14,15 @@ namespace Library
 	{
 		private const string Token = "UpdateLast";
 
+		private static string StoreFile(string Gate, string Build)
+		{
+			return WorkPath.FolderBuild(WorkPathType.User, Gate, Build) + "Update.Init";
+		}
+
 		private static InitFile Store(string Gate, string Build)
 		{
 			InitFile store = new InitFile();
-			store.FileLoad(WorkPath.FolderBuild(WorkPathType.User, Gate, Build) + "Update.Init");
+			store.FileLoad(StoreFile(Gate, Build));
 			return store;
 		}
 
@@ -46,11 +50,9 @@ namespace Library
 
 		public static void LastSet(string Gate, string Build, long Last)
 		{
-			string folder = WorkPath.FolderBuild(WorkPathType.User, Gate, Build);
-			Directory.CreateDirectory(folder);
 			InitFile store = Store(Gate, Build);
 			store.TokenSet(Token, Last);
-			store.FileSave(folder + "Update.Init");
+			store.FileSave(StoreFile(Gate, Build));
 		}
 
 		/// <summary>

@@ -11,15 +11,14 @@ namespace Library
 		private string code;
 
 		public AppUpdateErr()
-			: this("", "", "")
 		{
 		}
 
 		public AppUpdateErr(string DisabledHead, string DisabledBody, string Code)
 		{
-			head = DisabledHead == null ? "" : DisabledHead;
-			body = DisabledBody == null ? "" : DisabledBody;
-			code = Code == null ? "" : Code;
+			head = DisabledHead;
+			body = DisabledBody;
+			code = Code;
 		}
 
 		/// <summary>Shows the error; the user may register anew or close.</summary>

@@ -12,9 +12,9 @@ namespace Library
 
 		public CredRegErr(string DisabledHead, string DisabledBody, string Code)
 		{
-			head = DisabledHead == null ? "" : DisabledHead;
-			body = DisabledBody == null ? "" : DisabledBody;
-			code = Code == null ? "" : Code;
+			head = DisabledHead;
+			body = DisabledBody;
+			code = Code;
 		}
 
 		/// <summary>Shows the error; the user may register anew, look for an update, or close.</summary>

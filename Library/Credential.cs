@@ -46,7 +46,6 @@ namespace Library
 		public static DialogResult Register(string URL, int Timeout, string Gate, string Key, string Build, string NameDatabase, string NameTable, bool Validate, string RPath, string FormName, Form Parent, CredRecord Record, int Trial, InitFile Init, ProxySetup Setup, StateList States, CallbackCredFormAction Action)
 		{
 			CredRecord kept = new CredRecord();
-			kept.fields = Record.fields;
 			string file = RecordFile(Gate, Build);
 			if (File.Exists(file))
 				kept.MarkupIn(File.ReadAllText(file));
@@ -69,9 +68,7 @@ namespace Library
 
 		public static void RegistryPut(string Gate, string Build, CredRecord Record)
 		{
-			string file = RecordFile(Gate, Build);
-			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			File.WriteAllText(file, Record.MarkupOut());
+			File.WriteAllText(RecordFile(Gate, Build), Record.MarkupOut());
 		}
 
 		public static void Unregister(string Gate, string Build)

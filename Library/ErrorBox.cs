@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Library
 {
-	/// <summary>The message of a failed registration or update: heading, text, the error and the record code, with a row of choices.</summary>
+	/// <summary>The message of a failed registration or update: heading, text, the error and the record code (each may be null), with a row of choices.</summary>
 	internal class ErrorBox
 	{
 		/// <summary>Shows the message and returns the index of the button chosen (closing the window chooses the last).</summary>
@@ -20,8 +20,8 @@ namespace Library
 				box.ShowInTaskbar = false;
 				box.ClientSize = new Size(420, 220);
 				Label text = new Label();
-				text.Text = (Head.Length > 0 ? Head + "\r\n\r\n" : "") + (Body.Length > 0 ? Body + "\r\n\r\n" : "")
-					+ Message + (Code.Length > 0 ? "\r\n\r\nCode: " + Code : "");
+				text.Text = (string.IsNullOrEmpty(Head) ? "" : Head + "\r\n\r\n") + (string.IsNullOrEmpty(Body) ? "" : Body + "\r\n\r\n")
+					+ Message + (string.IsNullOrEmpty(Code) ? "" : "\r\n\r\nCode: " + Code);
 				text.SetBounds(12, 12, 396, 160);
 				box.Controls.Add(text);
 				int chosen = Buttons.Length - 1;

@@ -13,24 +13,19 @@ namespace Library
 	{
 		private ArrayList records = new ArrayList();
 
-		internal ProdProfile(XmlElement Root)
+		/// <summary>
+		/// The records of Root (none without one) open in the state at the age: States (a comma list, empty for all),
+		/// AgeMin, AgeMax, AgeBasis (Last or Nearest).
+		/// </summary>
+		internal ProdProfile(XmlElement Root, string StateCode, int AgeLast, int AgeNearest)
 		{
 			if (Root == null)
 				return;
 			foreach (XmlNode n in Root.ChildNodes)
 			{
-				if (n is XmlElement && ((XmlElement)n).HasAttribute("Id"))
-					records.Add(n);
-			}
-		}
-
-		/// <summary>Only the records open in the state at the age: States (a comma list, empty for all), AgeMin, AgeMax, AgeBasis (Last or Nearest).</summary>
-		internal ProdProfile(XmlElement Root, string StateCode, int AgeLast, int AgeNearest)
-			: this(Root)
-		{
-			for (int i = records.Count - 1; i >= 0; i--)
-			{
-				XmlElement e = (XmlElement)records[i];
+				if (!(n is XmlElement) || !((XmlElement)n).HasAttribute("Id"))
+					continue;
+				XmlElement e = (XmlElement)n;
 				string states = e.GetAttribute("States").Trim();
 				bool open = states.Length == 0 || ("," + states.Replace(" ", "") + ",").ToUpper().IndexOf("," + StateCode.ToUpper() + ",") >= 0;
 				int age = string.Compare(e.GetAttribute("AgeBasis"), "Nearest", true) == 0 ? AgeNearest : AgeLast;
@@ -38,8 +33,8 @@ namespace Library
 					open = false;
 				if (e.HasAttribute("AgeMax") && age > TextForm.GetInt32(e.GetAttribute("AgeMax")))
 					open = false;
-				if (!open)
-					records.RemoveAt(i);
+				if (open)
+					records.Add(e);
 			}
 		}
 

@@ -89,7 +89,7 @@ namespace Library
 		}
 
 		/// <summary>Puts the packets the service sent back into the caller's packets.</summary>
-		internal static void Return(Packet Answer, string Name, Packet Target)
+		private static void Return(Packet Answer, string Name, Packet Target)
 		{
 			if (Target == null || !(Answer[Name] is Packet))
 				return;

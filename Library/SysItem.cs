@@ -59,7 +59,7 @@ namespace Library
 			}
 			catch
 			{
-				return new ProdProfile(null);
+				return new ProdProfile(null, StateCode, AgeLast, AgeNearest);
 			}
 			return new ProdProfile(doc.DocumentElement, StateCode, AgeLast, AgeNearest);
 		}
