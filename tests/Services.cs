@@ -83,21 +83,22 @@ namespace Tests
 			return p;
 		}
 
-		// The text of a canvas's pages, or a graph's file.
-		static string Text(Canvas C, Graph G)
+		// The file a canvas or a graph saves.
+		static XmlDocument Saved(Action<string> FileOut)
 		{
 			string f = Path.GetTempFileName();
-			if (C != null)
-				C.FileOut(f);
-			else
-				G.FileOut(f);
+			FileOut(f);
 			XmlDocument d = new XmlDocument();
 			d.Load(f);
 			File.Delete(f);
-			if (G != null)
-				return d.OuterXml;
+			return d;
+		}
+
+		// The text of a canvas's pages.
+		static string Text(Canvas C)
+		{
 			string t = "";
-			foreach (XmlNode n in d.DocumentElement.SelectNodes("Page/Text"))
+			foreach (XmlNode n in Saved(C.FileOut).DocumentElement.SelectNodes("Page/Text"))
 				t += n.InnerText;
 			return t;
 		}
@@ -121,8 +122,8 @@ namespace Tests
 			BasePrintLoad.Service(null, stand.Setup, Named, 60000, "SSL", "SSL", "MAC403bPrint", "TIFF", person, din, dout, opt, remote);
 			BasePrintLoad.Invoke(RPath, "MAC403bPrint", person, din, dout, opt, here);
 			Assert.Equal(2, remote.PageTotal);
-			Assert.Contains("Alice Smith", Text(remote, null));
-			Assert.Equal(Text(here, null), Text(remote, null));
+			Assert.Contains("Alice Smith", Text(remote));
+			Assert.Equal(Text(here), Text(remote));
 
 			// Graph: the same graph comes back.
 			Packet gout = new Packet(), gopt = new Packet();
@@ -133,7 +134,7 @@ namespace Tests
 			BaseGraphLoad.Service(null, stand.Setup, Named, 60000, "SSL", "SSL", "PaycheckGraph", new Packet(), new Packet(), gout, gopt, rg);
 			BaseGraphLoad.Invoke(RPath, "PaycheckGraph", new Packet(), new Packet(), gout, gopt, lg);
 			Assert.NotEqual("", rg.Description);
-			Assert.Equal(Text(null, lg), Text(null, rg));
+			Assert.Equal(Saved(lg.FileOut).OuterXml, Saved(rg.FileOut).OuterXml);
 
 			// A module's error comes back as the caller's exception.
 			Exception e = Assert.ThrowsAny<Exception>(() => BaseCalcLoad.Service(null, stand.Setup, Named, 60000, "SSL", "SSL", "MAC403bCalc", Person(), In(), new Packet(), "Nothing"));
