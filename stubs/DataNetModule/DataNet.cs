@@ -176,11 +176,18 @@ namespace DataNetModule
 			return null;
 		}
 
-		/// <summary>The record becomes the module's current one and the module builds its menu (ListMenu).</summary>
-		public Module Enter(string ID)
+		// The module of the record, with the record as its current one.
+		private Module Current(string ID)
 		{
 			Module m = Find(Record(ID).Type);
 			m.CurrentID = ID;
+			return m;
+		}
+
+		/// <summary>The record becomes the module's current one and the module builds its menu (ListMenu).</summary>
+		public Module Enter(string ID)
+		{
+			Module m = Current(ID);
 			m.OnEnter();
 			return m;
 		}
@@ -188,10 +195,8 @@ namespace DataNetModule
 		/// <summary>Opens the record in its module, and keeps the changes when the module says so.</summary>
 		public bool Open(string ID)
 		{
-			Module m = Find(Record(ID).Type);
-			m.CurrentID = ID;
 			ModuleData d = GetData(ID);
-			if (!m.OpenTheData(d))
+			if (!Current(ID).OpenTheData(d))
 				return false;
 			SetData(d);
 			return true;
@@ -205,18 +210,14 @@ namespace DataNetModule
 		public ModuleDraw Draw(string ID)
 		{
 			ModuleDraw md = new ModuleDraw();
-			Module m = Find(Record(ID).Type);
-			m.CurrentID = ID;
-			m.MakeTheDraw(GetData(ID), md);
+			Current(ID).MakeTheDraw(GetData(ID), md);
 			return md;
 		}
 
 		/// <summary>Whether the record's module lets it be cut, to be pasted elsewhere.</summary>
 		public bool Cut(string ID)
 		{
-			Module m = Find(Record(ID).Type);
-			m.CurrentID = ID;
-			return m.CanCut();
+			return Current(ID).CanCut();
 		}
 
 		/// <summary>
@@ -225,9 +226,7 @@ namespace DataNetModule
 		/// </summary>
 		public string Paste(string ID, string ParentID, bool Move)
 		{
-			Module m = Find(Record(ID).Type);
-			m.CurrentID = ID;
-			if (!m.CanPaste())
+			if (!Current(ID).CanPaste())
 				return null;
 			ModuleData d = Move ? Record(ID) : GetData(ID);
 			if (!Move)
