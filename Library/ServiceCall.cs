@@ -73,7 +73,7 @@ namespace Library
 			return answer;
 		}
 
-		/// <summary>Hands a file the service sent back to a reader that takes a path (Graph.FileIn, Canvas.FileIn).</summary>
+		/// <summary>Hands a file held in a packet (one the service sent back, a graph in a DataBank) to a reader that takes a path (Graph.FileIn, Canvas.FileIn).</summary>
 		internal static void FileIn(Packet Answer, string Name, Action<string> Read)
 		{
 			string file = Path.GetTempFileName();
