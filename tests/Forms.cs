@@ -178,7 +178,7 @@ namespace Tests
 			{
 				EnterTaxCase();
 				Tab("PageGraph");
-				Assert.Contains("for a total of $7,454.", Text("LabelGraphText"));
+				Assert.Contains("for a total of $" + ((Packet)Get("DataOut")).GetString("TaxBefore") + ".", Text("LabelGraphText"));
 				Assert.NotNull(((PictureBox)Get("PictureGraph")).Image);
 				Tab("PagePreview");
 				((CheckBox)Get("CheckPrintCover")).Checked = true;
@@ -188,6 +188,21 @@ namespace Tests
 				Click("PushPDF_Click");
 			});
 			Assert.Equal("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+		}
+
+		[Fact]
+		public void TaxUsesTheTiersOfTheEffectiveYear()
+		{
+			// after 2013 the 2013 tiers grow by 3% a year: the 10% bracket's $8,925 is $13,107 in 2026
+			decimal tier = 8925m;
+			for (int year = 2013; year < DateTime.Today.Year; year++)
+				tier *= 1.03m;
+			Run("Tax1040Form", delegate
+			{
+				EnterTaxCase();
+				Tab("PageGraph");
+				Assert.Equal(Math.Round(tier), ((Packet)Get("DataOut")).GetDecimal("Tier", 0));
+			});
 		}
 
 		[Fact]
@@ -311,7 +326,7 @@ namespace Tests
 				return command == "NoDescription" ? (object)true : null;
 			});
 			Assert.Equal(DialogResult.OK, r);
-			Assert.Equal("7,454", output.GetString("TaxBefore"));
+			Assert.Equal("46,100", output.GetString("TaxableIncBefore"));
 			Assert.Single(graphs);
 		}
 	}

@@ -431,7 +431,7 @@ namespace Tests
 						forms.Add(d.GetType().FullName);
 					if (d.GetType().Name == "Tax1040Form")
 					{
-						Put(d, "TextGross", "$60,000");
+						Put(d, "TextGross", "$90,000");
 						Put(d, "TextCPayNet", "$3,900");
 						Put(d, "TextRPayNet", "$3,800");
 					}

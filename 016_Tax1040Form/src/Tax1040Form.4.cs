@@ -35,6 +35,7 @@ namespace Tax1040Form
 			DataIn["Version"] = VNum;
 			DataIn["DateOfProposal"] = DateTime.Today;
 			DataIn["DateOfChange"] = DateEffective.Value;
+			DataIn["TaxYear"] = DateEffective.Value.Year;
 			// Filing status is 0 single, 1 married joint, 2 married separate, 3 head of household,
 			// and stays -1 when no button is checked.
 			int intStatus = -1;
