@@ -343,6 +343,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ProValuesUnknownPlanContributesEveryYear()
+		{
+			Packet i = ProIn("", 30);
+			i["UnknownSalaryPct"] = 0.06m;
+			i["UnknownMatchPct"] = 0.03m;
+			Assert.Equal(54000m, Run("DALRATRAProCalc", ProPerson("CA", 60), i, "Values").GetDecimal("DALRATRA_DC_FV"));	// 10 years x 9% of 60,000
+		}
+
+		[Fact]
 		public void ProPlanKinds()
 		{
 			// a step formula (Rule of 90 reached), a split-date formula with early reduction, a DC-only plan

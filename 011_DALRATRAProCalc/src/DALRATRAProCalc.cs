@@ -2488,6 +2488,7 @@ namespace DALRATRAProCalc
                 plan.Source = "the plan documents ";
                 plan.Rev_Date = System.DateTime.Today.ToString();
                 plan.Salary_pct = DataIn.GetDecimal("UnknownSalaryPct") + DataIn.GetDecimal("UnknownSalaryPctAdd");
+                plan.Salary_Age = 99;   // the one rate at every age, as a listed plan with Salary_Age="99"
                 plan.Match_pct = DataIn.GetDecimal("UnknownMatchPct");
                 plan.DC_Plan = 1;
 
