@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Library
@@ -10,6 +12,21 @@ namespace Library
 		{
 			Format = DateTimePickerFormat.Custom;
 			CustomFormat = "MM/dd/yyyy";
+			// mono's drop-down calendar draws its day names and numbers in cells as high as its font's Height, with a
+			// format that draws only whole lines; libgdiplus lays a line out a pixel higher, so it drew none. Nor does
+			// mono give the calendar the picker's range, so a day past it threw from the picker's Value.
+			MonthCalendar calendar = typeof(DateTimePicker).GetField("month_calendar", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(this) as MonthCalendar;
+			StringFormat cells = typeof(MonthCalendar).GetField("centered_format", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(calendar) as StringFormat;
+			if (cells != null)
+			{
+				cells.FormatFlags &= ~StringFormatFlags.LineLimit;
+				DropDown += delegate
+				{
+					calendar.MinDate = MinimumDateTime;
+					calendar.MaxDate = MaxDate;
+					calendar.MinDate = MinDate;
+				};
+			}
 		}
 
 		/// <summary>The format. mono's picker lays its parts out anew for a new format but draws them only when
