@@ -51,5 +51,21 @@ namespace Library
 			CustomFormat = null;
 			CustomFormat = format;
 		}
+
+		/// <summary>mono's picker puts each part the user types or steps into Value at once, and Value throws past MinDate
+		/// or MaxDate (the picker then stayed on the typed part). Here such a part is refused, as Windows refuses it.
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			try
+			{
+				base.WndProc(ref m);
+			}
+			catch (ArgumentOutOfRangeException e) when (e.ParamName == "value")
+			{
+				typeof(DateTimePicker).GetField("editing_part_index", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, -1);
+				Invalidate();
+			}
+		}
 	}
 }
