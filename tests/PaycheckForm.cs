@@ -493,6 +493,37 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BirthdateShowsItsDateAfterAFontSizeChange()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Control date = C(x, "DateClientDOB");
+				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
+				((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+				Assert.True(Inked(date) > 0);
+				Click(x, "MainViewSizeMedium_Click");
+				Assert.True(Inked(date) > 0);
+				Click(x, "MainViewSizeSmallest_Click");
+			});
+		}
+
+		// The dark pixels a control draws inside its border, left of its drop-down button.
+		static int Inked(Control c)
+		{
+			int n = 0;
+			using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(c.Width, c.Height))
+			{
+				c.DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, c.Width, c.Height));
+				for (int x = 3; x < c.Width - 20; x++)
+					for (int y = 3; y < c.Height - 3; y++)
+						if (b.GetPixel(x, y).GetBrightness() < 0.5f)
+							n++;
+			}
+			return n;
+		}
+
+		[Fact]
 		public void MaximizeRunsTax1040FormAndTakesItsResults()
 		{
 			Form f = Make();
