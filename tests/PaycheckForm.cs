@@ -493,6 +493,54 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BirthdateShowsItsDateAfterAFontSizeChange()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Control date = C(x, "DateClientDOB");
+				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
+				((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+				Assert.True(Inked(date) > 0);
+				Click(x, "MainViewSizeMedium_Click");
+				Assert.True(Inked(date) > 0);
+				Click(x, "MainViewSizeSmallest_Click");
+			});
+		}
+
+		[Fact]
+		public void BirthdateRefusesAMonthPastToday()
+		{
+			Form f = Make();
+			Alone(f, delegate(Form x)
+			{
+				Control date = C(x, "DateClientDOB");
+				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
+				((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+				Inked(date); // drawn, the picker knows where its parts are
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+				wndProc.Invoke(date, new object[] { Message.Create(date.Handle, 0x201, (IntPtr)1, (IntPtr)(10 << 16 | 8)) }); // a click on the month
+				wndProc.Invoke(date, new object[] { Message.Create(date.Handle, 0x100, (IntPtr)Keys.Up, IntPtr.Zero) });
+				Assert.Equal(DateTime.Today, ((DateTimePicker)date).Value);
+			});
+		}
+
+		// The dark pixels a control draws inside its border, left of its drop-down button.
+		static int Inked(Control c)
+		{
+			int n = 0;
+			using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(c.Width, c.Height))
+			{
+				c.DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, c.Width, c.Height));
+				for (int x = 3; x < c.Width - 20; x++)
+					for (int y = 3; y < c.Height - 3; y++)
+						if (b.GetPixel(x, y).GetBrightness() < 0.5f)
+							n++;
+			}
+			return n;
+		}
+
+		[Fact]
 		public void MaximizeRunsTax1040FormAndTakesItsResults()
 		{
 			Form f = Make();
