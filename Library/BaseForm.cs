@@ -21,6 +21,14 @@ namespace Library
 		{
 		}
 
+		/// <summary>Mono scales the form to its own font (AutoScaleBaseSize) here; its controls are held from layout meanwhile, as in Sizer.Update.</summary>
+		protected override void ScaleCore(float x, float y)
+		{
+			Sizer.Hold(this, true);
+			base.ScaleCore(x, y);
+			Sizer.Hold(this, false);
+		}
+
 		public virtual DialogResult DoForm(Form the_parent, BaseFormMode the_mode, Packet data_describe, Packet data_person, Packet data_in, Packet data_out, Packet data_optprint, Canvas my_canvas, ArrayList my_graphs, InitFile init_parent, ProxySetup proxy_setup, StateList the_states)
 		{
 			return ShowDialog(the_parent);

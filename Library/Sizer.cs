@@ -27,7 +27,7 @@ namespace Library
 		public void Reset()
 		{
 			min = Unscale(form.MinimumSize);
-			size = Unscale(form.Size);
+			size = Unscale(form.ClientSize);
 			fonts.Clear();
 			Record(form);
 		}
@@ -62,9 +62,7 @@ namespace Library
 				return;
 			float ratio = Factor / factor;
 			form.SuspendLayout();
-			if (ratio > 1)
-				form.MinimumSize = Scale(min, Factor);
-			else
+			if (ratio <= 1)
 				form.MinimumSize = Size.Empty;
 			foreach (KeyValuePair<Control, Font> k in fonts)
 			{
@@ -72,9 +70,39 @@ namespace Library
 					k.Key.Font = new Font(k.Value.FontFamily, k.Value.SizeInPoints * Factor, k.Value.Style, GraphicsUnit.Point);
 			}
 			if (ratio != 1)
+			{
+				Hold(form, true);
 				form.Scale(new SizeF(ratio, ratio));
+				Hold(form, false);
+			}
 			factor = Factor;
+			// Mono draws a button's caption only when it fits 4 px inside the button's edges.
+			foreach (Control c in fonts.Keys)
+			{
+				if (c is Button && !c.IsDisposed && c.Text.Length > 0)
+					c.Height = Math.Max(c.Height, TextRenderer.MeasureText(c.Text, c.Font).Height + 8);
+			}
 			form.ResumeLayout(true);
+			// Raised only once the form is laid out at its new size, or its controls keep the margin it grew by.
+			if (ratio > 1)
+				form.MinimumSize = Scale(min, Factor);
+		}
+
+		/// <summary>
+		/// Suspends or resumes the layout of every control inside a form while it is scaled: mono lays out a tab page
+		/// the scaling has resized before it scales the page's controls, so a control anchored on all four sides
+		/// would grow twice.
+		/// </summary>
+		internal static void Hold(Control TheControl, bool Suspend)
+		{
+			foreach (Control c in TheControl.Controls)
+			{
+				if (Suspend)
+					c.SuspendLayout();
+				Hold(c, Suspend);
+				if (!Suspend)
+					c.ResumeLayout(true);
+			}
 		}
 
 		/// <summary>The form's minimum size at the factor.</summary>
@@ -83,10 +111,10 @@ namespace Library
 			form.MinimumSize = Scale(min, Factor);
 		}
 
-		/// <summary>The form's designed size at the factor.</summary>
+		/// <summary>The form's designed size at the factor: its inside, as mono counts the frame only once the window shows.</summary>
 		public void FormSize(float Factor)
 		{
-			form.Size = Scale(size, Factor);
+			form.ClientSize = Scale(size, Factor);
 		}
 	}
 }
