@@ -15,11 +15,15 @@ namespace Library
 		private float factor = 1;
 		private Size min;
 		private Size size;
+		private Size frame;
 		private Dictionary<Control, Font> fonts = new Dictionary<Control, Font>();
 
 		public Sizer(Form TheForm)
 		{
 			form = TheForm;
+			// Mono keeps the outer size when the window gets its real frame, so the inside is kept as the outer size
+			// less the frame the form had when it was made.
+			frame = form.Size - form.ClientSize;
 			Reset();
 		}
 
@@ -27,7 +31,7 @@ namespace Library
 		public void Reset()
 		{
 			min = Unscale(form.MinimumSize);
-			size = Unscale(form.ClientSize);
+			size = Unscale(form.Size - frame);
 			fonts.Clear();
 			Record(form);
 		}
@@ -111,7 +115,7 @@ namespace Library
 			form.MinimumSize = Scale(min, Factor);
 		}
 
-		/// <summary>The form's designed size at the factor: its inside, as mono counts the frame only once the window shows.</summary>
+		/// <summary>The form's designed inside size at the factor.</summary>
 		public void FormSize(float Factor)
 		{
 			form.ClientSize = Scale(size, Factor);
