@@ -269,6 +269,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TaxLayoutFitsAtEachFontSize()
+		{
+			Run("Tax1040Form", delegate
+			{
+				EnterTaxCase();
+				foreach (string size in new string[] { "", "Large", "Smallest" })
+				{
+					if (size != "")
+						Click("MainViewSize" + size + "_Click");
+					TabControl tabs = (TabControl)Get("TabMain");
+					Assert.InRange(form.ClientSize.Width - tabs.Right, 0, 16);
+					Assert.InRange(form.ClientSize.Height - tabs.Bottom, 0, 16);
+					foreach (string name in new string[] { "PreviewPrint", "PictureGraph" })
+					{
+						Control c = (Control)Get(name);
+						Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), name + " " + c.Bounds + " in " + c.Parent.ClientSize + " " + size);
+					}
+					// Mono draws a caption only 4 px inside the button's edges.
+					Button print = (Button)Get("PushPrint");
+					Assert.True(print.Height >= TextRenderer.MeasureText(print.Text, print.Font).Height + 8, size);
+				}
+			});
+		}
+
+		[Fact]
 		public void MacNeedsTheAdvisorThenCalculatesAndPreviews()
 		{
 			Run("MAC403bForm", delegate
