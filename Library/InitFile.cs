@@ -135,7 +135,8 @@ namespace Library
 				order.RemoveAll(delegate(string k) { return string.Compare(k, Key, true) == 0; });
 		}
 
-		/// <summary>Puts a form back where FormSave left it, when that place is on a screen.</summary>
+		/// <summary>Puts a form back where FormSave left it, when that place is on a screen. A fixed-border window gets
+		/// back its place only: its size is the one its sizer gave it at the font size.</summary>
 		public void FormLoad(Form TheForm)
 		{
 			string key = "Form" + TheForm.Name;
@@ -145,7 +146,10 @@ namespace Library
 			if (r.Width <= 0 || r.Height <= 0 || !Screen.GetWorkingArea(r).IntersectsWith(r))
 				return;
 			TheForm.StartPosition = FormStartPosition.Manual;
-			TheForm.Bounds = r;
+			if (TheForm.FormBorderStyle == FormBorderStyle.Sizable)
+				TheForm.Bounds = r;
+			else
+				TheForm.Location = r.Location;
 			if (GetBoolean(key + "Maximized"))
 				TheForm.WindowState = FormWindowState.Maximized;
 		}

@@ -197,13 +197,16 @@ namespace Tests
 				ModuleDraw tile = net.Draw(id);
 				Assert.Equal(174, tile.Image.Height);
 				Assert.Equal("ViewGraph 0", tile.LinkCommand(new Point(20, 120)));
-				bool shown = false;
+				bool shown = false, fits = false;
+				// A place and size saved at another font size (here too small for the buttons): the dialog keeps its own.
+				File.WriteAllText("FormSetupDALRATRA.Init", "FormFormSetupLeft=0\r\nFormFormSetupTop=0\r\nFormFormSetupWidth=306\r\nFormFormSetupHeight=100\r\n");
 				using (Driver d = new Driver())
 				{
-					d.On("FormSetup", f => { shown = ((CheckBox)Field(f, "CheckGraph")).Checked; ((CheckBox)Field(f, "CheckGraph")).Checked = false; Answer(f, DialogResult.OK); });
+					d.On("FormSetup", f => { shown = ((CheckBox)Field(f, "CheckGraph")).Checked; fits = Field(f, "PushOK").Bottom <= f.ClientSize.Height; ((CheckBox)Field(f, "CheckGraph")).Checked = false; Answer(f, DialogResult.OK); });
 					Assert.True(net.Find("DALRATRA.TelnoVio").DoSetup());
 				}
 				Assert.True(shown);
+				Assert.True(fits);
 				Assert.Contains("HideGraph=True", File.ReadAllText(file));
 				tile = net.Draw(id);
 				Assert.Equal(106, tile.Image.Height);
