@@ -66,10 +66,12 @@ namespace DataNetHost
 			person["ClientAddress"] = "412 Cedar Street";
 			person["ClientCity"] = "Fresno";
 			person["ClientStateCode"] = "CA";
+			person["ClientStateName"] = "California";
 			person["ClientZip"] = "93721";
 			person["ClientPhone"] = "(559) 555-0142";
 			person["AgentNameFirst"] = "Tom";
 			person["AgentNameLast"] = "Baker";
+			person["AgentName"] = "Tom Baker";
 			person["AgentStateCode"] = "CA";
 			Packet full = new Packet();
 			full["ClientEmpName"] = "Fresno Unified School District";
