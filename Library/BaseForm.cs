@@ -25,5 +25,15 @@ namespace Library
 		{
 			return ShowDialog(the_parent);
 		}
+
+		/// <summary>Enter and Esc leave alone an OK or Cancel button the form has removed (its standalone mode).</summary>
+		protected override void OnControlRemoved(ControlEventArgs e)
+		{
+			if (e.Control == AcceptButton)
+				AcceptButton = null;
+			if (e.Control == CancelButton)
+				CancelButton = null;
+			base.OnControlRemoved(e);
+		}
 	}
 }

@@ -191,6 +191,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EnterAndEscInAFieldLeaveTheStandaloneFormOpen()
+		{
+			Run("Tax1040Form", delegate
+			{
+				Control field = (Control)Get("TextAgentNameFirst");
+				foreach (Keys key in new Keys[] { Keys.Enter, Keys.Escape })
+				{
+					Message m = Message.Create(field.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+					field.PreProcessMessage(ref m);
+				}
+				Assert.True(form.Visible);
+			});
+		}
+
+		[Fact]
 		public void TaxEntryOutOfRangeGetsItsMessage()
 		{
 			Run("Tax1040Form", delegate
