@@ -332,6 +332,7 @@ namespace Library
 		public bool MarkupIn(string xml, string root)
 		{
 			XmlDocument doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
 			doc.LoadXml(xml);
 			XmlElement top = doc.DocumentElement;
 			if (string.Compare(top.Name, root, true) != 0)

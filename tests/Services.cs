@@ -113,6 +113,11 @@ namespace Tests
 			Assert.NotEqual("", dout.GetString("XMAC"));
 			Assert.Equal(local.GetString("XMAC"), dout.GetString("XMAC"));
 			Assert.Equal(local.GetString("Worksheet4"), dout.GetString("Worksheet4"));
+			// A value of spaces comes back as the module left it (DOB without a birth date).
+			Packet undated = Person(), spaced = new Packet();
+			undated.DropValue("ClientDOB");
+			BaseCalcLoad.Service(null, stand.Setup, Named, 60000, "SSL", "SSL", "MAC403bCalc", undated, In(), spaced, "Values");
+			Assert.Equal(" ", spaced.GetString("DOB"));
 
 			// Print: the pages come back with the same text.
 			Packet opt = new Packet();
