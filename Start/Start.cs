@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Library;
 
@@ -15,11 +16,20 @@ namespace Start
 		[STAThread]
 		public static int Main(string[] args)
 		{
+			// A form restarts the program without an argument (Register Again): the restart opens the same form.
+			if (args.Length == 0 && Environment.GetEnvironmentVariable("START_FORM") != null)
+				args = new string[] { Environment.GetEnvironmentVariable("START_FORM") };
 			if (args.Length != 1)
 			{
 				Console.Error.WriteLine("Usage: Start <FormName>");
 				return 2;
 			}
+			Environment.SetEnvironmentVariable("START_FORM", args[0]);
+			// An error a form's handler lets through is shown, and the form goes on, as .NET's default does.
+			Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+			{
+				MessageBox.Show(e.Exception.Message, args[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
+			};
 			// The forms start helper programs (the help viewer) by file name from the current folder.
 			string rpath = new AssemblyInfo().RPath;
 			Environment.CurrentDirectory = rpath;

@@ -23,6 +23,8 @@ namespace Tests
 		private Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>();
 		private List<string> messages = new List<string>();
 		private ArrayList graphs = new ArrayList();
+		// Set: Run starts the form through Start.exe's Main with these arguments, as the program is started.
+		private string[] start;
 
 		public Forms()
 		{
@@ -98,7 +100,8 @@ namespace Tests
 			};
 			drive.Start();
 			answer.Start();
-			DialogResult result = BaseFormLoad.Invoke(RPath, name, splash, mode, new Packet(), person, input, output, new Packet(), new Canvas(), graphs, new InitFile(), null, null, host);
+			DialogResult result = start != null ? (DialogResult)(int)Assembly.LoadFrom(RPath + "Start.exe").GetType("Start.Start").GetMethod("Main").Invoke(null, new object[] { start })
+				: BaseFormLoad.Invoke(RPath, name, splash, mode, new Packet(), person, input, output, new Packet(), new Canvas(), graphs, new InitFile(), null, null, host);
 			drive.Stop();
 			answer.Stop();
 			splash.Dispose();
@@ -203,6 +206,17 @@ namespace Tests
 				}
 				Assert.True(form.Visible);
 			});
+		}
+
+		[Fact]
+		public void StartAgainWithoutAFormNameOpensTheSameForm()
+		{
+			start = new string[] { "Tax1040Form" };
+			Run("", delegate { });
+			form = null;
+			start = new string[0];
+			Run("", delegate { });
+			Assert.Equal("Tax1040Form", form?.Name);
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DataNetModule;
 using Library;
@@ -16,6 +17,11 @@ namespace DataNetHost
 		public static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			// An error a module's or form's handler lets through is shown, and the windows go on, as .NET's default does.
+			Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+			{
+				MessageBox.Show(e.Exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			};
 			// The dialogs of the modules keep their settings in files named without a folder: the shell's folder.
 			Environment.CurrentDirectory = new AssemblyInfo().RPath;
 			DataNetForm f = new DataNetForm(Shell(new string[] { "DALRATRA" }), args);
