@@ -235,6 +235,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void StartShowsAnErrorAHandlerLetsThroughAndTheFormGoesOn()
+		{
+			start = new string[] { "Tax1040Form" };
+			Run("", delegate
+			{
+				// A mouse-down that a handler fails on, sent as the window system sends it.
+				Control tabs = (Control)Get("TabMain");
+				tabs.MouseDown += delegate { throw new InvalidOperationException("A handler's error"); };
+				Assembly forms = typeof(Form).Assembly;
+				Type msg = forms.GetType("System.Windows.Forms.Msg");
+				forms.GetType("System.Windows.Forms.XplatUI").GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+					.Invoke(null, new object[] { tabs.Handle, Enum.ToObject(msg, 0x201), (IntPtr)1, (IntPtr)(4 << 16 | 4) });
+				Assert.True(form.Visible);
+			});
+			Assert.Contains("A handler's error", string.Join("", messages.ToArray()));
+		}
+
+		[Fact]
 		public void TaxEntryOutOfRangeGetsItsMessage()
 		{
 			Run("Tax1040Form", delegate
