@@ -498,9 +498,7 @@ namespace Tests
 			Form f = Make();
 			Alone(f, delegate(Form x)
 			{
-				Control date = C(x, "DateClientDOB");
-				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
-				((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+				Control date = Birthdate(x);
 				Assert.True(Inked(date) > 0);
 				Click(x, "MainViewSizeMedium_Click");
 				Assert.True(Inked(date) > 0);
@@ -514,15 +512,21 @@ namespace Tests
 			Form f = Make();
 			Alone(f, delegate(Form x)
 			{
-				Control date = C(x, "DateClientDOB");
-				((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
-				((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+				Control date = Birthdate(x);
 				Inked(date); // drawn, the picker knows where its parts are
 				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 				wndProc.Invoke(date, new object[] { Message.Create(date.Handle, 0x201, (IntPtr)1, (IntPtr)(10 << 16 | 8)) }); // a click on the month
 				wndProc.Invoke(date, new object[] { Message.Create(date.Handle, 0x100, (IntPtr)Keys.Up, IntPtr.Zero) });
 				Assert.Equal(DateTime.Today, ((DateTimePicker)date).Value);
 			});
+		}
+
+		// The Client tab's birthdate, ticked.
+		static Control Birthdate(Form x)
+		{
+			((TabControl)C(x, "TabMain")).SelectedTab = (TabPage)C(x, "PageClient");
+			((CheckBox)C(x, "CheckClientDOB")).Checked = true;
+			return C(x, "DateClientDOB");
 		}
 
 		// The dark pixels a control draws inside its border, left of its drop-down button.
