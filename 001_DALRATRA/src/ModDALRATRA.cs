@@ -96,6 +96,7 @@ namespace DALRATRA
 									ListMenu.Add(new MyMenu(add.Text,"AddIllustration "+add_list.Count));
 									add_list.Add(new add_item(ConnType[I],add.DataNew));
 								}
+								break;
 							}
 						}
 					}
