@@ -46,6 +46,12 @@ namespace Tests
 			Assert.Equal(17500m, o.GetDecimal("403bLimit"));
 			Assert.Equal(5500m, o.GetDecimal("403bCatchup"));
 			Assert.Equal(23000m, o.GetDecimal("403bMaximum"));
+			// a year after 2017 keeps the 2017 limit
+			Packet i = Mac403bIn();
+			i["DateIll"] = new DateTime(2020, 6, 1);
+			o = Run("MAC403bCalc", p, i, "CalcBasic");
+			Assert.Equal(18000m, o.GetDecimal("403bLimit"));
+			Assert.Equal(24000m, o.GetDecimal("403bMaximum"));
 		}
 
 		[Fact]

@@ -168,7 +168,7 @@ namespace MAC403bCalc
                 }
                 else
                 {
-                    if (year == 2017) { limit = 18000; }
+                    if (year >= 2017) { limit = 18000; }
                     else if (year == 2016) { limit = 18000; }
                     else if (year == 2015) { limit = 18000; }
                     else if (year == 2014) { limit = 17500; }
@@ -392,7 +392,7 @@ namespace MAC403bCalc
                 eePrior = eeprior;
                 ERDate = erdate;
                 eePriorLong = eepriorlong;
-                Dec31 = Convert.ToDateTime("12/31/" + Convert.ToString(planyear));
+                Dec31 = new DateTime(planyear, 12, 31);
                 TimeSpan DateDiff = Dec31.Subtract(ERDate);
                 fullyears = Math.Round(DateDiff.Days / 365.25M, 2);
                 if (fullyears >= 15)
