@@ -3692,6 +3692,7 @@ namespace MAC403bForm
 			FormAbout About = new FormAbout(RName, code, on, off, UpdateNext, CompanyLink);
 			About.Text = "About " + NameProduct;
 			About.ShowDialog(this);
+			About.Dispose();
 			About = null;
 		}
 
@@ -3881,6 +3882,7 @@ namespace MAC403bForm
 				client_notes = client_notes_form.TextNotes.Text;
 				NoValue();
 			}
+			client_notes_form.Dispose();
 		}
 
 		#endregion
@@ -4098,6 +4100,7 @@ namespace MAC403bForm
 				}
 				this.Cursor = Cursors.Default;
 			}
+			PDFs.Dispose();
 		}
 
 		private void PreviewPrint_SizeChanged(object sender, System.EventArgs e)
