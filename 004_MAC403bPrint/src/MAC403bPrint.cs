@@ -54,6 +54,8 @@ namespace MAC403bPrint
 			string dbuf = Path.GetTempFileName();
 			loader.Extract(this.RPath + "MAC403bPrint.NETRes|MAC403b.RTF", dbuf);
 			W.Add(dbuf);
+			try
+			{
 			
 			// Read the virtual document.
 			TemplateInfo rinfo = layout.FileRead(dbuf);
@@ -73,9 +75,9 @@ namespace MAC403bPrint
 			// Try to extract the logo JPEG then GIF.
 			string dLogo = string.Empty;
 			string tLogo = Path.GetTempFileName();
+			W.Add(tLogo);
 			if(this.ExtractImage(loader, "MAC403bPrint.NETRes|Logo.jpg", tLogo) || this.ExtractImage(loader, "MAC403bPrint.NETRes|Logo.gif", tLogo))
 			{
-				W.Add(tLogo);
 				Bitmap ind = new Bitmap(tLogo);
 				int logo_pixw = ind.Size.Width;
 				int logo_pixh = ind.Size.Height;
@@ -106,9 +108,9 @@ namespace MAC403bPrint
 			// Try to extract the watermark JPEG or GIF.
 			string dWatermark = string.Empty;
 			string tWatermark = Path.GetTempFileName();
+			W.Add(tWatermark);
 			if(this.ExtractImage(loader, "MAC403bPrint.NETRes|Watermark.jpg", tWatermark) || this.ExtractImage(loader, "MAC403bPrint.NETRes|Watermark.gif", tWatermark))
 			{
-				W.Add(tWatermark);
 				Bitmap ind = new Bitmap(tWatermark);
 				int image_pixw = ind.Size.Width;
 				int image_pixh = ind.Size.Height;
@@ -307,11 +309,15 @@ namespace MAC403bPrint
 			}
 			
 			
+			}
+			finally
+			{
 			// Delete the work file.
 			int jo = W.Count;
 			for(int ji=0;ji<jo;ji++)
 			{
 				File.Delete((string)W[ji]);
+			}
 			}
 			
 			return;
