@@ -213,6 +213,10 @@ namespace Tests
 				Assert.Equal("$300.00", C(x, "LabelAmountTotal").Text);
 				Assert.Equal(TextForm.SetDollar(dout.GetDecimal("NewNetPay"), 2), C(x, "LabelAmountPay").Text);
 				Assert.True(dout.GetDecimal("DeltaNetPay") < 0 && dout.GetDecimal("DeltaNetPay") > -150m);
+				// a new gross gives the new contribution its new percent
+				Type(x, "TextGross", "6000");
+				Assert.Equal("2.50%", C(x, "TextPreEmployeePct").Text);
+				Assert.Equal("5.00%", C(x, "TextNewEmployeePct").Text);
 			});
 		}
 

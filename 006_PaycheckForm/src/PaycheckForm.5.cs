@@ -1742,6 +1742,7 @@ BaseForm
             client_notes = d.TextNotes.Text;
             NoValue();
         }
+        d.Dispose();
         return;
     }
     #endregion
@@ -1781,7 +1782,7 @@ BaseForm
     )
     {
         // Reformats as dollars with negatives clamped to zero, so -50 becomes $0.00. Only a change
-        // from the text on entry invalidates and recalculates the current percent and match;
+        // from the text on entry invalidates and recalculates the current and new percent and match;
         // tabbing through without editing keeps the cached values.
         TextGross.Text = TextForm.SetDollar(Math.Max(0,TextForm.GetDecimal(TextGross.Text)),2);
         if (TextGross.Text != (string)TextGross.Tag)
@@ -1789,6 +1790,8 @@ BaseForm
             NoValue();
             CalcPreEmployeePct();
             CalcPreEmployerAmt();
+            CalcNewEmployeePct();
+            CalcNewEmployerAmt();
         }
     }
 
