@@ -219,16 +219,18 @@ namespace PaycheckForm
 				{
 					if (e.Y < PictureGraph.Image.Size.Height && LabelGraphNote.Visible)
 					{
-						FormGraphView graph_view = new FormGraphView();
-						graph_view.Init.Parent = Init;
-						graph_view.TheGraph = TheGraph;
-						if (graph_view.ShowDialog(Form.ActiveForm) == DialogResult.OK)
+						using (FormGraphView graph_view = new FormGraphView())
 						{
-							string graph_name = GraphNameGet(GraphControl());
-							DataOptPrint["Layout" + graph_name] = TheGraph.Layout;
-							GraphDisplay(TheGraph, PictureGraph);
-							NoOutput();
-							Init.TokenSet("Layout" + graph_name, TheGraph.Layout);
+							graph_view.Init.Parent = Init;
+							graph_view.TheGraph = TheGraph;
+							if (graph_view.ShowDialog(Form.ActiveForm) == DialogResult.OK)
+							{
+								string graph_name = GraphNameGet(GraphControl());
+								DataOptPrint["Layout" + graph_name] = TheGraph.Layout;
+								GraphDisplay(TheGraph, PictureGraph);
+								NoOutput();
+								Init.TokenSet("Layout" + graph_name, TheGraph.Layout);
+							}
 						}
 					}
 				}
