@@ -110,6 +110,8 @@ namespace PaycheckGraph {
 					}
 					TheGraph.AutoRow();
 					break;
+				default:
+					throw (new Exception("Invalid \"Graph\""));
 			}
 			TheGraph.TitleText(Title, 0.05f);
 			TheGraph.Description = Explanation;
