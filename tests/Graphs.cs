@@ -296,6 +296,9 @@ namespace Tests
 			Assert.Equal(b.GetDecimal("strTSATI"), Math.Round((decimal)tsa.GetDouble("Value", tsa.GetInt32("Last") - 1), 0));
 			Assert.True(b.GetDecimal("strTSAIncomeDiff") > 0);
 			Assert.Equal(b.GetDecimal("strTSATI") - b.GetDecimal("strTaxableTI"), b.GetDecimal("strTSAIncomeDiff"), 0);
+			// the first month's interest: what stays after the first pay-out, at a month's rate
+			decimal interest = (b.GetDecimal("strTaxDeferredPlan") - b.GetDecimal("strTSAIncome")) * b.GetDecimal("RoRPctDC") / 12;
+			Assert.InRange(b.GetDecimal("strTSAInterest"), interest - 1, interest + 1);
 		}
 
 		[Fact]

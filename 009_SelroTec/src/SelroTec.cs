@@ -303,7 +303,7 @@ namespace SelroTec
 									DataBank["strTaxableTaxes"] = TextForm.SetDollar(fvTaxableTax, 0);
 									DataBank["strTaxableFree"] = TextForm.SetDollar(fvTaxableFree, 0);
 									DataBank["strTSAIncome"] = TextForm.SetDollar(TSAWithTax, 0);
-									DataBank["strTSAInterest"] = TextForm.SetDollar(TSAWithTax, 0);
+									DataBank["strTSAInterest"] = TextForm.SetDollar(fvTSAInt, 0);
 									DataBank["strTSATaxes"] = TextForm.SetDollar(fvTSATax, 0);
 									DataBank["strTSAFree"] = TextForm.SetDollar(fvTSAFree, 0);
 									DataBank["strAfterTaxDiff"] = TextForm.SetDollar(fvTSAFree - fvTaxableFree, 0);
