@@ -801,6 +801,7 @@ namespace MitaVex
             }
             Cursor = Cursors.Default;
          }
+         dlg.Dispose();
       }
    }
 }
