@@ -112,7 +112,8 @@ namespace MitaVex
 			Cursor = Cursors.Default;
 			if(matches.Count > 0)
 			{
-				FormIntProd show_prts = new FormIntProd(GetFontFactor(GetFontSize()),matches);
+				using(FormIntProd show_prts = new FormIntProd(GetFontFactor(GetFontSize()),matches))
+				{
 				show_prts.Init.Parent = Init;
 				if(show_prts.ShowDialog(this) == DialogResult.OK)
 				{
@@ -163,6 +164,7 @@ namespace MitaVex
 						p_setup,s_list,(Library.CallbackProdFormAction)null
 					);
 					return;
+				}
 				}
 			}
 			else
