@@ -51,6 +51,8 @@ namespace DALRATRAProPrint
 		public override void DoPrint(Library.Packet DataPerson, Library.Packet DataIn, Library.Packet DataOut, Library.Packet DataOption, Library.Canvas C)
 		{
 			ArrayList ArrayTemp = new ArrayList();
+			try
+			{
 
 			PagePre = 0;
 			PagePost	= 0;
@@ -104,9 +106,9 @@ namespace DALRATRAProPrint
 			// Insert the Logo.
 			string s_logo = string.Empty;
 			string fl	= Path.GetTempFileName();
+			ArrayTemp.Add(fl);
 			if(ExtractImage(loader,"DALRATRAProPrint.NETRes|Logo.jpg",fl) || ExtractImage(loader,"DALRATRAProPrint.NETRes|Logo.gif",fl))
 			{
-				ArrayTemp.Add(fl);
 
 				Bitmap img = new Bitmap(fl);
 				int x_diml = img.Size.Width;
@@ -140,9 +142,9 @@ namespace DALRATRAProPrint
 			// Insert the watermark.
 			string s_watermark = string.Empty;
 			string fw	= Path.GetTempFileName();
+			ArrayTemp.Add(fw);
 			if(ExtractImage(loader,"DALRATRAProPrint.NETRes|Watermark.jpg",fw) || ExtractImage(loader,"DALRATRAProPrint.NETRes|Watermark.gif",fw))
 			{
-				ArrayTemp.Add(fw);
 
 				Bitmap img = new Bitmap(fw);
 				int x_diml = img.Size.Width;
@@ -377,6 +379,7 @@ namespace DALRATRAProPrint
 					ArrayTemp.Add(GTemp);
 					Image 	GImage 	= G.Draw(480*1, 360*1);
 					GImage.Save(GTemp, System.Drawing.Imaging.ImageFormat.Bmp);
+					GImage.Dispose();
 
 					layout.SubToken("$GraphFile" + ModelSubT[ModelIndex], Library.CanvasEscape.Out(GTemp).Replace("\\","\\\\"));
 					layout.SubToken("$GraphText" + ModelSubT[ModelIndex], G.Description.Replace("\r\n", "\\par "));
@@ -466,6 +469,9 @@ namespace DALRATRAProPrint
 				Pager++;
 			}
 
+			}
+			finally
+			{
 			// Kill temporary files.
 			int	TCount = ArrayTemp.Count;
 			int	TIndex = 0;
@@ -473,6 +479,7 @@ namespace DALRATRAProPrint
 			{
 				File.Delete((string)ArrayTemp[TIndex]);
 				TIndex++;
+			}
 			}
 		}
 
