@@ -1331,6 +1331,7 @@ BaseForm
         FormAbout d = new FormAbout(RName,t_code,t_on,t_off,UpdateNext,CompanyLink);
         d.Text = "About " + NameProduct;
         d.ShowDialog(this);
+        d.Dispose();
         return;
     }
     #endregion

@@ -336,6 +336,7 @@ namespace PaycheckForm
 				}
 				Cursor = Cursors.Default;
 			}
+			dlg.Dispose();
 		}
 
 		private void PreviewPrint_SizeChanged(object sender, System.EventArgs e)

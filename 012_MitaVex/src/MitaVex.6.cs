@@ -694,6 +694,7 @@ Application.DoEvents();
 			FormAbout fa = new FormAbout(RName, rec_code, rec_date_on, rec_date_off, UpdateNext, CompanyLink);
 			fa.Text = "About " + NameProduct;
 			fa.ShowDialog(this);
+			fa.Dispose();
 
 		}
 
@@ -990,6 +991,7 @@ Application.DoEvents();
 				client_notes = f.TextNotes.Text;
 				NoValue();
 			}
+			f.Dispose();
 
 		}
 

@@ -313,6 +313,7 @@ namespace MitaVex
 						NoOutput();
 						Init.TokenSet("Layout" + name,TheGraph.Layout);
 					}
+					show_graph.Dispose();
 				}
 			}
 		}

@@ -39,6 +39,7 @@ namespace Tax1040Form
 
             f0.Text = "About " + NameProduct;
             f0.ShowDialog(this);
+            f0.Dispose();
         }
 
         // main tab
@@ -380,6 +381,7 @@ namespace Tax1040Form
                 client_notes = f0.TextNotes.Text;
                 NoValue();
             }
+            f0.Dispose();
         }
 
         // client - description
@@ -832,6 +834,7 @@ namespace Tax1040Form
                 // save to ini file
                 Init.TokenSet("Layout" + chart_type, TheGraph.Layout);
             }
+            f0.Dispose();
         }
 
         // print panel -  values
@@ -1028,6 +1031,7 @@ namespace Tax1040Form
 
                 this.Cursor = Cursors.Default;
             }
+            f0.Dispose();
 
         }
 
