@@ -117,6 +117,8 @@ namespace SybeVex {
 
 					break;
 
+				default :
+					throw new Exception("Invalid \"Graph\"");
 			}
 
 			TheGraph.TitleText(IdKeyString,0.050f);

@@ -85,6 +85,8 @@ namespace Tax1040Graph
           }
         TheGraph.ColumnAdd(0,"Adjusted Gross Income");
         break;
+      default:
+        throw new Exception("Invalid \"Graph\"");
         }
       TheGraph.TitleText(T1,0.05F);
       TheGraph.Description = TheText;
