@@ -51,6 +51,7 @@ namespace PaycheckPrint
 			string sname=System.IO.Path.GetTempFileName();
 			loader.Extract(RPath+"PaycheckPrint.NETRes|Paycheck.RTF",sname);
 			tempfile.Add(sname);
+			try {
 			TemplateInfo tinfo=layout.FileRead(sname);
 
 			// Setup some stuff from loaded template...
@@ -333,6 +334,7 @@ namespace PaycheckPrint
 						tempfile.Add(grfname);
 						Bitmap ngraph=graph.Draw(480,360);
 						ngraph.Save(grfname,ImageFormat.Bmp);
+						ngraph.Dispose();
 						layout.SubToken("$GraphFile"+row[graph_loop],CanvasEscape.Out(grfname).Replace(@"\",@"\\"));
 						layout.SubToken("$GraphText"+row[graph_loop],graph.Description.Replace("\r\n","\\par "));
 					}
@@ -403,10 +405,12 @@ namespace PaycheckPrint
 				C.NewParagraph();
 			}
 
+			} finally {
 			// clean-ups...
 			rows=tempfile.Count;
 			for (loop=0;loop<rows;loop++) {
 				File.Delete((string)tempfile[loop]);
+			}
 			}
 		}
 

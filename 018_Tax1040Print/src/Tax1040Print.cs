@@ -74,6 +74,8 @@ namespace Tax1040Print
          rlayout=Path.GetTempFileName();
          loader.Extract(this.RPath+"Tax1040Print.NETRes|Tax1040Print.RTF",rlayout);
          A.Add(rlayout);
+         try
+          {
 
          ti=T.FileRead(rlayout);
 
@@ -96,9 +98,10 @@ namespace Tax1040Print
          si="";
 
          s1=Path.GetTempFileName();
+         A.Add(s1);
 
          if(ExtractImage(loader,"Tax1040Print.NETRes|Logo.jpg",s1)==true || ExtractImage(loader,"Tax1040Print.NETRes|Logo.gif",s1)==true)
-          {A.Add(s1);
+          {
 
            imagec=new Bitmap(s1);
            width =imagec.Size.Width;
@@ -133,9 +136,10 @@ namespace Tax1040Print
          st="";
 
          s2=System.IO.Path.GetTempFileName();
+         A.Add(s2);
 
          if(ExtractImage(loader,"Tax1040Print.NETRes|Watermark.jpg",s2)==true || ExtractImage(loader,"Tax1040Print.NETRes|Watermark.gif",s2)==true)
-          {A.Add(s2);
+          {
 
            imagew=new Bitmap(s2);
            width =imagew.Size.Width;
@@ -338,7 +342,9 @@ namespace Tax1040Print
 
              s1=Path.GetTempFileName();
              A.Add(s1);
-             g.Draw(480,360).Save(s1,System.Drawing.Imaging.ImageFormat.Bmp);
+             using(Bitmap gb=g.Draw(480,360))
+              {gb.Save(s1,System.Drawing.Imaging.ImageFormat.Bmp);
+              }
 
              T.SubToken("$GraphFile"+graphlist[i],CanvasEscape.Out(s1).Replace("\\","\\\\"));
 
@@ -423,11 +429,14 @@ namespace Tax1040Print
            C.PutText("Copyright "+System.DateTime.Today.Year.ToString()+", TelnoVio, Inc. All rights reserved.");
            C.NewParagraph();
           }
-
+          }
+         finally
+          {
          //clean up
 
          for(n=A.Count,i=0;i<n;i++)
           {File.Delete((string)A[i]);
+          }
           }
         }
 
