@@ -1331,6 +1331,7 @@ BaseForm
         FormAbout d = new FormAbout(RName,t_code,t_on,t_off,UpdateNext,CompanyLink);
         d.Text = "About " + NameProduct;
         d.ShowDialog(this);
+        d.Dispose();
         return;
     }
     #endregion
@@ -1742,6 +1743,7 @@ BaseForm
             client_notes = d.TextNotes.Text;
             NoValue();
         }
+        d.Dispose();
         return;
     }
     #endregion
@@ -1781,7 +1783,7 @@ BaseForm
     )
     {
         // Reformats as dollars with negatives clamped to zero, so -50 becomes $0.00. Only a change
-        // from the text on entry invalidates and recalculates the current percent and match;
+        // from the text on entry invalidates and recalculates the current and new percent and match;
         // tabbing through without editing keeps the cached values.
         TextGross.Text = TextForm.SetDollar(Math.Max(0,TextForm.GetDecimal(TextGross.Text)),2);
         if (TextGross.Text != (string)TextGross.Tag)
@@ -1789,6 +1791,8 @@ BaseForm
             NoValue();
             CalcPreEmployeePct();
             CalcPreEmployerAmt();
+            CalcNewEmployeePct();
+            CalcNewEmployerAmt();
         }
     }
 
