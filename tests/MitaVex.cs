@@ -11,7 +11,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-	/// <summary>012 MitaVex opened through BaseFormLoad.Invoke, as the start and 001_DALRATRA open it; each job is driven through its handlers.</summary>
+	/// <summary>MitaVex opened through BaseFormLoad.Invoke, as the start and DALRATRA open it; each job is driven through its handlers.</summary>
 	public class MitaVex
 	{
 		private static readonly string RPath = new AssemblyInfo(typeof(Packet).Assembly).RPath;
@@ -449,7 +449,7 @@ namespace Tests
 			Assert.Equal(new[] { "Tax1040Form.Tax1040Form", "MAC403bForm.MAC403bForm", "PaycheckForm.PaycheckForm" }, forms.ToArray());
 		}
 
-		// The case 001_DALRATRA hands over: the person from the host, the plan inputs from its employer and asset dialogs.
+		// The case DALRATRA hands over: the person from the host, the plan inputs from its employer and asset dialogs.
 		private static Packet Person()
 		{
 			Packet p = new Packet();
