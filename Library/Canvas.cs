@@ -448,7 +448,7 @@ namespace Library
 			// Small sizes are drawn larger and scaled down, so that letters keep the widths they were laid out with.
 			int k = Math.Max(1, (int)Math.Ceiling(240.0 / DrawResolution));
 			int res = DrawResolution * k;
-			Bitmap b = new Bitmap(Math.Max(1, s.Width * res / 1440), Math.Max(1, s.Height * res / 1440));
+			Bitmap b = new Bitmap(Math.Max(1, s.Width * res / TWIPS_PER_INCH), Math.Max(1, s.Height * res / TWIPS_PER_INCH));
 			b.SetResolution(res, res);
 			using (Graphics g = Graphics.FromImage(b))
 			{
@@ -458,7 +458,7 @@ namespace Library
 			}
 			if (k == 1)
 				return b;
-			Bitmap d = new Bitmap(Math.Max(1, s.Width * DrawResolution / 1440), Math.Max(1, s.Height * DrawResolution / 1440));
+			Bitmap d = new Bitmap(Math.Max(1, s.Width * DrawResolution / TWIPS_PER_INCH), Math.Max(1, s.Height * DrawResolution / TWIPS_PER_INCH));
 			d.SetResolution(DrawResolution, DrawResolution);
 			using (Graphics g = Graphics.FromImage(d))
 			{
@@ -488,7 +488,7 @@ namespace Library
 			doc.QueryPageSettings += delegate(object sender, QueryPageSettingsEventArgs e)
 			{
 				Size s = Pages[next - 1].Size;
-				e.PageSettings.PaperSize = new PaperSize("Page", s.Width * 100 / 1440, s.Height * 100 / 1440);
+				e.PageSettings.PaperSize = new PaperSize("Page", s.Width * 100 / TWIPS_PER_INCH, s.Height * 100 / TWIPS_PER_INCH);
 			};
 			doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
@@ -501,7 +501,7 @@ namespace Library
 			if (Pages.Count > 0)
 			{
 				// Mono takes the paper from the default settings alone.
-				doc.DefaultPageSettings.PaperSize = new PaperSize("Page", Pages[0].Size.Width * 100 / 1440, Pages[0].Size.Height * 100 / 1440);
+				doc.DefaultPageSettings.PaperSize = new PaperSize("Page", Pages[0].Size.Width * 100 / TWIPS_PER_INCH, Pages[0].Size.Height * 100 / TWIPS_PER_INCH);
 				doc.Print();
 			}
 		}
