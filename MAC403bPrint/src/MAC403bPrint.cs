@@ -81,16 +81,16 @@ namespace MAC403bPrint
 				Bitmap ind = new Bitmap(tLogo);
 				int logo_pixw = ind.Size.Width;
 				int logo_pixh = ind.Size.Height;
-				float logo_infpect = (float)logo_pixw / (float)logo_pixh;
+				float logo_aspect = (float)logo_pixw / (float)logo_pixh;
 				ind.Dispose();
 				
 				int logo_w3 = 6 * 720;
 				int logo_h3 = 2 * 720;
-				float logo_upos = (float)logo_w3 / (float)logo_h3;
+				float logo_box_aspect = (float)logo_w3 / (float)logo_h3;
 				int out_x = 0;
 				int out_y = 0;
 				
-				if (logo_infpect > logo_upos)
+				if (logo_aspect > logo_box_aspect)
 				{
 					out_x = logo_w3;
 					out_y = logo_w3 * logo_pixh / logo_pixw;
@@ -114,16 +114,16 @@ namespace MAC403bPrint
 				Bitmap ind = new Bitmap(tWatermark);
 				int image_pixw = ind.Size.Width;
 				int image_pixh = ind.Size.Height;
-				float image_infpect = (float)image_pixw / (float)image_pixh;
+				float image_aspect = (float)image_pixw / (float)image_pixh;
 				ind.Dispose();
 				
 				int image_w3 = 13 * 720;
 				int image_h3 = 18 * 720;
-				float image_upos = (float)image_w3 / (float)image_h3;
+				float image_box_aspect = (float)image_w3 / (float)image_h3;
 				int out_x = 0;
 				int out_y = 0;
 				
-				if (image_infpect > image_upos)
+				if (image_aspect > image_box_aspect)
 				{
 					out_x = image_w3;
 					out_y = image_w3 * image_pixh / image_pixw;
