@@ -293,13 +293,13 @@ namespace MAC403bPrint
 				C.FontSize = 6;
 				C.FontBold = false;
 				C.FontItalic = false;
-				C.CursorY = (int)System.Convert.ToInt16(14760);
+				C.CursorY = 14760;
 				C.Justify = 0;
 				C.PutText("Printed " + this.PropDate); C.NewParagraph();
-				C.CursorY = (int)System.Convert.ToInt16(14760);
+				C.CursorY = 14760;
 				C.Justify = 1;
 				C.PutText("Page " + (i + 1).ToString() + " of " + scount.ToString()); C.NewParagraph();
-				C.CursorY = (int)System.Convert.ToInt16(14760);
+				C.CursorY = 14760;
 				C.Justify = 2;
 				C.PutText("403(b) MAC Calculator " + this.PropVersion); C.NewParagraph();
 				C.PutText("Copyright " + DateTime.Today.Year.ToString() + ", TelnoVio, Inc. All rights reserved."); 
