@@ -411,17 +411,17 @@ namespace Tax1040Print
            C.FontBold=false;
            C.FontItalic=false;
 
-           C.CursorY=(int)System.Convert.ToInt16(14760);
+           C.CursorY=14760;
            C.Justify=CanvasAlign.Left;
            C.PutText("Printed "+this.PropDate);
            C.NewParagraph();
 
-           C.CursorY=(int)System.Convert.ToInt16(14760);
+           C.CursorY=14760;
            C.Justify=CanvasAlign.Center;
            C.PutText("Page "+(i+1).ToString()+" of "+n.ToString());
            C.NewParagraph();
 
-           C.CursorY=(int)System.Convert.ToInt16(14760);
+           C.CursorY=14760;
            C.Justify=CanvasAlign.Right;
            C.PutText("Income Tax Refund Comparison "+this.PropVersion);
            C.NewParagraph();
