@@ -294,13 +294,13 @@ namespace MAC403bPrint
 				C.FontBold = false;
 				C.FontItalic = false;
 				C.CursorY = 14760;
-				C.Justify = 0;
+				C.Justify = CanvasAlign.Left;
 				C.PutText("Printed " + this.PropDate); C.NewParagraph();
 				C.CursorY = 14760;
-				C.Justify = 1;
+				C.Justify = CanvasAlign.Center;
 				C.PutText("Page " + (i + 1).ToString() + " of " + scount.ToString()); C.NewParagraph();
 				C.CursorY = 14760;
-				C.Justify = 2;
+				C.Justify = CanvasAlign.Right;
 				C.PutText("403(b) MAC Calculator " + this.PropVersion); C.NewParagraph();
 				C.PutText("Copyright " + DateTime.Today.Year.ToString() + ", TelnoVio, Inc. All rights reserved."); 
 				C.NewParagraph();
