@@ -386,19 +386,19 @@ namespace PaycheckPrint
 
 				// First one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=0;
+				C.Justify=CanvasAlign.Left;
 				C.PutText("Printed "+PropDate);
 				C.NewParagraph();
 
 				// Second one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=1;
+				C.Justify=CanvasAlign.Center;
 				C.PutText("Page "+(loop+1).ToString()+" of "+rows.ToString());
 				C.NewParagraph();
 
 				// Third one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=2;
+				C.Justify=CanvasAlign.Right;
 				C.PutText("Paycheck Analysis "+PropVersion);
 				C.NewParagraph();
 				C.PutText("Copyright "+DateTime.Today.Year.ToString()+", TelnoVio, Inc. All rights reserved.");
