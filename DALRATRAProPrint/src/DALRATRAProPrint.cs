@@ -453,15 +453,15 @@ namespace DALRATRAProPrint
 				C.FontBold	= false;
 				C.FontItalic= false;
 				C.CursorY	= Convert.ToInt16(1440 * 10.25);
-				C.Justify	= 0;
+				C.Justify	= CanvasAlign.Left;
 				C.PutText("Printed " + PropDate);
 				C.NewParagraph();
                 C.CursorY = Convert.ToInt16(1440 * 10.25);
-				C.Justify = 1;
+				C.Justify = CanvasAlign.Center;
 				C.PutText("Page " + (Pager + 1).ToString() + " of " + Paginations.ToString());
 				C.NewParagraph();
 				C.CursorY	= Convert.ToInt16(1440 * 10.25);
-				C.Justify	= 2;
+				C.Justify	= CanvasAlign.Right;
 				C.PutText("DALRATRA Retirement Calculator " + PropVersion);
 				C.NewParagraph();
 				C.PutText("Copyright " + System.DateTime.Today.Year.ToString() + ", TelnoVio, Inc. All rights reserved.");
