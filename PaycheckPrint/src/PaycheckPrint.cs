@@ -73,7 +73,7 @@ namespace PaycheckPrint
 				Bitmap bm=new Bitmap(fname);
 				int xis=bm.Size.Width;
 				int yis=bm.Size.Height;
-				float raio=(float)xis/(float)yis;
+				float img_ratio=(float)xis/(float)yis;
 				bm.Dispose();
 
 				// Convert to twips and resize...
@@ -82,7 +82,7 @@ namespace PaycheckPrint
 				float ratio=(float)xo/(float)yo;
 				int xosize=0;
 				int yosize=0;
-				if (raio>ratio) {
+				if (img_ratio>ratio) {
 					xosize=xo;
 					yosize=xo*yis/xis;
 				} else {
@@ -102,7 +102,7 @@ namespace PaycheckPrint
 				Bitmap w_bm=new Bitmap(w_fname);
 				int w_xis=w_bm.Size.Width;
 				int w_yis=w_bm.Size.Height;
-				float w_raio=(float)w_xis/(float)w_yis;
+				float w_img_ratio=(float)w_xis/(float)w_yis;
 				w_bm.Dispose();
 
 				// Convert to twips and resize...
@@ -111,7 +111,7 @@ namespace PaycheckPrint
 				float w_ratio=(float)w_xo/(float)w_yo;
 				int w_xosize=0;
 				int w_yosize=0;
-				if (w_raio>w_ratio) {
+				if (w_img_ratio>w_ratio) {
 					w_xosize=w_xo;
 					w_yosize=w_xo*w_yis/w_xis;
 				} else {
