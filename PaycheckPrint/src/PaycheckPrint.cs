@@ -427,27 +427,27 @@ namespace PaycheckPrint
 
 		private string GetAddressLine(string d_address,string d_locale)
 		{
-			string hstat="";
-			hstat+=d_address;
+			string line="";
+			line+=d_address;
 			if (d_locale.Length>0) {
-				if (hstat.Length>0) {
-					hstat+=", ";
+				if (line.Length>0) {
+					line+=", ";
 				}
-				hstat+=d_locale;
+				line+=d_locale;
 			}
-			return hstat;
+			return line;
 		}
 
 		private string GetLocale(string d_city,string d_state,string d_zip)
 		{
-			string hstat="";
+			string locale="";
 			if (d_city.Length>0) {
-				hstat=hstat+d_city+", "+d_state;
+				locale=locale+d_city+", "+d_state;
 				if (d_zip.Length>0) {
-					hstat=hstat+"  "+d_zip;
+					locale=locale+"  "+d_zip;
 				}
 			}
-			return hstat;
+			return locale;
 		}
 
 		private void Conditional(Template layout,string tkey,string tdata)
