@@ -279,7 +279,7 @@ namespace DALRATRAProPrint
 			layout.SubToken("$IncomeGapMonthly",  (DataOut.GetDecimal("IncomeShortage") / 12).ToString("n", d0));
 
 			decimal total_gap = DataOut.GetDecimal("TotalGap");
-			int port = DataOut.GetInt32("DCDry");
+			int dcDryAge = DataOut.GetInt32("DCDry");
 			int	retAge = DataOut.GetInt32("DALRATRARetAge");
 
 			layout.SubToken("$PName",                DataOut.GetString("DALRATRAPlanName"));
@@ -293,7 +293,7 @@ namespace DALRATRAProPrint
 			layout.SubToken("$RetAge", retAge.ToString());
 			layout.SubToken("$DCTotalGap",     	   total_gap.ToString("n", d0));
 			layout.SubToken("$DCYrs",                DataOut.GetInt32("DCYrs").ToString());
-			layout.SubToken("$DCDry",                port.ToString());
+			layout.SubToken("$DCDry",                dcDryAge.ToString());
 			layout.SubToken("$DALRATRAIncomeBonus",      DataOut.GetDecimal("DALRATRAIncomeBonus").ToString("n", d0));
 			layout.SubToken("$DALRATRAIncomeTotal",      DataOut.GetDecimal("DALRATRAIncomeTotal").ToString("n", d0));
 			layout.SubToken("$DALRATRAIncomeAnnual",     DataOut.GetDecimal("DALRATRAIncomeAnnual").ToString("n", d0));
@@ -306,8 +306,8 @@ namespace DALRATRAProPrint
 			
 			decimal gap = DataOut.GetDecimal("IncomeShortage");
 
-			int	dtssAge = DataOut.GetInt32("SSRetAge");
-			layout.SubToken("$SSRetAge",             dtssAge.ToString());
+			int	ssRetAge = DataOut.GetInt32("SSRetAge");
+			layout.SubToken("$SSRetAge",             ssRetAge.ToString());
 			decimal ssAnnual = DataOut.GetDecimal("SSIncomeAnnual");
 			layout.SubToken("$SSIncomeAnnual",       ssAnnual.ToString("n", d0));
 			layout.SubToken("$IncomeTotal",          DataOut.GetDecimal("DALRATRAIncomeTotal").ToString("n", d0));
@@ -316,7 +316,7 @@ namespace DALRATRAProPrint
 
 			// Control Visibility
 			if (ssAnnual > 0) layout.SubToken("isSS", "");
-			if (port > retAge) layout.SubToken("isTSA", "");
+			if (dcDryAge > retAge) layout.SubToken("isTSA", "");
 			if (Convert.ToInt32(DataOut.GetInt32("DALRATRAYrsAverage")) == 1) layout.SubToken("isFinal", "");
 			if (DataOut.GetDecimal("DALRATRA_DC_FV") > 1000) layout.SubToken("isDCPlan", "");
 			if (Convert.ToInt32(DataOut.GetInt32("DALRATRACombo")) == 1) layout.SubToken("isCombo", "");
