@@ -317,11 +317,11 @@ namespace DALRATRAProPrint
 			// Control Visibility
 			if (ssAnnual > 0) layout.SubToken("isSS", "");
 			if (dcDryAge > retAge) layout.SubToken("isTSA", "");
-			if (Convert.ToInt32(DataOut.GetInt32("DALRATRAYrsAverage")) == 1) layout.SubToken("isFinal", "");
+			if (DataOut.GetInt32("DALRATRAYrsAverage") == 1) layout.SubToken("isFinal", "");
 			if (DataOut.GetDecimal("DALRATRA_DC_FV") > 1000) layout.SubToken("isDCPlan", "");
-			if (Convert.ToInt32(DataOut.GetInt32("DALRATRACombo")) == 1) layout.SubToken("isCombo", "");
-			if (Convert.ToDecimal(DataOut.GetDecimal("DALRATRAIncomeBonus")) > 0) layout.SubToken("RetBonus", "");
-			if (Convert.ToDecimal(total_gap) == 0.0M) layout.SubToken("isFunded", "");
+			if (DataOut.GetInt32("DALRATRACombo") == 1) layout.SubToken("isCombo", "");
+			if (DataOut.GetDecimal("DALRATRAIncomeBonus") > 0) layout.SubToken("RetBonus", "");
+			if (total_gap == 0.0M) layout.SubToken("isFunded", "");
 
 
 			// Create report
