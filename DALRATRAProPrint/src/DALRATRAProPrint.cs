@@ -514,14 +514,14 @@ namespace DALRATRAProPrint
 		}
       private string GetAddressLine(string d_address, string d_locale)
       {
-         string   asm   = string.Empty;
-         asm += d_address;
+         string   line   = string.Empty;
+         line += d_address;
          if (d_locale.Length>0)
          {
-            if (asm.Length > 0)  asm += ", ";
-            asm += d_locale;
+            if (line.Length > 0)  line += ", ";
+            line += d_locale;
          }
-         return   asm;
+         return   line;
       }
       private string GetLocale(string d_city, string d_state, string d_zip)
       {
