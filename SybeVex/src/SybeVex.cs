@@ -23,7 +23,7 @@ namespace SybeVex {
 		public override void DoGraph(Packet DataPerson,Packet DataIn,Packet DataOut,Packet DataOption,Graph TheGraph) {
 
 			int i;
-			string[] IdKeyString;
+			string[] Title;
 			string HelpText;
 
 			TheGraph.Reset();
@@ -57,7 +57,7 @@ namespace SybeVex {
 			}
 
 
-			IdKeyString=new string[1];
+			Title=new string[1];
 
 			HelpText=string.Empty;
 
@@ -76,7 +76,7 @@ namespace SybeVex {
 			 */
 				case "RETINCOME" :
 
-					IdKeyString[0]="Retirement Income Detail";
+					Title[0]="Retirement Income Detail";
 
 					AgeStart=DataOut.GetInt32("Age",0);
 					AgeStop=AgeStart+DataOut.SizeArray("Age");
@@ -121,7 +121,7 @@ namespace SybeVex {
 					throw new Exception("Invalid \"Graph\"");
 			}
 
-			TheGraph.TitleText(IdKeyString,0.050f);
+			TheGraph.TitleText(Title,0.050f);
 			TheGraph.AutoColumn();
 			TheGraph.AutoRow();
 			TheGraph.Description=HelpText;
