@@ -22,8 +22,8 @@ namespace Tax1040Graph
       TheGraph.LegendX = 0.85F;
       TheGraph.LegendY = 0.15F;
 
-      string TheTable = DataOption.GetString("Graph").Trim();
-      if ( TheTable.Length <= 0 )
+      string GraphName = DataOption.GetString("Graph").Trim();
+      if ( GraphName.Length <= 0 )
         throw new Exception("Invalid \"Graph\"");
 
       if ( DataOption.TestValue("Layout") )
@@ -46,7 +46,7 @@ namespace Tax1040Graph
         }
       string[] T1 = new string[1] { String.Empty };
       string TheText = String.Empty;
-      switch ( TheTable.ToUpper() )
+      switch ( GraphName.ToUpper() )
         {
       case "TAXBRACKET":
         T1[0] = "Tax Bracket";
