@@ -44,12 +44,12 @@ namespace Tax1040Graph
         TheGraph.ColorOfBase = Color.FromArgb(96,255,255);
         break;
         }
-      string[] T1 = new string[1] { String.Empty };
+      string[] Title = new string[1] { String.Empty };
       string TheText = String.Empty;
       switch ( GraphName.ToUpper() )
         {
       case "TAXBRACKET":
-        T1[0] = "Tax Bracket";
+        Title[0] = "Tax Bracket";
         TheText += "This graph illustrates how your federal income tax liability might be calculated based on an adjusted gross income of " + TextForm.SetDollar(DataIn.GetDecimal("AdjustedGross"),0) + ":\r\n";
         if ( DataOut.TestArray("Pct") )
           {
@@ -88,7 +88,7 @@ namespace Tax1040Graph
       default:
         throw new Exception("Invalid \"Graph\"");
         }
-      TheGraph.TitleText(T1,0.05F);
+      TheGraph.TitleText(Title,0.05F);
       TheGraph.Description = TheText;
       }
     }
