@@ -67,7 +67,7 @@ namespace DALRATRA
 			ListMenu.Clear();
 			ListMenu.Add(new MyMenu("Preview","Preview"));
 
-			bool J = false;
+			bool Separated = false;
 			add_list.Clear();
 			string[] ConnType = WhatCanAddTo.Invoke("Person.*");
 			for(int I=0; I<ConnType.Length; I++)
@@ -88,10 +88,10 @@ namespace DALRATRA
 								ArrayList a = (ArrayList)MasterAction.Invoke(ConnType[I],"GetListAdd Person.*");
 								foreach(MyAdd add in a)
 								{
-									if(!J)
+									if(!Separated)
 									{
 										ListMenu.Add(new MyMenu("-",String.Empty));
-										J = true;
+										Separated = true;
 									}
 									ListMenu.Add(new MyMenu(add.Text,"AddIllustration "+add_list.Count));
 									add_list.Add(new add_item(ConnType[I],add.DataNew));
@@ -162,9 +162,9 @@ namespace DALRATRA
 					Data["PaychecksDC"] = (int)ModuleAction(sid[rSelected],"PayPeriods");
 					Data["DateHire"] = (DateTime)dd.GetField("DateHire");
 					Data["DateRetire"] = (DateTime)dd.GetField("DateRetire");
-					bool TipTest = false;
-					if(((long)dd.GetField("NoSS")) == 0) TipTest = true;
-					Data["SSParticipant"] = TipTest;
+					bool SSParticipant = false;
+					if(((long)dd.GetField("NoSS")) == 0) SSParticipant = true;
+					Data["SSParticipant"] = SSParticipant;
 				}
 				Data["IncomeGoalAnnual"] = Data.GetDecimal("SalaryAnnual");
 				Data["LifeExpAge"] = Vals.GetInt32("ClientLifeExpAge");
@@ -482,23 +482,23 @@ namespace DALRATRA
 					MyData.SetField("DataOptPrint","<Packet>\r\n"+DataOptPrint.MarkupOut(false)+"</Packet>\r\n");
 
 					string TempFile = Path.GetTempFileName();
-					string ZZZa = String.Empty;
+					string Encoded = String.Empty;
 					Images.ImageType = "JPEG";
 					Images.FileOut(TempFile);
-					ZZZa = Convert.ToBase64String(FileRead(TempFile));
+					Encoded = Convert.ToBase64String(FileRead(TempFile));
 					File.Delete(TempFile);
-					MyData.SetField("TheCanvas",ZZZa);
+					MyData.SetField("TheCanvas",Encoded);
 
-					ZZZa = String.Empty;
+					Encoded = String.Empty;
 					int gcnt = Graphs.Count;
 					for(int g=0; g<gcnt; g++)
 					{
 						((Library.Graph)Graphs[g]).FileOut(TempFile);
-						if(ZZZa.Length > 0) ZZZa = ZZZa+'\t';
-						ZZZa = ZZZa+Convert.ToBase64String(FileRead(TempFile));
+						if(Encoded.Length > 0) Encoded = Encoded+'\t';
+						Encoded = Encoded+Convert.ToBase64String(FileRead(TempFile));
 						File.Delete(TempFile);
 					}
-					MyData.SetField("TheGraphs",ZZZa);
+					MyData.SetField("TheGraphs",Encoded);
 					ret = true;
 				}
 			}
