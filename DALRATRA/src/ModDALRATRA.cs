@@ -350,8 +350,7 @@ namespace DALRATRA
 		{
 			string Desc = (string)MyData.GetField("Description");
 
-			string Tag = Desc;
-			return Tag;
+			return Desc;
 		}
 		public override void MakeTheDraw(ModuleData MyData,ModuleDraw MyDraw)
 		{
