@@ -346,10 +346,10 @@ namespace MAC403bCalc
             private int planyear;
             private int result;
 
-            public Worksheet3(Plan403b TSA, int yeer, int a)
+            public Worksheet3(Plan403b TSA, int year, int agenow)
             {
-                age = a;
-                planyear = yeer;
+                age = agenow;
+                planyear = year;
                 limitage50 = TSA.Catchup;
                 if (age >= 50)
                 {
