@@ -23,7 +23,7 @@ namespace DALRATRAPresent
 		private decimal PayNow = 0;
 		private decimal PayRetire = 0;
 		private decimal PayStop = 0;
-		private decimal GetNow = 0;
+		private decimal GoalNow = 0;
 		private decimal IncRetire = 0;
 		private decimal IncStop = 0;
 		private decimal IncCOLA = 0;
@@ -103,7 +103,7 @@ namespace DALRATRAPresent
 					inflation = DataBank.GetDouble("InflationPct"); 
 					PayRetire = (decimal)pay_retire;
 					PayStop = (decimal)Financial.FV(pay_retire, 0, inflation, AgeStop - AgeRetire, true);
-					GetNow = (decimal)retire_goal;
+					GoalNow = (decimal)retire_goal;
 
 					// Get DALRATRA income
 					IncRetire = DataBank.GetDecimal("DALRATRA", 0);
@@ -160,7 +160,7 @@ namespace DALRATRAPresent
 					DataBank["Cont403b"] = TextForm.SetDollar(DataBank.GetDecimal("ContDC"), 0);
 
 					// Client retirement goal
-					DataBank["GoalIncRetire"] = TextForm.SetDollar(GetNow, 0);
+					DataBank["GoalIncRetire"] = TextForm.SetDollar(GoalNow, 0);
 
 					// DALRATRA data
 					DataBank["YearsAverage"] = TextForm.SetInteger(DataBank.GetInt32("DALRATRAYrsAverage"));
