@@ -611,141 +611,141 @@ namespace Tax1040Calc
 
 		static void TaxDetails(XmlDocument d, TaxTable T, string TableName)
 		{
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Name"))
+			if (d["Taxes"][TableName].HasAttribute("Name"))
 			{
-				T.Name         = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Name");
+				T.Name         = d["Taxes"][TableName].GetAttribute("Name");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("State_Code"))
+			if (d["Taxes"][TableName].HasAttribute("State_Code"))
 			{
-				T.State_Code   = ((XmlElement)d["Taxes"][TableName]).GetAttribute("State_Code");
+				T.State_Code   = d["Taxes"][TableName].GetAttribute("State_Code");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Year"))
+			if (d["Taxes"][TableName].HasAttribute("Year"))
 			{
-				T.Year         = Convert.ToInt32(((XmlElement)d["Taxes"][TableName]).GetAttribute("Year"));
+				T.Year         = Convert.ToInt32(d["Taxes"][TableName].GetAttribute("Year"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Description"))
+			if (d["Taxes"][TableName].HasAttribute("Description"))
 			{
-				T.Description  = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Description");
+				T.Description  = d["Taxes"][TableName].GetAttribute("Description");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Comment"))
+			if (d["Taxes"][TableName].HasAttribute("Comment"))
 			{
-				T.Comment      = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Comment");
+				T.Comment      = d["Taxes"][TableName].GetAttribute("Comment");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Source"))
+			if (d["Taxes"][TableName].HasAttribute("Source"))
 			{
-				T.Source       = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Source");
+				T.Source       = d["Taxes"][TableName].GetAttribute("Source");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("URL"))
+			if (d["Taxes"][TableName].HasAttribute("URL"))
 			{
-				T.URL          = ((XmlElement)d["Taxes"][TableName]).GetAttribute("URL");
+				T.URL          = d["Taxes"][TableName].GetAttribute("URL");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Entered_by"))
+			if (d["Taxes"][TableName].HasAttribute("Entered_by"))
 			{
-				T.Entered_by   = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Entered_by");
+				T.Entered_by   = d["Taxes"][TableName].GetAttribute("Entered_by");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Rev_Date"))
+			if (d["Taxes"][TableName].HasAttribute("Rev_Date"))
 			{
-				T.Rev_Date     = ((XmlElement)d["Taxes"][TableName]).GetAttribute("Rev_Date");
+				T.Rev_Date     = d["Taxes"][TableName].GetAttribute("Rev_Date");
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Allowance"))
+			if (d["Taxes"][TableName].HasAttribute("Allowance"))
 			{
-				T.Allowance    = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Allowance"));
+				T.Allowance    = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Allowance"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("StdDeduction"))
+			if (d["Taxes"][TableName].HasAttribute("StdDeduction"))
 			{
-				T.StdDeduction    = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("StdDeduction"));
+				T.StdDeduction    = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("StdDeduction"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Elderly"))
+			if (d["Taxes"][TableName].HasAttribute("Elderly"))
 			{
-				T.Elderly    = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Elderly"));
+				T.Elderly    = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Elderly"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("TaxCredit"))
+			if (d["Taxes"][TableName].HasAttribute("TaxCredit"))
 			{
-				T.TaxCredit   = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("TaxCredit"));
+				T.TaxCredit   = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("TaxCredit"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("ChildCredit"))
+			if (d["Taxes"][TableName].HasAttribute("ChildCredit"))
 			{
-				T.ChildCredit = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("ChildCredit"));
+				T.ChildCredit = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("ChildCredit"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_1"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_1"))
 			{
-				T.Tier[0]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_1"));
+				T.Tier[0]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_1"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_1"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_1"))
 			{
-				T.Pct[0]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_1"));
+				T.Pct[0]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_1"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_2"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_2"))
 			{
-				T.Tier[1]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_2"));
+				T.Tier[1]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_2"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_2"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_2"))
 			{
-				T.Pct[1]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_2"));
+				T.Pct[1]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_2"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_3"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_3"))
 			{
-				T.Tier[2]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_3"));
+				T.Tier[2]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_3"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_3"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_3"))
 			{
-				T.Pct[2]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_3"));
+				T.Pct[2]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_3"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_4"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_4"))
 			{
-				T.Tier[3]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_4"));
+				T.Tier[3]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_4"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_4"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_4"))
 			{
-				T.Pct[3]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_4"));
+				T.Pct[3]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_4"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_5"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_5"))
 			{
-				T.Tier[4]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_5"));
+				T.Tier[4]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_5"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_5"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_5"))
 			{
-				T.Pct[4]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_5"));
+				T.Pct[4]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_5"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_6"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_6"))
 			{
-				T.Tier[5]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_6"));
+				T.Tier[5]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_6"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_6"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_6"))
 			{
-				T.Pct[5]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_6"));
+				T.Pct[5]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_6"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_7"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_7"))
 			{
-				T.Tier[6]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_7"));
+				T.Tier[6]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_7"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_7"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_7"))
 			{
-				T.Pct[6]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_7"));
+				T.Pct[6]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_7"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_8"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_8"))
 			{
-				T.Tier[7]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_8"));
+				T.Tier[7]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_8"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_8"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_8"))
 			{
-				T.Pct[7]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_8"));
+				T.Pct[7]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_8"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_9"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_9"))
 			{
-				T.Tier[8]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_9"));
+				T.Tier[8]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_9"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_9"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_9"))
 			{
-				T.Pct[8]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_9"));
+				T.Pct[8]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_9"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Tier_10"))
+			if (d["Taxes"][TableName].HasAttribute("Tier_10"))
 			{
-				T.Tier[9]     = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Tier_10"));
+				T.Tier[9]     = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Tier_10"));
 			}
-			if (((XmlElement)d["Taxes"][TableName]).HasAttribute("Pct_10"))
+			if (d["Taxes"][TableName].HasAttribute("Pct_10"))
 			{
-				T.Pct[9]      = Convert.ToDecimal(((XmlElement)d["Taxes"][TableName]).GetAttribute("Pct_10"));
+				T.Pct[9]      = Convert.ToDecimal(d["Taxes"][TableName].GetAttribute("Pct_10"));
 			}
 		}
 
