@@ -405,8 +405,8 @@ namespace Tax1040Calc
 					Packet Pay3 = new Packet();
 					decimal TotalFedWith = 0;
 
-					int Maxi = 0;
-					int Minj = -1;
+					int ExemptionsNeeded = 0;
+					int ExemptionsTried = -1;
 
 					Pay2["Debug"] = "1";
 					Pay2["TaxStateCode"] = "US";
@@ -422,13 +422,13 @@ namespace Tax1040Calc
 					Pay2["PaychecksPerYear"] = ClientPayPerYear;
 					do
 					{
-						Minj++;
-						Pay2["Exemptions"] = Minj;
+						ExemptionsTried++;
+						Pay2["Exemptions"] = ExemptionsTried;
 						BaseCalcLoad.Invoke(RPath, "WithholdCalc", Pay1, Pay2, Pay3, "VALUES");
 						TotalFedWith = Pay3.GetDecimal("WithholdingTax");
-						Maxi = Minj;
-						if (TotalFedWith == 0  &&  NewPayWithhold == 0) {Minj = 12;}
-					}	while (Minj < 12  &&  TotalFedWith >= NewPayWithhold);
+						ExemptionsNeeded = ExemptionsTried;
+						if (TotalFedWith == 0  &&  NewPayWithhold == 0) {ExemptionsTried = 12;}
+					}	while (ExemptionsTried < 12  &&  TotalFedWith >= NewPayWithhold);
 
 					DataOut["RemainingPaychecks"]   = CurrentRemainPaychecks;
 					DataOut["PaycheckFedBefore"]    = TextForm.SetReal(ClientPayWithhold, 2);
@@ -441,7 +441,7 @@ namespace Tax1040Calc
 					DataOut["NetPayDiff"]           = TextForm.SetReal(ClientPayNet - ClientRPayNet, 2);
 					DataOut["BoxName"]              = BoxName;
 					DataOut["RetSavingsAfter"]      = TextForm.SetReal(NewRetSavings,               0);
-					DataOut["Xmt"]                  = Maxi;                       //Exemptions needed
+					DataOut["Xmt"]                  = ExemptionsNeeded;                       //Exemptions needed
 					DataOut["ExtraWith"]            = TextForm.SetReal(System.Math.Round(NewPayWithhold - TotalFedWith, 0), 2);
 					DataOut["AGI2"]                 = TextForm.SetReal(NewIncome,                   0);
 					if (StandardDeduct)
