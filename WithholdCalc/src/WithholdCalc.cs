@@ -42,7 +42,7 @@ namespace WithholdCalc
 				debugFileName=RPath+@"WithholdCalc.txt";
 				DataOut["Debug"]=debugFileName;
 			}
-			Debug Myd=new Library.Debug(debugFileName);
+			Debug MyDebug=new Library.Debug(debugFileName);
 
 			//Load the XML Data
 			XmlDocument d=new XmlDocument();
@@ -88,7 +88,7 @@ namespace WithholdCalc
 							throw new Exception("PaycheckPerYear = "+PaychecksPerYear+". Must be greater than zero.");
 						}
 
-						WithholdingTax=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,Myd);
+						WithholdingTax=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,MyDebug);
 						DataOut["WithholdingTax"]=WithholdingTax;
 
 						break;
@@ -98,10 +98,10 @@ namespace WithholdCalc
 			}
 			catch(Exception e)
 			{
-				Myd.Exception(e.Message);
+				MyDebug.Exception(e.Message);
 			}
 
-			Myd.EndOfData();
+			MyDebug.EndOfData();
 		}
 
 		private static void WithDetails(XmlDocument d, With W, string TableName)
