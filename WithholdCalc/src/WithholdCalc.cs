@@ -48,9 +48,9 @@ namespace WithholdCalc
 			XmlDocument d=new XmlDocument();
 			try
 			{
-				Library.ResLoad myL=new ResLoad();
+				Library.ResLoad Loader=new ResLoad();
 				string temp=System.IO.Path.GetTempFileName();
-				myL.Extract(RPath+@"Withhold.NETRes|Withhold.xml",temp);
+				Loader.Extract(RPath+@"Withhold.NETRes|Withhold.xml",temp);
 				d.Load(temp);
 				File.Delete(temp);
 			}
