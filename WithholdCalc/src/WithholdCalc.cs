@@ -81,15 +81,13 @@ namespace WithholdCalc
 						decimal SalaryPerPaycheck=DataIn.GetDecimal("SalaryPerPaycheck");
 						int PaychecksPerYear=DataIn.GetInt32("PaychecksPerYear");
 						int Exemptions=DataIn.GetInt32("Exemptions");
-						decimal WithholdingTax=0;
 
 						if (PaychecksPerYear<1)
 						{
 							throw new Exception("PaycheckPerYear = "+PaychecksPerYear+". Must be greater than zero.");
 						}
 
-						WithholdingTax=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,MyDebug);
-						DataOut["WithholdingTax"]=WithholdingTax;
+						DataOut["WithholdingTax"]=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,MyDebug);
 
 						break;
 					default:
