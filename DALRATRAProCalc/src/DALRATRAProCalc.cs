@@ -60,14 +60,14 @@ namespace DALRATRAProCalc
 
             XmlDocument DALRATRA = new XmlDocument();
  
-            Library.ResLoad Registry;
+            Library.ResLoad Loader;
             String TempFile;
 
             try
             {
-                Registry = new ResLoad();
+                Loader = new ResLoad();
                 TempFile = System.IO.Path.GetTempFileName();
-                Registry.Extract(RPath + "DALRATRAProCalc.NETRes|DALRATRA.xml", TempFile);
+                Loader.Extract(RPath + "DALRATRAProCalc.NETRes|DALRATRA.xml", TempFile);
                 DALRATRA.Load(TempFile);
                 System.IO.File.Delete(TempFile);
             }
