@@ -225,7 +225,7 @@ namespace DALRATRAProCalc
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     DOB = ValidateDOB(DataPerson);
                     YOS = System.Math.Round(CalculateYOS(DateHire, DateRetire, YrsSvcCreditAdj), 2);
                     StateCode = ValidateState(DataPerson);
@@ -256,12 +256,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                          , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                          , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,DateHire.Year, Debug);
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
                     }
 
@@ -277,7 +277,7 @@ namespace DALRATRAProCalc
                     StateCode = ValidateState(DataPerson);       
                     SalaryAnnual = ValidateSalary(DataIn);
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
@@ -291,12 +291,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                         Retirement.BonusIncome = 0;
                         Retirement.IncomeAnnual = DALRATRAProIncomeTotal;
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
@@ -347,7 +347,7 @@ namespace DALRATRAProCalc
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     PaychecksDC = ValidatePaychecks(DataIn);
                     StateCode = ValidateState(DataPerson);
                     RetAge = CalculateRetAge(DOB, DateRetire);
@@ -374,12 +374,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                         Retirement.BonusIncome = 0;
                         Retirement.IncomeAnnual = DALRATRAProIncomeTotal;
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
@@ -1628,7 +1628,7 @@ namespace DALRATRAProCalc
 
                     if (StateCode == "OK")
                     {
-                        int YearCurrent = System.Convert.ToInt32(System.DateTime.Now.Year);
+                        int YearCurrent = System.DateTime.Now.Year;
                         int YearsX = System.Convert.ToInt32(YOS) - Yrs2Ret - (YearCurrent - 1995);
                         if (YearsX > 0)
                         {
@@ -2384,7 +2384,7 @@ namespace DALRATRAProCalc
         private int CalculateRetAge(DateTime DateBirth, DateTime DateRetire)
         {
             int RetAge = -1;
-            RetAge = System.Convert.ToInt32(DateRetire.Year - DateBirth.Year);
+            RetAge = DateRetire.Year - DateBirth.Year;
             if (DateRetire.Month < DateBirth.Month) { RetAge--; }
             else if (DateRetire.Month == DateBirth.Month
                 && DateRetire.Day < DateBirth.Day) { RetAge--; }
