@@ -2375,10 +2375,10 @@ namespace DALRATRAProCalc
         }
         private decimal CalcPlanIncomeMonthly(int RetAge, int LifeExpAge, decimal RoRPctDC, decimal fv)
         {
-            double X = System.Convert.ToDouble((LifeExpAge - RetAge) * 12);
-            double Y = (System.Convert.ToDouble(RoRPctDC) / 12);
-            double Z = System.Convert.ToDouble(fv);
-            return System.Convert.ToDecimal(-Library.Financial.PMT(0, Z, Y, X, true));
+            double Months = System.Convert.ToDouble((LifeExpAge - RetAge) * 12);
+            double MonthlyRate = (System.Convert.ToDouble(RoRPctDC) / 12);
+            double FutureValue = System.Convert.ToDouble(fv);
+            return System.Convert.ToDecimal(-Library.Financial.PMT(0, FutureValue, MonthlyRate, Months, true));
 
         }
         private int CalculateRetAge(DateTime DateBirth, DateTime DateRetire)
