@@ -60,14 +60,14 @@ namespace DALRATRAProCalc
 
             XmlDocument DALRATRA = new XmlDocument();
  
-            Library.ResLoad Registry;
+            Library.ResLoad Loader;
             String TempFile;
 
             try
             {
-                Registry = new ResLoad();
+                Loader = new ResLoad();
                 TempFile = System.IO.Path.GetTempFileName();
-                Registry.Extract(RPath + "DALRATRAProCalc.NETRes|DALRATRA.xml", TempFile);
+                Loader.Extract(RPath + "DALRATRAProCalc.NETRes|DALRATRA.xml", TempFile);
                 DALRATRA.Load(TempFile);
                 System.IO.File.Delete(TempFile);
             }
@@ -225,7 +225,7 @@ namespace DALRATRAProCalc
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     DOB = ValidateDOB(DataPerson);
                     YOS = System.Math.Round(CalculateYOS(DateHire, DateRetire, YrsSvcCreditAdj), 2);
                     StateCode = ValidateState(DataPerson);
@@ -256,12 +256,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                          , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                          , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret, RetYr,DateHire.Year, Debug);
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
                     }
 
@@ -277,7 +277,7 @@ namespace DALRATRAProCalc
                     StateCode = ValidateState(DataPerson);       
                     SalaryAnnual = ValidateSalary(DataIn);
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
@@ -291,12 +291,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                         Retirement.BonusIncome = 0;
                         Retirement.IncomeAnnual = DALRATRAProIncomeTotal;
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
@@ -347,7 +347,7 @@ namespace DALRATRAProCalc
                     DateHire = ValidateDateHire(DataIn);
                     Retirement.DateHire = DateHire;
                     DateRetire = ValidateDateRetire(DataIn);
-                    RetYr = System.Convert.ToInt32(DateRetire.Year);
+                    RetYr = DateRetire.Year;
                     PaychecksDC = ValidatePaychecks(DataIn);
                     StateCode = ValidateState(DataPerson);
                     RetAge = CalculateRetAge(DOB, DateRetire);
@@ -374,12 +374,12 @@ namespace DALRATRAProCalc
                     if (DALRATRAProIncomeTotal == 0)    // DALRATRA Pro calculates and delivers a TC in IncomeShortagePV
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                     }
                     else
                     {
                         CalcDALRATRABenefit(Plan, Retirement, StateCode, SalaryAnnual, SalaryIncPct
-                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,Convert.ToInt32(DateHire.Year), Debug);
+                            , ReductionRate, InflationPct, RetAge, YOS, Yrs2Ret,RetYr,DateHire.Year, Debug);
                         Retirement.BonusIncome = 0;
                         Retirement.IncomeAnnual = DALRATRAProIncomeTotal;
                         Retirement.IncomeTotal = DALRATRAProIncomeTotal;
@@ -1628,7 +1628,7 @@ namespace DALRATRAProCalc
 
                     if (StateCode == "OK")
                     {
-                        int YearCurrent = System.Convert.ToInt32(System.DateTime.Now.Year);
+                        int YearCurrent = System.DateTime.Now.Year;
                         int YearsX = System.Convert.ToInt32(YOS) - Yrs2Ret - (YearCurrent - 1995);
                         if (YearsX > 0)
                         {
@@ -2375,16 +2375,16 @@ namespace DALRATRAProCalc
         }
         private decimal CalcPlanIncomeMonthly(int RetAge, int LifeExpAge, decimal RoRPctDC, decimal fv)
         {
-            double X = System.Convert.ToDouble((LifeExpAge - RetAge) * 12);
-            double Y = (System.Convert.ToDouble(RoRPctDC) / 12);
-            double Z = System.Convert.ToDouble(fv);
-            return System.Convert.ToDecimal(-Library.Financial.PMT(0, Z, Y, X, true));
+            double Months = System.Convert.ToDouble((LifeExpAge - RetAge) * 12);
+            double MonthlyRate = (System.Convert.ToDouble(RoRPctDC) / 12);
+            double FutureValue = System.Convert.ToDouble(fv);
+            return System.Convert.ToDecimal(-Library.Financial.PMT(0, FutureValue, MonthlyRate, Months, true));
 
         }
         private int CalculateRetAge(DateTime DateBirth, DateTime DateRetire)
         {
             int RetAge = -1;
-            RetAge = System.Convert.ToInt32(DateRetire.Year - DateBirth.Year);
+            RetAge = DateRetire.Year - DateBirth.Year;
             if (DateRetire.Month < DateBirth.Month) { RetAge--; }
             else if (DateRetire.Month == DateBirth.Month
                 && DateRetire.Day < DateBirth.Day) { RetAge--; }

@@ -279,7 +279,7 @@ namespace DALRATRAProPrint
 			layout.SubToken("$IncomeGapMonthly",  (DataOut.GetDecimal("IncomeShortage") / 12).ToString("n", d0));
 
 			decimal total_gap = DataOut.GetDecimal("TotalGap");
-			int port = DataOut.GetInt32("DCDry");
+			int dcDryAge = DataOut.GetInt32("DCDry");
 			int	retAge = DataOut.GetInt32("DALRATRARetAge");
 
 			layout.SubToken("$PName",                DataOut.GetString("DALRATRAPlanName"));
@@ -293,7 +293,7 @@ namespace DALRATRAProPrint
 			layout.SubToken("$RetAge", retAge.ToString());
 			layout.SubToken("$DCTotalGap",     	   total_gap.ToString("n", d0));
 			layout.SubToken("$DCYrs",                DataOut.GetInt32("DCYrs").ToString());
-			layout.SubToken("$DCDry",                port.ToString());
+			layout.SubToken("$DCDry",                dcDryAge.ToString());
 			layout.SubToken("$DALRATRAIncomeBonus",      DataOut.GetDecimal("DALRATRAIncomeBonus").ToString("n", d0));
 			layout.SubToken("$DALRATRAIncomeTotal",      DataOut.GetDecimal("DALRATRAIncomeTotal").ToString("n", d0));
 			layout.SubToken("$DALRATRAIncomeAnnual",     DataOut.GetDecimal("DALRATRAIncomeAnnual").ToString("n", d0));
@@ -306,8 +306,8 @@ namespace DALRATRAProPrint
 			
 			decimal gap = DataOut.GetDecimal("IncomeShortage");
 
-			int	dtssAge = DataOut.GetInt32("SSRetAge");
-			layout.SubToken("$SSRetAge",             dtssAge.ToString());
+			int	ssRetAge = DataOut.GetInt32("SSRetAge");
+			layout.SubToken("$SSRetAge",             ssRetAge.ToString());
 			decimal ssAnnual = DataOut.GetDecimal("SSIncomeAnnual");
 			layout.SubToken("$SSIncomeAnnual",       ssAnnual.ToString("n", d0));
 			layout.SubToken("$IncomeTotal",          DataOut.GetDecimal("DALRATRAIncomeTotal").ToString("n", d0));
@@ -316,12 +316,12 @@ namespace DALRATRAProPrint
 
 			// Control Visibility
 			if (ssAnnual > 0) layout.SubToken("isSS", "");
-			if (port > retAge) layout.SubToken("isTSA", "");
-			if (Convert.ToInt32(DataOut.GetInt32("DALRATRAYrsAverage")) == 1) layout.SubToken("isFinal", "");
+			if (dcDryAge > retAge) layout.SubToken("isTSA", "");
+			if (DataOut.GetInt32("DALRATRAYrsAverage") == 1) layout.SubToken("isFinal", "");
 			if (DataOut.GetDecimal("DALRATRA_DC_FV") > 1000) layout.SubToken("isDCPlan", "");
-			if (Convert.ToInt32(DataOut.GetInt32("DALRATRACombo")) == 1) layout.SubToken("isCombo", "");
-			if (Convert.ToDecimal(DataOut.GetDecimal("DALRATRAIncomeBonus")) > 0) layout.SubToken("RetBonus", "");
-			if (Convert.ToDecimal(total_gap) == 0.0M) layout.SubToken("isFunded", "");
+			if (DataOut.GetInt32("DALRATRACombo") == 1) layout.SubToken("isCombo", "");
+			if (DataOut.GetDecimal("DALRATRAIncomeBonus") > 0) layout.SubToken("RetBonus", "");
+			if (total_gap == 0.0M) layout.SubToken("isFunded", "");
 
 
 			// Create report
@@ -453,15 +453,15 @@ namespace DALRATRAProPrint
 				C.FontBold	= false;
 				C.FontItalic= false;
 				C.CursorY	= Convert.ToInt16(1440 * 10.25);
-				C.Justify	= 0;
+				C.Justify	= CanvasAlign.Left;
 				C.PutText("Printed " + PropDate);
 				C.NewParagraph();
                 C.CursorY = Convert.ToInt16(1440 * 10.25);
-				C.Justify = 1;
+				C.Justify = CanvasAlign.Center;
 				C.PutText("Page " + (Pager + 1).ToString() + " of " + Paginations.ToString());
 				C.NewParagraph();
 				C.CursorY	= Convert.ToInt16(1440 * 10.25);
-				C.Justify	= 2;
+				C.Justify	= CanvasAlign.Right;
 				C.PutText("DALRATRA Retirement Calculator " + PropVersion);
 				C.NewParagraph();
 				C.PutText("Copyright " + System.DateTime.Today.Year.ToString() + ", TelnoVio, Inc. All rights reserved.");
@@ -514,14 +514,14 @@ namespace DALRATRAProPrint
 		}
       private string GetAddressLine(string d_address, string d_locale)
       {
-         string   asm   = string.Empty;
-         asm += d_address;
+         string   line   = string.Empty;
+         line += d_address;
          if (d_locale.Length>0)
          {
-            if (asm.Length > 0)  asm += ", ";
-            asm += d_locale;
+            if (line.Length > 0)  line += ", ";
+            line += d_locale;
          }
-         return   asm;
+         return   line;
       }
       private string GetLocale(string d_city, string d_state, string d_zip)
       {

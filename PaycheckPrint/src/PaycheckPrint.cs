@@ -73,7 +73,7 @@ namespace PaycheckPrint
 				Bitmap bm=new Bitmap(fname);
 				int xis=bm.Size.Width;
 				int yis=bm.Size.Height;
-				float raio=(float)xis/(float)yis;
+				float img_ratio=(float)xis/(float)yis;
 				bm.Dispose();
 
 				// Convert to twips and resize...
@@ -82,7 +82,7 @@ namespace PaycheckPrint
 				float ratio=(float)xo/(float)yo;
 				int xosize=0;
 				int yosize=0;
-				if (raio>ratio) {
+				if (img_ratio>ratio) {
 					xosize=xo;
 					yosize=xo*yis/xis;
 				} else {
@@ -102,7 +102,7 @@ namespace PaycheckPrint
 				Bitmap w_bm=new Bitmap(w_fname);
 				int w_xis=w_bm.Size.Width;
 				int w_yis=w_bm.Size.Height;
-				float w_raio=(float)w_xis/(float)w_yis;
+				float w_img_ratio=(float)w_xis/(float)w_yis;
 				w_bm.Dispose();
 
 				// Convert to twips and resize...
@@ -111,7 +111,7 @@ namespace PaycheckPrint
 				float w_ratio=(float)w_xo/(float)w_yo;
 				int w_xosize=0;
 				int w_yosize=0;
-				if (w_raio>w_ratio) {
+				if (w_img_ratio>w_ratio) {
 					w_xosize=w_xo;
 					w_yosize=w_xo*w_yis/w_xis;
 				} else {
@@ -386,19 +386,19 @@ namespace PaycheckPrint
 
 				// First one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=0;
+				C.Justify=CanvasAlign.Left;
 				C.PutText("Printed "+PropDate);
 				C.NewParagraph();
 
 				// Second one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=1;
+				C.Justify=CanvasAlign.Center;
 				C.PutText("Page "+(loop+1).ToString()+" of "+rows.ToString());
 				C.NewParagraph();
 
 				// Third one...
 				C.CursorY=Convert.ToInt32(10.25*1440);
-				C.Justify=2;
+				C.Justify=CanvasAlign.Right;
 				C.PutText("Paycheck Analysis "+PropVersion);
 				C.NewParagraph();
 				C.PutText("Copyright "+DateTime.Today.Year.ToString()+", TelnoVio, Inc. All rights reserved.");
@@ -427,27 +427,27 @@ namespace PaycheckPrint
 
 		private string GetAddressLine(string d_address,string d_locale)
 		{
-			string hstat="";
-			hstat+=d_address;
+			string line="";
+			line+=d_address;
 			if (d_locale.Length>0) {
-				if (hstat.Length>0) {
-					hstat+=", ";
+				if (line.Length>0) {
+					line+=", ";
 				}
-				hstat+=d_locale;
+				line+=d_locale;
 			}
-			return hstat;
+			return line;
 		}
 
 		private string GetLocale(string d_city,string d_state,string d_zip)
 		{
-			string hstat="";
+			string locale="";
 			if (d_city.Length>0) {
-				hstat=hstat+d_city+", "+d_state;
+				locale=locale+d_city+", "+d_state;
 				if (d_zip.Length>0) {
-					hstat=hstat+"  "+d_zip;
+					locale=locale+"  "+d_zip;
 				}
 			}
-			return hstat;
+			return locale;
 		}
 
 		private void Conditional(Template layout,string tkey,string tdata)

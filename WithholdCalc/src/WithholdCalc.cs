@@ -42,15 +42,15 @@ namespace WithholdCalc
 				debugFileName=RPath+@"WithholdCalc.txt";
 				DataOut["Debug"]=debugFileName;
 			}
-			Debug Myd=new Library.Debug(debugFileName);
+			Debug MyDebug=new Library.Debug(debugFileName);
 
 			//Load the XML Data
 			XmlDocument d=new XmlDocument();
 			try
 			{
-				Library.ResLoad myL=new ResLoad();
+				Library.ResLoad Loader=new ResLoad();
 				string temp=System.IO.Path.GetTempFileName();
-				myL.Extract(RPath+@"Withhold.NETRes|Withhold.xml",temp);
+				Loader.Extract(RPath+@"Withhold.NETRes|Withhold.xml",temp);
 				d.Load(temp);
 				File.Delete(temp);
 			}
@@ -81,15 +81,13 @@ namespace WithholdCalc
 						decimal SalaryPerPaycheck=DataIn.GetDecimal("SalaryPerPaycheck");
 						int PaychecksPerYear=DataIn.GetInt32("PaychecksPerYear");
 						int Exemptions=DataIn.GetInt32("Exemptions");
-						decimal WithholdingTax=0;
 
 						if (PaychecksPerYear<1)
 						{
 							throw new Exception("PaycheckPerYear = "+PaychecksPerYear+". Must be greater than zero.");
 						}
 
-						WithholdingTax=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,Myd);
-						DataOut["WithholdingTax"]=WithholdingTax;
+						DataOut["WithholdingTax"]=CalcWithholding(TaxStateCode,SalaryPerPaycheck,Exemptions,PaychecksPerYear,TableName,d,MyDebug);
 
 						break;
 					default:
@@ -98,10 +96,10 @@ namespace WithholdCalc
 			}
 			catch(Exception e)
 			{
-				Myd.Exception(e.Message);
+				MyDebug.Exception(e.Message);
 			}
 
-			Myd.EndOfData();
+			MyDebug.EndOfData();
 		}
 
 		private static void WithDetails(XmlDocument d, With W, string TableName)
