@@ -2383,9 +2383,9 @@ namespace MAC403bForm
 						TabMain.TabPages.Remove(PageClient);
 						if (DoAction != null)
 						{
-							object on = DoAction("NoDescription");
-							if (on is bool)
-								if ((bool)on)
+							object no_description = DoAction("NoDescription");
+							if (no_description is bool)
+								if ((bool)no_description)
 									TabMain.TabPages.Remove(PageDescription);
 						}
 						break;
@@ -2891,17 +2891,17 @@ namespace MAC403bForm
 					//
 					// Agency.
 					//
-					string agnf = TextAgentNameFirst.Text.Trim();
-					string agnm = TextAgentNameMiddle.Text.Trim();
-					string agnl = TextAgentNameLast.Text.Trim();
+					string agent_name_first = TextAgentNameFirst.Text.Trim();
+					string agent_name_middle = TextAgentNameMiddle.Text.Trim();
+					string agent_name_last = TextAgentNameLast.Text.Trim();
 					// Full and reverse names are built once here and stored beside the parts;
 					// StoreSave uses ClientNameReverse and DoOutput checks AgentName and
 					// ClientName.
-					string agnn = Library.PersonName.NameFull(agnf, agnm, agnl);
-					DataPerson["AgentNameFirst"] = agnf;
-					DataPerson["AgentNameMiddle"] = agnm;
-					DataPerson["AgentNameLast"] = agnl;
-					DataPerson["AgentName"] = agnn;
+					string agent_name = Library.PersonName.NameFull(agent_name_first, agent_name_middle, agent_name_last);
+					DataPerson["AgentNameFirst"] = agent_name_first;
+					DataPerson["AgentNameMiddle"] = agent_name_middle;
+					DataPerson["AgentNameLast"] = agent_name_last;
+					DataPerson["AgentName"] = agent_name;
 					DataPerson["AgentAgency"] = TextAgentAgency.Text.Trim();
 					DataPerson["AgentAddress"] = TextAgentAddress.Text.Trim();
 					DataPerson["AgentCity"] = TextAgentCity.Text.Trim();
@@ -2961,22 +2961,22 @@ namespace MAC403bForm
 			//
 			// Range.
 			//
-			DateTime dd = DataIn.GetDateTime("DateIll").Date;
+			DateTime calc_date = DataIn.GetDateTime("DateIll").Date;
 			// A stored year outside year_min..year_max is clamped to the nearest end, so the index
-			// dy - year_min is always within the list.
-			int dy = dd.Year;
-			if (dy < year_min)
-				dy = year_min;
-			if (dy > year_max)
-				dy = year_max;
-			DropCalcYear.SelectedIndex = dy - year_min;
-			DateTime dh = DataIn.GetDateTime("DateHire").Date;
+			// calc_year - year_min is always within the list.
+			int calc_year = calc_date.Year;
+			if (calc_year < year_min)
+				calc_year = year_min;
+			if (calc_year > year_max)
+				calc_year = year_max;
+			DropCalcYear.SelectedIndex = calc_year - year_min;
+			DateTime hire_date = DataIn.GetDateTime("DateHire").Date;
 			// The hire date is clamped into the picker's range, which DoForm sets to end today.
-			if (dh < DateHire.MinDate)
-				dh = DateHire.MinDate;
-			if (dh > DateHire.MaxDate)
-				dh = DateHire.MaxDate;
-			DateHire.Value = dh;
+			if (hire_date < DateHire.MinDate)
+				hire_date = DateHire.MinDate;
+			if (hire_date > DateHire.MaxDate)
+				hire_date = DateHire.MaxDate;
+			DateHire.Value = hire_date;
 
 			//
 			// Rest.
@@ -3102,20 +3102,20 @@ namespace MAC403bForm
 		{
 			// The caption is an optional beta stamp plus a space, then the product name, with an
 			// edition suffix in INSTALL and STANDALONE.
-			string spec = String.Empty;
+			string caption = String.Empty;
 			if (BetaRelease.TestValue("StampInput"))
-				spec += BetaRelease.GetString("StampInput");
-			if (spec.Length > 0)
-				spec += " ";
-			spec += NameProduct;
+				caption += BetaRelease.GetString("StampInput");
+			if (caption.Length > 0)
+				caption += " ";
+			caption += NameProduct;
 			switch (Mode)
 			{
 				case Library.BaseFormMode.STANDALONE:
 				case Library.BaseFormMode.INSTALL:
-					spec += " - " + NameCompany + " Edition";
+					caption += " - " + NameCompany + " Edition";
 					break;
 			}
-			this.Text = spec;
+			this.Text = caption;
 		}
 
 		/// <summary>
@@ -3197,7 +3197,7 @@ namespace MAC403bForm
 				QuoteDirty = true;
 				// Pending window messages are processed before the controls are read.
 				Application.DoEvents();
-				bool Quote = false;
+				bool has_error = false;
 				// A Validation error carries the tab and control to show; it leaves ValidValue
 				// false so later stages are not built.
 				try
@@ -3208,13 +3208,13 @@ namespace MAC403bForm
 				}
 				catch (Library.Validation e)
 				{
-					Quote = true;
+					has_error = true;
 					TabMain.SelectedTab = e.TheTab;
 					e.TheControl.Focus();
 					MessageBox.Show(e.Message, "Error",
 						MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
-				if (!Quote)
+				if (!has_error)
 				{
 					this.Cursor = Cursors.WaitCursor;
 					// The same Person and In packets go to the service or to the local calculator,
@@ -3264,7 +3264,7 @@ namespace MAC403bForm
 			{
 				QuoteDirty = true;
 				Application.DoEvents();
-				bool Quote = false;
+				bool has_error = false;
 				try
 				{
 					// In INSTALL and STANDALONE the advisor name, advisor company and client name
@@ -3305,13 +3305,13 @@ namespace MAC403bForm
 				}
 				catch (Library.Validation e)
 				{
-					Quote = true;
+					has_error = true;
 					TabMain.SelectedTab = e.TheTab;
 					e.TheControl.Focus();
 					MessageBox.Show(e.Message, "Error",
 						MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
-				if (!Quote)
+				if (!has_error)
 				{
 					this.Cursor = Cursors.WaitCursor;
 
