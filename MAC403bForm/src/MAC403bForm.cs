@@ -3386,7 +3386,7 @@ namespace MAC403bForm
 				// Resolve.
 				int p_res = PreviewPrint.PixelPerInch
 				(
-					(decimal)TheCanvas.PageMaxWidth / 1440
+					(decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH
 				);
 				TheCanvas.DrawResolution = p_res;
 				TheCanvas.ToPreview(PreviewPrint);
@@ -4114,7 +4114,7 @@ namespace MAC403bForm
 				{
 					int p_res = PreviewPrint.PixelPerInch
 					(
-						(decimal)TheCanvas.PageMaxWidth / 1440
+						(decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH
 					);
 					if (TheCanvas.DrawResolution != p_res)
 					{
