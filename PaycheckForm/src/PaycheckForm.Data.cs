@@ -769,7 +769,7 @@ void GraphDisplay(Graph the_graph, PictureBox the_control)
 
     Cursor = Cursors.WaitCursor;
 
-    the_control.Image = (Image)the_graph.Draw(w, h);
+    the_control.Image = the_graph.Draw(w, h);
 
     Cursor = Cursors.Default;
    } // GraphDisplay

@@ -689,9 +689,9 @@ if (Mode == BaseFormMode.TrustedExecute)
 	p_copy.DropValue("ClientNameReverse");
 	}
 ArrayList data = new ArrayList();
-data.Add((Object)p_copy);
-data.Add((Object)DataIn);
-data.Add((Object)DataOptPrint);
+data.Add(p_copy);
+data.Add(DataIn);
+data.Add(DataOptPrint);
 TheStore.SaveDef(data);
 }
 

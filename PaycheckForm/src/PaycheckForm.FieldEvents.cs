@@ -395,7 +395,7 @@ public partial class PaycheckForm : BaseForm
 		else
 		{
 			Packet sent = new Packet();
-			sent["ClientStateCode"] = (string)DropClientState.SelectedItem.ToString();
+			sent["ClientStateCode"] = DropClientState.SelectedItem.ToString();
 			Packet used = new Packet();
 			used["Debug"] = Debug;
 			used["GrossPaycheck"] = Gross;

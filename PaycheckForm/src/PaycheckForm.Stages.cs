@@ -990,7 +990,7 @@ BaseForm
         font_size = f_size;
         FontSizeMenu();
         ResolveSizer();
-        Init.TokenSet("FontSize",(int)(font_size));
+        Init.TokenSet("FontSize",font_size);
         return;
     }
 
