@@ -333,30 +333,30 @@ public partial class PaycheckForm : BaseForm
 		}
 		else
 		{
-			Packet sent = new Packet();
-			Packet used = new Packet();
-			used["Debug"] = Debug;
-			used["GrossPaycheck"] = Gross;
-			used["PaychecksPerYear"] = (int)DropPayPerYear.SelectedItem;
-			used["PreEmployeeAmt"] = PreEE;
-			used["PreEmployeePct"] = TextForm.GetDecimal(TextPreEmployeePct.Text);
-			used["PreDBPlan"] = PreDB;
-			used["PreLife"] = PreLife;
-			used["PreHealth"] = PreHealth;
-			used["PreOther"] = PreOther;
-			used["FederalStatus"] = DropFederalStatus.SelectedItem.ToString();
-			used["FederalExempt"] = TextForm.GetInt32(TextFederalExempt.Text);
-			used["FederalAdd"] = TextForm.GetDecimal(TextFederalAdd.Text);
-			Packet created = new Packet();
+			Packet person = new Packet();
+			Packet calc_in = new Packet();
+			calc_in["Debug"] = Debug;
+			calc_in["GrossPaycheck"] = Gross;
+			calc_in["PaychecksPerYear"] = (int)DropPayPerYear.SelectedItem;
+			calc_in["PreEmployeeAmt"] = PreEE;
+			calc_in["PreEmployeePct"] = TextForm.GetDecimal(TextPreEmployeePct.Text);
+			calc_in["PreDBPlan"] = PreDB;
+			calc_in["PreLife"] = PreLife;
+			calc_in["PreHealth"] = PreHealth;
+			calc_in["PreOther"] = PreOther;
+			calc_in["FederalStatus"] = DropFederalStatus.SelectedItem.ToString();
+			calc_in["FederalExempt"] = TextForm.GetInt32(TextFederalExempt.Text);
+			calc_in["FederalAdd"] = TextForm.GetDecimal(TextFederalAdd.Text);
+			Packet calc_out = new Packet();
 			if (p_mode == ProxyMode.Service)
 			{
-				BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", sent, used, created, "CalcWithFederal");
+				BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", person, calc_in, calc_out, "CalcWithFederal");
 			}
 			else
 			{
-				BaseCalcLoad.Invoke(RPath, "PaycheckCalc", sent, used, created, "CalcWithFederal");
+				BaseCalcLoad.Invoke(RPath, "PaycheckCalc", person, calc_in, calc_out, "CalcWithFederal");
 			}
-			TextWithFederal.Text = TextForm.SetDollar(created.GetDecimal("WithFederal"), 2);
+			TextWithFederal.Text = TextForm.SetDollar(calc_out.GetDecimal("WithFederal"), 2);
 			NoValue();
 		}
 		this.Cursor = Cursors.Default;
@@ -394,31 +394,31 @@ public partial class PaycheckForm : BaseForm
 		}
 		else
 		{
-			Packet sent = new Packet();
-			sent["ClientStateCode"] = DropClientState.SelectedItem.ToString();
-			Packet used = new Packet();
-			used["Debug"] = Debug;
-			used["GrossPaycheck"] = Gross;
-			used["PaychecksPerYear"] = (int)DropPayPerYear.SelectedItem;
-			used["PreEmployeeAmt"] = PreEE;
-			used["PreEmployeePct"] = TextForm.GetDecimal(TextPreEmployeePct.Text);
-			used["PreDBPlan"] = PreDB;
-			used["PreLife"] = PreLife;
-			used["PreHealth"] = PreHealth;
-			used["PreOther"] = PreOther;
-			used["StateStatus"] = DropStateStatus.SelectedItem.ToString();
-			used["StateExempt"] = TextForm.GetInt32(TextStateExempt.Text);
-			used["StateAdd"] = TextForm.GetDecimal(TextStateAdd.Text);
-			Packet created = new Packet();
+			Packet person = new Packet();
+			person["ClientStateCode"] = DropClientState.SelectedItem.ToString();
+			Packet calc_in = new Packet();
+			calc_in["Debug"] = Debug;
+			calc_in["GrossPaycheck"] = Gross;
+			calc_in["PaychecksPerYear"] = (int)DropPayPerYear.SelectedItem;
+			calc_in["PreEmployeeAmt"] = PreEE;
+			calc_in["PreEmployeePct"] = TextForm.GetDecimal(TextPreEmployeePct.Text);
+			calc_in["PreDBPlan"] = PreDB;
+			calc_in["PreLife"] = PreLife;
+			calc_in["PreHealth"] = PreHealth;
+			calc_in["PreOther"] = PreOther;
+			calc_in["StateStatus"] = DropStateStatus.SelectedItem.ToString();
+			calc_in["StateExempt"] = TextForm.GetInt32(TextStateExempt.Text);
+			calc_in["StateAdd"] = TextForm.GetDecimal(TextStateAdd.Text);
+			Packet calc_out = new Packet();
 			if (p_mode == ProxyMode.Service)
 			{
-				BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", sent, used, created, "CalcWithState");
+				BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", person, calc_in, calc_out, "CalcWithState");
 			}
 			else
 			{
-				BaseCalcLoad.Invoke(RPath, "PaycheckCalc", sent, used, created, "CalcWithState");
+				BaseCalcLoad.Invoke(RPath, "PaycheckCalc", person, calc_in, calc_out, "CalcWithState");
 			}
-			TextWithState.Text = TextForm.SetDollar(created.GetDecimal("WithState"), 2);
+			TextWithState.Text = TextForm.SetDollar(calc_out.GetDecimal("WithState"), 2);
 			NoValue();
 		}
 		this.Cursor = Cursors.Default;
@@ -442,20 +442,20 @@ public partial class PaycheckForm : BaseForm
 	private void PushFICASS_Click(object sender, System.EventArgs e)
 	{
 		this.Cursor = Cursors.WaitCursor;
-		Packet sent = new Packet();
-		Packet used = new Packet();
-		used["Debug"] = Debug;
-		used["GrossPaycheck"] = TextForm.GetDecimal(TextGross.Text);
-		Packet created = new Packet();
+		Packet person = new Packet();
+		Packet calc_in = new Packet();
+		calc_in["Debug"] = Debug;
+		calc_in["GrossPaycheck"] = TextForm.GetDecimal(TextGross.Text);
+		Packet calc_out = new Packet();
 		if (p_mode == ProxyMode.Service)
 		{
-			BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", sent, used, created, "CalcFICASS");
+			BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", person, calc_in, calc_out, "CalcFICASS");
 		}
 		else
 		{
-			BaseCalcLoad.Invoke(RPath, "PaycheckCalc", sent, used, created, "CalcFICASS");
+			BaseCalcLoad.Invoke(RPath, "PaycheckCalc", person, calc_in, calc_out, "CalcFICASS");
 		}
-		TextFICASS.Text = TextForm.SetDollar(created.GetDecimal("FICASS"), 2);
+		TextFICASS.Text = TextForm.SetDollar(calc_out.GetDecimal("FICASS"), 2);
 		NoValue();
 		this.Cursor = Cursors.Default;
 	}
@@ -478,20 +478,20 @@ public partial class PaycheckForm : BaseForm
 	private void PushFICAMedicare_Click(object sender, System.EventArgs e)
 	{
 		this.Cursor = Cursors.WaitCursor;
-		Packet sent = new Packet();
-		Packet used = new Packet();
-		used["Debug"] = Debug;
-		used["GrossPaycheck"] = TextForm.GetDecimal(TextGross.Text);
-		Packet created = new Packet();
+		Packet person = new Packet();
+		Packet calc_in = new Packet();
+		calc_in["Debug"] = Debug;
+		calc_in["GrossPaycheck"] = TextForm.GetDecimal(TextGross.Text);
+		Packet calc_out = new Packet();
 		if (p_mode == ProxyMode.Service)
 		{
-			BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", sent, used, created, "CalcFICAMedicare");
+			BaseCalcLoad.Service(this, p_setup, ServiceURL, ServiceTimeout, ServiceGate, ServiceKey, "PaycheckCalc", person, calc_in, calc_out, "CalcFICAMedicare");
 		}
 		else
 		{
-			BaseCalcLoad.Invoke(RPath, "PaycheckCalc", sent, used, created, "CalcFICAMedicare");
+			BaseCalcLoad.Invoke(RPath, "PaycheckCalc", person, calc_in, calc_out, "CalcFICAMedicare");
 		}
-		TextFICAMedicare.Text = TextForm.SetDollar(created.GetDecimal("FICAMedicare"), 2);
+		TextFICAMedicare.Text = TextForm.SetDollar(calc_out.GetDecimal("FICAMedicare"), 2);
 		NoValue();
 		this.Cursor = Cursors.Default;
 	}

@@ -18,7 +18,7 @@ namespace PaycheckForm
 		{
 			if (ValidPerson())
 			{
-				Packet input = new Packet();
+				Packet describe = new Packet();
 				Packet data_bank = new Packet();
 				data_bank.Import(DataPerson);
 				string filing = DropFederalStatus.SelectedItem.ToString();
@@ -43,7 +43,7 @@ namespace PaycheckForm
 
 				Canvas output = new Canvas();
 				ArrayList graphs = new ArrayList();
-				DialogResult dr = BaseFormLoad.Invoke(RPath, "Tax1040Form", this, BaseFormMode.CreateImport, input, 
+				DialogResult dr = BaseFormLoad.Invoke(RPath, "Tax1040Form", this, BaseFormMode.CreateImport, describe, 
 					data_bank, tax_1040_in, tax_1040_out, tax_1040_optprint, output, graphs, Init, p_setup, s_list, 
 					new CallbackBaseFormAction(SubBaseFormAction));
 				if (dr == DialogResult.OK)
@@ -75,12 +75,12 @@ namespace PaycheckForm
 		{
 			if (ValidPerson())
 			{
-				Packet input = new Packet();
+				Packet describe = new Packet();
 				Packet data_bank = new Packet();
 				data_bank.Import(DataPerson);
 				Canvas output = new Canvas();
 				ArrayList graphs = new ArrayList();
-				DialogResult dr = BaseFormLoad.Invoke(RPath, "MAC403bForm", this, BaseFormMode.CreateImport, input, 
+				DialogResult dr = BaseFormLoad.Invoke(RPath, "MAC403bForm", this, BaseFormMode.CreateImport, describe, 
 					data_bank, mac_403b_in, mac_403b_out, mac_403b_optprint, output, graphs, Init, p_setup, s_list, 
 					new CallbackBaseFormAction(SubBaseFormAction));
 				if (dr == DialogResult.OK)
@@ -345,10 +345,10 @@ namespace PaycheckForm
 			{
 				if (PreviewPrint.Visible)
 				{
-					int resolve = PreviewPrint.PixelPerInch(TheCanvas.PageMaxWidth / 1440m);
-					if (TheCanvas.DrawResolution != resolve)
+					int resolution = PreviewPrint.PixelPerInch(TheCanvas.PageMaxWidth / 1440m);
+					if (TheCanvas.DrawResolution != resolution)
 					{
-						TheCanvas.DrawResolution = resolve;
+						TheCanvas.DrawResolution = resolution;
 						for (int i = TheCanvas.PageTotal, j = 0; j < i; j++)
 						{
 							PreviewPrint[j] = TheCanvas.Draw(j + 1);

@@ -390,22 +390,22 @@ BaseForm
     {
         int t_count;
         int t_index;
-        bool t_impute;
+        bool t_found;
 
         t_count = c.Items.Count;
         if (t_count > 0)
         {
-            t_impute = false;
+            t_found = false;
             for (t_index=0; t_index<t_count; t_index++)
             {
                 if ((int)c.Items[t_index] == i)
                 {
                     c.SelectedIndex = t_index;
-                    t_impute = true;
+                    t_found = true;
                     break;
                 }
             }
-            if (!t_impute)
+            if (!t_found)
             {
                 c.SelectedIndex = 0;
             }
@@ -441,22 +441,22 @@ BaseForm
     {
         int t_count;
         int t_index;
-        bool t_impute;
+        bool t_found;
 
         t_count = c.Items.Count;
         if (t_count > 0)
         {
-            t_impute = false;
+            t_found = false;
             for (t_index=0; t_index<t_count; t_index++)
             {
                 if ((int)c.Items[t_index] == i)
                 {
                     c.SelectedIndex = t_index;
-                    t_impute = true;
+                    t_found = true;
                     break;
                 }
             }
-            if (!t_impute)
+            if (!t_found)
             {
                 c.SelectedIndex = 0;
             }
