@@ -345,7 +345,7 @@ namespace PaycheckForm
 			{
 				if (PreviewPrint.Visible)
 				{
-					int resolution = PreviewPrint.PixelPerInch(TheCanvas.PageMaxWidth / 1440m);
+					int resolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH);
 					if (TheCanvas.DrawResolution != resolution)
 					{
 						TheCanvas.DrawResolution = resolution;

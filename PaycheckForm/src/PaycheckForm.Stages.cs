@@ -872,7 +872,7 @@ BaseForm
         if ((!ValidPreview) && DoOutput())
         {
             Application.DoEvents();
-            t_resolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / 1440);
+            t_resolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH);
             TheCanvas.DrawResolution = t_resolution;
             TheCanvas.ToPreview(PreviewPrint);
             ValidPreview = true;
