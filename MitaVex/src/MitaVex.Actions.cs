@@ -70,11 +70,11 @@ namespace MitaVex
 						string.Compare(class_part,"EIA",    true) == 0 
 					)
 					{
-						Library.ProdProfile Proper = v_sys.Profiles(TheState.StateCode,TheAge.AgeLast,TheAge.AgeNearest);
-						string[] l_profile = Proper.ListRecord(string.Empty);
+						Library.ProdProfile profile = v_sys.Profiles(TheState.StateCode,TheAge.AgeLast,TheAge.AgeNearest);
+						string[] l_profile = profile.ListRecord(string.Empty);
 						foreach(string r_profile in l_profile)
 						{
-							string r_type = Proper.GetString(r_profile + ".Type");
+							string r_type = profile.GetString(r_profile + ".Type");
 							if(string.Compare(r_type,"FPDA",true) == 0)
 							{
 								//
@@ -86,10 +86,10 @@ namespace MitaVex
 								string UpdateBuild = v_sys.UpdateBuild;
 								string ResourceName = v_sys.Info.GetString("ResourceName");
 								string About = v_sys.Info.GetString("About");
-								string _NameCompany = Proper.GetString(r_profile + ".Company().Name");
+								string _NameCompany = profile.GetString(r_profile + ".Company().Name");
 								string _NameProduct = v_sys.Info.GetString("NameProduct");
-								string _NameRecord  = Proper.GetString(r_profile + ".Name");
-								string _Index       = Proper.GetString(r_profile + ".Index");
+								string _NameRecord  = profile.GetString(r_profile + ".Name");
+								string _Index       = profile.GetString(r_profile + ".Index");
 								//
 								matches.Add(new Library.IntProdItem(
 									RPath,
@@ -135,8 +135,8 @@ namespace MitaVex
 					{
 						x_values["MP",cx] = 0;
 					}
-					int sizer = DataOut.SizeArray("AccumAge");
-					for(int ic = 0;ic < sizer;ic++)
+					int accum_count = DataOut.SizeArray("AccumAge");
+					for(int ic = 0;ic < accum_count;ic++)
 					{
 						int r_AccumAge = DataOut.GetInt32  ("AccumAge",ic);
 						decimal r_AccumPMT = DataOut.GetDecimal("AccumPMT",ic);
@@ -634,33 +634,33 @@ namespace MitaVex
 			//
 			// Load the possible plans
 			//
-			Library.Packet dbank = new Library.Packet();
-			dbank["ClientStateCode"] = DropClientState.SelectedItem.ToString();
-			Library.Packet her_in = new Library.Packet();
-			Library.Packet her_out = new Library.Packet();
+			Library.Packet person = new Library.Packet();
+			person["ClientStateCode"] = DropClientState.SelectedItem.ToString();
+			Library.Packet calc_in = new Library.Packet();
+			Library.Packet calc_out = new Library.Packet();
 			if(p_mode == ProxyMode.Simple)
 			{
-				Library.BaseCalcLoad.Service(this,p_setup,ServiceURL,ServiceTimeout,ServiceGate,ServiceKey,"DALRATRAProCalc",dbank,her_in,her_out,"STRSLIST");
+				Library.BaseCalcLoad.Service(this,p_setup,ServiceURL,ServiceTimeout,ServiceGate,ServiceKey,"DALRATRAProCalc",person,calc_in,calc_out,"STRSLIST");
 			}
 			else
 			{
-				Library.BaseCalcLoad.Invoke(RPath,"DALRATRAProCalc",dbank,her_in,her_out,"STRSLIST");
+				Library.BaseCalcLoad.Invoke(RPath,"DALRATRAProCalc",person,calc_in,calc_out,"STRSLIST");
 			}
 			//
 			// Populate Plans
 			//
-			if(her_out.TestArray("Plan"))
+			if(calc_out.TestArray("Plan"))
 			{
-				int sz = her_out.SizeArray("Plan");
+				int sz = calc_out.SizeArray("Plan");
 				for(int j = 0;j < sz;j++)
 				{
-					DateTime date_effective = her_out.GetDateTime("DateEffective",j);
-					DateTime date_expire = her_out.GetDateTime("DateExpire",j);
+					DateTime date_effective = calc_out.GetDateTime("DateEffective",j);
+					DateTime date_expire = calc_out.GetDateTime("DateExpire",j);
 					if(hire >= date_effective && hire <= date_expire)
 					{
-						string v_plan       = her_out.GetString("Plan",j);
-						bool   v_isDC       = her_out.GetInt32("isDCPlan",j) == 0 ? false : true;
-						decimal v_salaryPct = her_out.GetDecimal("SalaryPct",j) * 100;
+						string v_plan       = calc_out.GetString("Plan",j);
+						bool   v_isDC       = calc_out.GetInt32("isDCPlan",j) == 0 ? false : true;
+						decimal v_salaryPct = calc_out.GetDecimal("SalaryPct",j) * 100;
 						drop.Items.Add(new DALRATRAPlanItem(v_plan,v_isDC,v_salaryPct));
 					}
 				}

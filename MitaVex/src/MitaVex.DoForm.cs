@@ -450,16 +450,16 @@ namespace MitaVex
 
           //
           // Check extra presentations
-          bool ShowIllus = true;
+          bool show_life_exp = true;
           if (string.Compare(MyParent, "DataNetForm", true) == 0)
             {
-            ShowIllus = false;
+            show_life_exp = false;
             }
           else if (!File.Exists(RPath + "LifeExpQuiz.NETPresent"))
             {
-            ShowIllus = false;
+            show_life_exp = false;
             }
-          if (!ShowIllus)
+          if (!show_life_exp)
             {
             PushLifeExp.Visible = false;
             }
@@ -528,8 +528,8 @@ namespace MitaVex
               TabMain.TabPages.Remove(PageClient);
               if (DoAction != null)
                 {
-                object ond = DoAction("NoDescription");
-                if (ond is bool && (bool)ond)
+                object no_description = DoAction("NoDescription");
+                if (no_description is bool && (bool)no_description)
                   {
                   TabMain.TabPages.Remove(PageDescription);
                   }

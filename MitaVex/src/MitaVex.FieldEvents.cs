@@ -441,7 +441,7 @@ namespace MitaVex
          {
             // Obtain packets
             //
-            Packet person = new Packet();
+            Packet describe = new Packet();
             Packet data_person = new Packet();
             data_person.Import(DataPerson);
 
@@ -453,20 +453,20 @@ namespace MitaVex
             // Setup the form
             //
             Canvas child_can = new Canvas();
-            ArrayList pages = new ArrayList();
+            ArrayList graphs = new ArrayList();
 
             DialogResult result = BaseFormLoad.Invoke(
                RPath,
                "Tax1040Form",
                this,
                BaseFormMode.REGULAR,
-               person,
+               describe,
                data_person,
                tax_1040_in,
                tax_1040_out,
                tax_1040_optprint,
                child_can,
-               pages,
+               graphs,
                Init,
                p_setup,
                s_list,
@@ -529,7 +529,7 @@ namespace MitaVex
          {
             // Obtain packets
             //
-            Packet person = new Packet();
+            Packet describe = new Packet();
             Packet data_person = new Packet();
             data_person.Import(DataPerson);
 
@@ -573,20 +573,20 @@ namespace MitaVex
             // Setup the form
             //
             Canvas child_can = new Canvas();
-            ArrayList pages = new ArrayList();
+            ArrayList graphs = new ArrayList();
 
             DialogResult result = BaseFormLoad.Invoke(
                RPath,
                "MAC403bForm",
                this,
                BaseFormMode.REGULAR,
-               person,
+               describe,
                data_person,
                mac_403b_in,
                mac_403b_out,
                mac_403b_optprint,
                child_can,
-               pages,
+               graphs,
                Init,
                p_setup,
                s_list,
@@ -605,7 +605,7 @@ namespace MitaVex
          {
             // Obtain packets
             //
-            Packet person = new Packet();
+            Packet describe = new Packet();
             Packet data_person = new Packet();
             data_person.Import(DataPerson);
 
@@ -645,39 +645,39 @@ namespace MitaVex
             decimal pre_db_plan = Math.Round(annual_pay / paychecks_year * percent / 100.0M, 2);
             paycheck_in["PreDBPlan"] = pre_db_plan;
 
-            decimal current_pct_available = TextForm.GetDecimal(TextDCCont.Text);
-            if (current_pct_available < 0) current_pct_available = 0;
-            decimal new_pct = TextForm.GetDecimal(TextDCContAdd.Text);
-            if (new_pct < 0) new_pct = 0;
-            paycheck_in["PreEmployeeAmt"] = current_pct_available;
-            paycheck_in["NewEmployeeAmt"] = current_pct_available + new_pct;
+            decimal current_contrib = TextForm.GetDecimal(TextDCCont.Text);
+            if (current_contrib < 0) current_contrib = 0;
+            decimal added_contrib = TextForm.GetDecimal(TextDCContAdd.Text);
+            if (added_contrib < 0) added_contrib = 0;
+            paycheck_in["PreEmployeeAmt"] = current_contrib;
+            paycheck_in["NewEmployeeAmt"] = current_contrib + added_contrib;
 
             decimal current_savings = TextForm.GetDecimal(TextDCValue.Text);
             if (current_savings < 0) current_savings = 0;
 
-            decimal ci = TextForm.GetDecimal(TextAnnualReturn.Text);
-            if (ci < 1) ci = 1;
-            if (ci > 10) ci = 10;
+            decimal fund_ror = TextForm.GetDecimal(TextAnnualReturn.Text);
+            if (fund_ror < 1) fund_ror = 1;
+            if (fund_ror > 10) fund_ror = 10;
             paycheck_in["RetFundValue"] = current_savings;
-            paycheck_in["RetFundRoR"] = ci;
+            paycheck_in["RetFundRoR"] = fund_ror;
 
             // Setup the form
             //
             Canvas child_can = new Canvas();
-            ArrayList pages = new ArrayList();
+            ArrayList graphs = new ArrayList();
 
             DialogResult result = BaseFormLoad.Invoke(
                RPath,
                "PaycheckForm",
                this,
                BaseFormMode.REGULAR,
-               person,
+               describe,
                data_person,
                paycheck_in,
                paycheck_out,
                paycheck_optprint,
                child_can,
-               pages,
+               graphs,
                Init,
                p_setup,
                s_list,
@@ -685,13 +685,13 @@ namespace MitaVex
 
             if (result == DialogResult.OK)
             {
-               current_pct_available = paycheck_in.GetDecimal("PreEmployeeAmt");
-               if (current_pct_available < 0) current_pct_available = 0;
-               new_pct = paycheck_in.GetDecimal("NewEmployeeAmt") - current_pct_available;
-               if (new_pct < 0) new_pct = 0;
+               current_contrib = paycheck_in.GetDecimal("PreEmployeeAmt");
+               if (current_contrib < 0) current_contrib = 0;
+               added_contrib = paycheck_in.GetDecimal("NewEmployeeAmt") - current_contrib;
+               if (added_contrib < 0) added_contrib = 0;
 
-               TextDCCont.Text = TextForm.SetDollar(current_pct_available, 2);
-               TextDCContAdd.Text = TextForm.SetDollar(new_pct, 2);
+               TextDCCont.Text = TextForm.SetDollar(current_contrib, 2);
+               TextDCContAdd.Text = TextForm.SetDollar(added_contrib, 2);
 
                NoValue();
             }

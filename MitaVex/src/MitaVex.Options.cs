@@ -135,12 +135,12 @@ namespace MitaVex
 			// Unknown Employee Percentage Add'l
 			if ( TextEmployeePctAdd.Enabled )
 				{
-				decimal Plan_EmplRto = TextForm.GetDecimal(TextEmployeePctAdd.Text);
-				if ( ( Plan_EmplRto < 0 || Plan_EmplRto > 20 ) && (! mute ) )
+				decimal Plan_EmployeeAdd = TextForm.GetDecimal(TextEmployeePctAdd.Text);
+				if ( ( Plan_EmployeeAdd < 0 || Plan_EmployeeAdd > 20 ) && (! mute ) )
 					{
 					throw new Validation("Enter an additional employee contribution from 0% to 20%",TextEmployeePctAdd);
 					}
-				DataIn["UnknownSalaryPctAdd"] = Plan_EmplRto/100;
+				DataIn["UnknownSalaryPctAdd"] = Plan_EmployeeAdd/100;
 				}
 			else
 				{
@@ -263,12 +263,12 @@ namespace MitaVex
 				}
 			DataIn["ValueDC"] = BalanceDC;
 			// DC RoR
-			decimal AnnualDC = TextForm.GetDecimal(TextAnnualReturn.Text);
-			if ( ( AnnualDC < 0 || AnnualDC > 10 ) && (! mute ) )
+			decimal RoRDC = TextForm.GetDecimal(TextAnnualReturn.Text);
+			if ( ( RoRDC < 0 || RoRDC > 10 ) && (! mute ) )
 				{
 				throw new Validation("Enter a TSA plan rate of return from 0% to 10%",TextAnnualReturn);
 				}
-			DataIn["RoRPctDC"] = AnnualDC/100M;
+			DataIn["RoRPctDC"] = RoRDC/100M;
 			// Tax Bracket
 			decimal TaxRate = TextForm.GetDecimal(TextTaxBracket.Text);
 			if ( ( TaxRate < 10 || TaxRate > 50 ) && (! mute ) )
@@ -473,7 +473,7 @@ namespace MitaVex
 			{
 			// Set the match if any and enabled
 			//	otherwise set the first enabled
-			bool I_Set = true;
+			bool match_failed = true;
 			int n = control.Count;
 			if ( g.Length > 0 )
 				{
@@ -484,12 +484,12 @@ namespace MitaVex
 						{
 						if ( ! b.Enabled ) break;
 						b.Checked = true;
-						I_Set = false;
+						match_failed = false;
 						break;
 						}
 					}
 				}
-			if ( I_Set )
+			if ( match_failed )
 				{
 				for ( int i = 0; i < n; i++ )
 					{
@@ -519,17 +519,17 @@ namespace MitaVex
 				{
 				RadioButton b = (RadioButton) Control_Graph[i];
 				b.Checked = false;
-				bool I_Show = true;
+				bool disable = true;
 				int m = gname.Length;
 				for ( int j = 0; j < m; j++ )
 					{
 					if ( string.Compare((string)b.Tag,gname[j],true) == 0 )
 						{
-						I_Show = false;
+						disable = false;
 						break;
 						}
 					}
-				if ( I_Show )
+				if ( disable )
 					{
 					b.Enabled = false;
 					}
@@ -717,7 +717,7 @@ namespace MitaVex
 		//	Set Name
 		private void PresentNameSet(ArrayList control, string p)
 			{
-			bool need_reset = false;
+			bool found = false;
 			int n = control.Count;
 			if ( p.Length > 0 )
 				{
@@ -728,12 +728,12 @@ namespace MitaVex
 					if ( string.Compare((string)b.Tag,p,true) == 0 )
 						{
 						b.Checked = true;
-						need_reset = true;
+						found = true;
 						break;
 						}
 					}
 				}
-			if ( ! need_reset )
+			if ( ! found )
 				{
 				for ( int i = 0; i < n; i++ )
 					{

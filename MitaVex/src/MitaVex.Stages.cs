@@ -567,9 +567,9 @@ Application.DoEvents();
 
 						// The indexer returns the root element only if it is named Data; otherwise
 						// it returns null, which is reported as an error.
-						XmlElement m_from = (XmlElement)aD["Data"];
-						if (m_from == null) { throw new Exception("Element \"Data\" not found"); }
-						XmlNodeList tags = m_from.ChildNodes;
+						XmlElement data_element = (XmlElement)aD["Data"];
+						if (data_element == null) { throw new Exception("Element \"Data\" not found"); }
+						XmlNodeList tags = data_element.ChildNodes;
 						int lim = tags.Count;
 						for (int i = 0; i < lim; i++) {
 							// Text, comment and other non-element nodes are skipped.
@@ -662,9 +662,9 @@ Application.DoEvents();
 
 Application.DoEvents();
 
-				bool bad = false;
+				bool shown = false;
 				// DataOut may carry a path under Debug. The details dialog opens only if that path
-				// is non-empty and the file exists. Here bad records that the dialog was shown,
+				// is non-empty and the file exists. Here shown records that the dialog was shown,
 				// and otherwise the not-available message appears.
 				if (DataOut.TestValue("Debug")) {
 					string name = DataOut.GetString("Debug");
@@ -674,11 +674,11 @@ Application.DoEvents();
 						fd.Init.Parent = Init;
 						fd.FileLoad(name);
 						fd.ShowDialog(this);
-						bad = true;
+						shown = true;
 					}
 				}
 
-				if (!bad) {
+				if (!shown) {
 					MessageBox.Show(this, "Calculation details are not available.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 
