@@ -110,8 +110,7 @@ namespace MitaVex
             if (item is DALRATRAPlanItem)
             {
                DALRATRAPlanItem plan_item = (DALRATRAPlanItem)item;
-               bool is_DC = plan_item.IsDC;
-               ResolveDC(is_DC);
+               ResolveDC(plan_item.IsDC);
             }
          }
       }
@@ -542,8 +541,7 @@ namespace MitaVex
             if (date_hire > DateTime.Today) date_hire = DateTime.Today;
             mac_403b_in["DateHire"] = date_hire;
 
-            string org = TextEmployerName.Text;
-            mac_403b_in["EmployerName"] = org;
+            mac_403b_in["EmployerName"] = TextEmployerName.Text;
 
             decimal percent = 0;
             if (ComboRetPlan.Enabled == true)

@@ -274,8 +274,7 @@ Application.DoEvents();
 
 				// Treats PageMaxWidth as twips, dividing by 1440 per inch. For example, 12240
 				// gives 8.5 inches, from which the preview control derives pixels per inch.
-				int res = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/Convert.ToDecimal(1440));
-				TheCanvas.DrawResolution = res;
+				TheCanvas.DrawResolution = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/Convert.ToDecimal(1440));
 				TheCanvas.ToPreview(PreviewPrint);
 				ValidPreview = true;
 
@@ -554,8 +553,7 @@ Application.DoEvents();
 							thef.Close();
 							try {
 								UTF8Encoding utf = new UTF8Encoding();
-								string res = utf.GetString(buff, 0, len);
-								aD.LoadXml(res);
+								aD.LoadXml(utf.GetString(buff, 0, len));
 							} catch (Exception eD) {
 								throw new Exception("Cannot parse text {"+eD.Message+"}");
 							}
