@@ -140,7 +140,7 @@ namespace MitaVex
 					{
 						int r_AccumAge = DataOut.GetInt32  ("AccumAge",ic);
 						decimal r_AccumPMT = DataOut.GetDecimal("AccumPMT",ic);
-						x_values["MP",r_AccumAge] = System.Math.Round(r_AccumPMT / (decimal)12,2);
+						x_values["MP",r_AccumAge] = System.Math.Round(r_AccumPMT / 12,2);
 					}
 					x_values["ModePrem"] = 3; // Fixed
 					x_values["WithType"] = "Amount";
@@ -156,12 +156,12 @@ namespace MitaVex
 					Library.ProdFormLoad.Invoke(
 						intg.assembly_dir,
 						intg.assembly_name,
-						(Form)this,
+						this,
 						ProdFormMode.Illustration,
 						x_canvas,x_present,x_person,x_values,x_wui_actions,x_wui_control,
 						new Library.Canvas(),new System.Collections.ArrayList(),
-						(Library.InitFile)null,
-						p_setup,s_list,(Library.CallbackProdFormAction)null
+						null,
+						p_setup,s_list,null
 					);
 					return;
 				}
