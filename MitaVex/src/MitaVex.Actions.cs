@@ -257,7 +257,7 @@ namespace MitaVex
 			{
 				if(PreviewPrint.Visible)
 				{
-					int r = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / 1440);
+					int r = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH);
 					if(TheCanvas.DrawResolution != r)
 					{
 						TheCanvas.DrawResolution = r;

@@ -274,7 +274,7 @@ Application.DoEvents();
 
 				// Treats PageMaxWidth as twips, dividing by 1440 per inch. For example, 12240
 				// gives 8.5 inches, from which the preview control derives pixels per inch.
-				TheCanvas.DrawResolution = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/Convert.ToDecimal(1440));
+				TheCanvas.DrawResolution = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/TheCanvas.TWIPS_PER_INCH);
 				TheCanvas.ToPreview(PreviewPrint);
 				ValidPreview = true;
 
