@@ -614,31 +614,31 @@ Application.DoEvents();
         private void MainViewSizeSmallest_Click(object sender, EventArgs e) {
 
 			// The arguments 0 through 4 match the menu item positions checked in FontSizeMenu.
-			FontSizeChange(0);
+			FontSizeChange((int)FontFactor.Smallest);
 
 		}
 
         private void MainViewSizeSmall_Click(object sender, EventArgs e) {
 
-			FontSizeChange(1);
+			FontSizeChange((int)FontFactor.Small);
 
 		}
 
         private void MainViewSizeMedium_Click(object sender, EventArgs e) {
 
-			FontSizeChange(2);
+			FontSizeChange((int)FontFactor.Medium);
 
 		}
 
         private void MainViewSizeLarge_Click(object sender, EventArgs e) {
 
-			FontSizeChange(3);
+			FontSizeChange((int)FontFactor.Large);
 
 		}
 
         private void MainViewSizeLargest_Click(object sender, EventArgs e) {
 
-			FontSizeChange(4);
+			FontSizeChange((int)FontFactor.Largest);
 
 		}
 
