@@ -319,14 +319,14 @@ namespace Tax1040Form
 		}
 		
 		/// <summary>
-		/// Checks the enabled radio whose Tag matches g, ignoring case. boolFind stays true until
+		/// Checks the enabled radio whose Tag matches g, ignoring case. boolNotFound stays true until
 		/// such a match is made. When g is empty, unmatched or disabled, the first enabled radio is
 		/// checked instead, and none is checked if all are disabled.
 		/// </summary>
 		private void GraphNameSet(ArrayList control, string g)
 		{
 			int intIndex;
-			bool boolFind = true;
+			bool boolNotFound = true;
 			int intNum = control.Count;
 			if (g.Length > 0)
 			{
@@ -340,12 +340,12 @@ namespace Tax1040Form
 							break;
 						}
 						objRadio.Checked = true;
-						boolFind = false;
+						boolNotFound = false;
 						break;
 					}
 				}
 			}
-			if (boolFind == true)
+			if (boolNotFound == true)
 			{
 				for (intIndex = 0; intIndex < intNum; intIndex++)
 				{
@@ -592,24 +592,24 @@ namespace Tax1040Form
 		/// </summary>
 		private void SetCaption()
 		{
-			string strCompanyName = String.Empty;
+			string strCaption = String.Empty;
 			if (BetaRelease.TestValue("StampInput") == true)
 			{
-				strCompanyName = strCompanyName + BetaRelease.GetString("StampInput");
+				strCaption = strCaption + BetaRelease.GetString("StampInput");
 			}
-			if (strCompanyName.Length > 0)
+			if (strCaption.Length > 0)
 			{
-				strCompanyName = strCompanyName + " ";
+				strCaption = strCaption + " ";
 			}
-			strCompanyName = strCompanyName + NameProduct;
+			strCaption = strCaption + NameProduct;
 			switch (Mode)
 			{
 			case BaseFormMode.Default:
 			case BaseFormMode.Initial:
-				strCompanyName = strCompanyName + " - " + NameCompany + " Edition";
+				strCaption = strCaption + " - " + NameCompany + " Edition";
 				break;
 			}
-			Text = strCompanyName;
+			Text = strCaption;
 		}
 		
 		/// <summary>

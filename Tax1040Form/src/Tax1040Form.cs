@@ -270,15 +270,15 @@ namespace Tax1040Form {
 			DataOptGraph.Tag = "OptGraph";
 			TheGraph       = new Graph();
 			TheCanvas = new Canvas();
-			string[] versions = TheCanvas.Printers;
-			if ( versions == null ) {
+			string[] printers = TheCanvas.Printers;
+			if ( printers == null ) {
 				DropPrinter.Enabled = false;
 				PushPrint.Enabled   = false;
 				PushPDF.Enabled     = false;
 			}
 			else {
-				int len = versions.Length;
-				for (int q = 0;q < len; q++) { DropPrinter.Items.Add(versions[q]); }
+				int len = printers.Length;
+				for (int q = 0;q < len; q++) { DropPrinter.Items.Add(printers[q]); }
 			}
             TheAge         = new MyAge();
             TheState       = new MyState();
