@@ -718,8 +718,7 @@ namespace Tax1040Form
 			c.Items.Clear();
 			for (int intIndex = 0; intIndex < 52; intIndex++)
 			{
-				int intPay = intIndex + 1;
-				c.Items.Add(intPay);
+				c.Items.Add(intIndex + 1);
 			}
 		}
 		
