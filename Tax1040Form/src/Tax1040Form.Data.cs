@@ -918,7 +918,7 @@ namespace Tax1040Form
 			if (ValidPreview == false && DoOutput() == true)
 			{
 				Application.DoEvents();
-				int intResolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / 1440m);
+				int intResolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH);
 				TheCanvas.DrawResolution = intResolution;
 				TheCanvas.ToPreview(PreviewPrint);
 				ValidPreview = true;
