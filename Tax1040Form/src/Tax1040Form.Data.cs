@@ -1185,27 +1185,27 @@ namespace Tax1040Form
 		
 		private void MainViewSizeSmallest_Click(object sender, EventArgs e)
 		{
-			FontSizeChange(0);
+			FontSizeChange((int)FontFactor.Smallest);
 		}
 		
 		private void MainViewSizeSmall_Click(object sender, EventArgs e)
 		{
-			FontSizeChange(1);
+			FontSizeChange((int)FontFactor.Small);
 		}
 		
 		private void MainViewSizeMedium_Click(object sender, EventArgs e)
 		{
-			FontSizeChange(2);
+			FontSizeChange((int)FontFactor.Medium);
 		}
 		
 		private void MainViewSizeLarge_Click(object sender, EventArgs e)
 		{
-			FontSizeChange(3);
+			FontSizeChange((int)FontFactor.Large);
 		}
 		
 		private void MainViewSizeLargest_Click(object sender, EventArgs e)
 		{
-			FontSizeChange(4);
+			FontSizeChange((int)FontFactor.Largest);
 		}
 		#endregion
 	}
