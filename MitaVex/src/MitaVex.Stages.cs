@@ -274,8 +274,7 @@ Application.DoEvents();
 
 				// Treats PageMaxWidth as twips, dividing by 1440 per inch. For example, 12240
 				// gives 8.5 inches, from which the preview control derives pixels per inch.
-				int res = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/Convert.ToDecimal(1440));
-				TheCanvas.DrawResolution = res;
+				TheCanvas.DrawResolution = PreviewPrint.PixelPerInch(Convert.ToDecimal(TheCanvas.PageMaxWidth)/TheCanvas.TWIPS_PER_INCH);
 				TheCanvas.ToPreview(PreviewPrint);
 				ValidPreview = true;
 
@@ -554,8 +553,7 @@ Application.DoEvents();
 							thef.Close();
 							try {
 								UTF8Encoding utf = new UTF8Encoding();
-								string res = utf.GetString(buff, 0, len);
-								aD.LoadXml(res);
+								aD.LoadXml(utf.GetString(buff, 0, len));
 							} catch (Exception eD) {
 								throw new Exception("Cannot parse text {"+eD.Message+"}");
 							}
@@ -567,9 +565,9 @@ Application.DoEvents();
 
 						// The indexer returns the root element only if it is named Data; otherwise
 						// it returns null, which is reported as an error.
-						XmlElement m_from = (XmlElement)aD["Data"];
-						if (m_from == null) { throw new Exception("Element \"Data\" not found"); }
-						XmlNodeList tags = m_from.ChildNodes;
+						XmlElement data_element = (XmlElement)aD["Data"];
+						if (data_element == null) { throw new Exception("Element \"Data\" not found"); }
+						XmlNodeList tags = data_element.ChildNodes;
 						int lim = tags.Count;
 						for (int i = 0; i < lim; i++) {
 							// Text, comment and other non-element nodes are skipped.
@@ -616,31 +614,31 @@ Application.DoEvents();
         private void MainViewSizeSmallest_Click(object sender, EventArgs e) {
 
 			// The arguments 0 through 4 match the menu item positions checked in FontSizeMenu.
-			FontSizeChange(0);
+			FontSizeChange((int)FontFactor.Smallest);
 
 		}
 
         private void MainViewSizeSmall_Click(object sender, EventArgs e) {
 
-			FontSizeChange(1);
+			FontSizeChange((int)FontFactor.Small);
 
 		}
 
         private void MainViewSizeMedium_Click(object sender, EventArgs e) {
 
-			FontSizeChange(2);
+			FontSizeChange((int)FontFactor.Medium);
 
 		}
 
         private void MainViewSizeLarge_Click(object sender, EventArgs e) {
 
-			FontSizeChange(3);
+			FontSizeChange((int)FontFactor.Large);
 
 		}
 
         private void MainViewSizeLargest_Click(object sender, EventArgs e) {
 
-			FontSizeChange(4);
+			FontSizeChange((int)FontFactor.Largest);
 
 		}
 
@@ -662,9 +660,9 @@ Application.DoEvents();
 
 Application.DoEvents();
 
-				bool bad = false;
+				bool shown = false;
 				// DataOut may carry a path under Debug. The details dialog opens only if that path
-				// is non-empty and the file exists. Here bad records that the dialog was shown,
+				// is non-empty and the file exists. Here shown records that the dialog was shown,
 				// and otherwise the not-available message appears.
 				if (DataOut.TestValue("Debug")) {
 					string name = DataOut.GetString("Debug");
@@ -674,11 +672,11 @@ Application.DoEvents();
 						fd.Init.Parent = Init;
 						fd.FileLoad(name);
 						fd.ShowDialog(this);
-						bad = true;
+						shown = true;
 					}
 				}
 
-				if (!bad) {
+				if (!shown) {
 					MessageBox.Show(this, "Calculation details are not available.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 

@@ -390,22 +390,22 @@ BaseForm
     {
         int t_count;
         int t_index;
-        bool t_impute;
+        bool t_found;
 
         t_count = c.Items.Count;
         if (t_count > 0)
         {
-            t_impute = false;
+            t_found = false;
             for (t_index=0; t_index<t_count; t_index++)
             {
                 if ((int)c.Items[t_index] == i)
                 {
                     c.SelectedIndex = t_index;
-                    t_impute = true;
+                    t_found = true;
                     break;
                 }
             }
-            if (!t_impute)
+            if (!t_found)
             {
                 c.SelectedIndex = 0;
             }
@@ -441,22 +441,22 @@ BaseForm
     {
         int t_count;
         int t_index;
-        bool t_impute;
+        bool t_found;
 
         t_count = c.Items.Count;
         if (t_count > 0)
         {
-            t_impute = false;
+            t_found = false;
             for (t_index=0; t_index<t_count; t_index++)
             {
                 if ((int)c.Items[t_index] == i)
                 {
                     c.SelectedIndex = t_index;
-                    t_impute = true;
+                    t_found = true;
                     break;
                 }
             }
-            if (!t_impute)
+            if (!t_found)
             {
                 c.SelectedIndex = 0;
             }
@@ -872,7 +872,7 @@ BaseForm
         if ((!ValidPreview) && DoOutput())
         {
             Application.DoEvents();
-            t_resolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / 1440);
+            t_resolution = PreviewPrint.PixelPerInch((decimal)TheCanvas.PageMaxWidth / TheCanvas.TWIPS_PER_INCH);
             TheCanvas.DrawResolution = t_resolution;
             TheCanvas.ToPreview(PreviewPrint);
             ValidPreview = true;
@@ -990,7 +990,7 @@ BaseForm
         font_size = f_size;
         FontSizeMenu();
         ResolveSizer();
-        Init.TokenSet("FontSize",(int)(font_size));
+        Init.TokenSet("FontSize",font_size);
         return;
     }
 
