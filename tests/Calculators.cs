@@ -280,6 +280,9 @@ namespace Tests
 			Packet i = ProIn("", 30);
 			i["SSParticipant"] = true;
 			Assert.Equal(25364.31m, Run("DALRATRAProCalc", ProPerson("CA", 62), i, "CalcSS").GetDecimal("SSIncomeAnnual"));
+			// starting at 64, three years before 67, at 5/9% a month: 612 x 90% + 3,689 x 32% + 2,418.58 x 15%, x 80%
+			i["SSRetAge"] = 64;
+			Assert.Equal(20103.05m, Run("DALRATRAProCalc", ProPerson("CA", 64), i, "CalcSS").GetDecimal("SSIncomeAnnual"));
 		}
 
 		[Fact]

@@ -1298,7 +1298,7 @@ namespace DALRATRAProCalc
                         ) // plan.EarlyDecreasePct is 6 of 5 %  DALRATRA 6;  CalPERS 5
                     {
                         
-                        decimal Reduction = new decimal(1) - YearsReduced * plan.EarlyDecreasePct;
+                        decimal Reduction = new decimal(1) - YearsReduced * plan.EarlyDecreasePct * .01M;
                         if (Reduction < new decimal(0))
                         {
                             Reduction = new decimal(0);
@@ -1494,11 +1494,11 @@ namespace DALRATRAProCalc
                         int YOSx = System.Convert.ToInt32(System.Math.Round(YOS,0));
                         if (YOSx >= plan.Bonus_1_Years)
                         {
-                            if (YOSx >= plan.Bonus_3_Years)
+                            if (plan.Bonus_3_Years > 0 && YOSx >= plan.Bonus_3_Years)
                             {
                                 Factor += plan.Bonus_3_Pct;
                             }
-                            else if (YOSx >= plan.Bonus_2_Years)
+                            else if (plan.Bonus_2_Years > 0 && YOSx >= plan.Bonus_2_Years)
                             {
                                 Factor += plan.Bonus_2_Pct;
                             }
@@ -1515,7 +1515,7 @@ namespace DALRATRAProCalc
                     if (System.Convert.ToInt32(YOS) >= plan.Career_Years)
                     {
                         Factor += plan.Career_Factor;
-                        if (Factor > plan.Benefit_Cap)
+                        if (plan.Benefit_Cap > new decimal(0) && Factor > plan.Benefit_Cap)
                         {
                             Factor = plan.Benefit_Cap;
                         }
@@ -1560,7 +1560,7 @@ namespace DALRATRAProCalc
                     }
                 }
 
-                if (Factor > plan.Cap)
+                if (plan.Cap > new decimal(0) && Factor > plan.Cap)
                 {
                     decimal FCalc = plan.Cap;
                     Factor = plan.Cap;
@@ -1828,7 +1828,7 @@ namespace DALRATRAProCalc
                     int SSLoss = SSNormAge - SSRetAge;
                     if (SSLoss < 4) // 5/9 = .55555
                     {
-                        X1 *= (1 - (0.00066667M * SSLoss));
+                        X1 *= (1 - (0.06666667M * SSLoss));
                     }
                     else
                     {
