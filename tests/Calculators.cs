@@ -344,6 +344,7 @@ namespace Tests
 		{
 			Packet o = Run("DALRATRAProCalc", ProPerson("CA", 60), ProIn("CalDALRATRA", 30), "Values");
 			Assert.Equal(108469m, o.GetDecimal("DC_Future_Value"));	// 20,000 x 1.06^10 + 5,200 a year at the start of each year
+			Assert.Equal(8345m, o.GetDecimal("DCPlanIncome"));			// 108,469 paid out monthly at 6% from 60 to 85
 			Assert.Equal(60, o.GetInt32("Age", 0));
 			Assert.Equal(25, o.SizeArray("Age"));						// 60 to 84
 			Assert.Equal(67196m, o.GetDecimal("Need", 0));				// 50,000 x 1.03^10

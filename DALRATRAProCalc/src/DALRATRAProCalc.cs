@@ -417,6 +417,7 @@ namespace DALRATRAProCalc
                     if (Yrs2Ret < 1) { Yrs2Ret = 1; }
                     DataOut["DC_Future_Value"] = System.Math.Round(ERDCPrime,0);
  
+                    LifeExpIncome = CalcPlanIncomeMonthly(RetAge, LifeExpAge, RoRPctDC, ERDCPrime) * 12;
                     DataOut["DCPlanIncome"] = System.Math.Round(LifeExpIncome,0);
                     DataOut["GoalReq"] = System.Math.Round(GoalReq,0);
                     DataOut["GoalActual"] = System.Math.Round(GoalActual,0);

@@ -254,7 +254,7 @@ namespace Tax1040Print
          T.SubToken("BottomBefore",DataOut.GetString("BottomBefore"));
          T.SubToken("RefundBefore",DataOut.GetString("RefundBefore"));
 
-         if(DataOut.GetDecimal("WithBefore")>=DataOut.GetDecimal("TaxBefore"))
+         if(DataOut.GetDecimal("WithBefore")>=DataOut.GetDecimal("BottomBefore"))
           {T.SubToken("isRefund","");
           }
          else
