@@ -231,14 +231,6 @@ namespace Tests
 			Assert.Contains("Tax" + dout.GetString("TaxBefore") + dout.GetString("TaxAfter"), pages[2]);
 			Assert.Contains("Withholding for the year with the increase" + dout.GetString("WithAfter"), pages[2]);
 			Assert.Contains("Tax Bracket[Image]", pages[3]);
-			// a child's credit brings the tax below the withholding, though the tax before credits is above it
-			din["Exemptions"] = 2;
-			din["Exemptions16"] = 1;
-			din["ClientPayWithhold"] = 180m;
-			Packet dout2 = new Packet();
-			BaseCalcLoad.Invoke(RPath, "Tax1040Calc", person, din, dout2, "Values");
-			Assert.True(dout2.GetDecimal("WithBefore") < dout2.GetDecimal("TaxBefore") && dout2.GetDecimal("RefundBefore") > 0);
-			Assert.Contains("expect a refund", Pages(Print("Tax1040Print", person, din, dout2, opt))[2]);
 			// Saved with JPEG images and read back as DALRATRA stores it; exported as PDF.
 			string f = Path.GetTempFileName();
 			C.ImageType = "JPEG";
@@ -251,6 +243,14 @@ namespace Tests
 			File.Delete(f);
 			Assert.StartsWith("%PDF", pdf);
 			Assert.Contains("/Count 4", pdf);
+			// a child's credit brings the tax below the withholding, though the tax before credits is above it
+			din["Exemptions"] = 2;
+			din["Exemptions16"] = 1;
+			din["ClientPayWithhold"] = 180m;
+			dout = new Packet();
+			BaseCalcLoad.Invoke(RPath, "Tax1040Calc", person, din, dout, "Values");
+			Assert.True(dout.GetDecimal("WithBefore") < dout.GetDecimal("TaxBefore") && dout.GetDecimal("RefundBefore") > 0);
+			Assert.Contains("expect a refund", Pages(Print("Tax1040Print", person, din, dout, opt))[2]);
 		}
 	}
 }
